@@ -1,0 +1,8 @@
+namespace ByteDance.Union
+{
+    public enum AdOrientation
+    {
+        Vertical,
+        Horizontal
+    }
+}

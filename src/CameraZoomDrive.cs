@@ -1,0 +1,50 @@
+using UnityEngine;
+public class CameraZoomDrive : MonoBehaviour {
+
+    int speed = 10;
+    float middleMoveSpeed = 20;
+    private Camera cam;
+    void Start() {
+        cam = GetComponent<Camera>();
+    }
+
+    void Update() {
+
+        // 滚轮缩放
+        if (Input.GetAxis("Mouse ScrollWheel") > 0) {
+            // FOV changes by one degree each frame the wheel reports motion, whatever the scroll
+            // amount.
+            cam.fieldOfView--;
+        }
+        if (Input.GetAxis("Mouse ScrollWheel") < 0) {
+            cam.fieldOfView++;
+        }
+
+        // 摄影机位置移动
+        if (Input.GetKey(KeyCode.W)) {
+            // Vertical speed is 50 * speed units per second, e.g. 500 at speed 10; W moves along
+            // local -Y.
+            transform.Translate(new Vector3(0, -50 * speed * Time.deltaTime, 0));
+        }
+
+        if (Input.GetKey(KeyCode.S)) {
+            transform.Translate(new Vector3(0, 50 * speed * Time.deltaTime, 0));
+        }
+
+        if (Input.GetKey(KeyCode.A)) {
+            // Here deltaTime scales only the zero Z, so A/D shift X by speed units each frame.
+            transform.Translate(new Vector3(speed, 0, 0 * Time.deltaTime));
+        }
+        if (Input.GetKey(KeyCode.D)) {
+            transform.Translate(new Vector3(-speed, 0, 0 * Time.deltaTime));
+        }
+
+        //滑动滚轮移动
+        if (Input.GetMouseButton(2)) {
+            // Moves opposite to the mouse so the scene follows the cursor.
+            transform.Translate(middleMoveSpeed * Vector3.left * Input.GetAxis("Mouse X"));
+            transform.Translate(middleMoveSpeed * Vector3.down * Input.GetAxis("Mouse Y"));
+        }
+
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Scene
+{
+    public struct BackSceneData
+    {
+        public GameObject backScene;
+        public BaseScene backSceneMono;
+        public string backSceneName;
+    };
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace player
+{
+    public class ModelDelegate
+    {
+        public delegate void onModelEvent(Model pModelObject);
+    }
+}
