@@ -1,4 +1,3 @@
-using LogSys;
 using System;
 using UnityEngine;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using LogSys;
 
 namespace Scene
 {

@@ -9,7 +9,7 @@ namespace Utils
     {
 
         /// <summary>
-        /// Stays null until some subclass object's Awake runs.
+        /// Set by getInstance() or by a subclass object's Awake.
         /// </summary>
         private static T instance;
 
@@ -19,6 +19,28 @@ namespace Utils
         public static T Instance
         {
             get { return instance; }
+        }
+
+        /// <summary>
+        /// 取得唯一实例：没有时找场景里的，再没有就加到常驻的 "Singleton" 对象上
+        /// </summary>
+        public static T getInstance()
+        {
+            if (instance == null)
+            {
+                instance = FindObjectOfType<T>();
+                if (instance == null)
+                {
+                    GameObject root = GameObject.Find("Singleton");
+                    if (root == null)
+                    {
+                        root = new GameObject("Singleton");
+                        DontDestroyOnLoad(root);
+                    }
+                    instance = root.AddComponent<T>();
+                }
+            }
+            return instance;
         }
 
         protected virtual void Awake()
