@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// 通用工具
+/// </summary>
+public class UtilTools
+{
+}
