@@ -111,9 +111,10 @@ namespace UnityEngine
 
         private static void CopyFields(Component src, Component dst, Dictionary<object, object> map)
         {
+            if (src is Behaviour b) ((Behaviour)dst).enabledField = b.enabledField;
             for (Type type = src.GetType(); type != null && type != typeof(Object); type = type.BaseType)
             {
-                if (type == typeof(Component) || type == typeof(Transform)) break;
+                if (type == typeof(MonoBehaviour) || type == typeof(Behaviour) || type == typeof(Component) || type == typeof(Transform)) break;
                 foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsInitOnly && f.FieldType.IsValueType == false && f.GetValue(dst) != null) continue;
@@ -416,22 +417,22 @@ namespace UnityEngine
 
     public partial class Behaviour : Component
     {
-        private bool _enabled = true;
+        internal bool enabledField = true;
         internal bool isLive;
         internal bool IsLive { get { return isLive; } }
 
         public bool enabled
         {
-            get { return _enabled; }
+            get { return enabledField; }
             set
             {
-                if (_enabled == value) return;
-                _enabled = value;
+                if (enabledField == value) return;
+                enabledField = value;
                 if (destroyed || !gameObject.activeInHierarchy) return;
                 if (value) { Awaken(); Enable(); } else if (isLive) Disable();
             }
         }
-        public bool isActiveAndEnabled { get { return !destroyed && _enabled && gameObject.activeInHierarchy; } }
+        public bool isActiveAndEnabled { get { return !destroyed && enabledField && gameObject.activeInHierarchy; } }
 
         internal void Enable()
         {
