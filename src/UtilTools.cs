@@ -5,4 +5,11 @@ using UnityEngine;
 /// </summary>
 public class UtilTools
 {
+    /// <summary>
+    /// Turns the written line breaks ("\\n") of a text from a table into real ones.
+    /// </summary>
+    public static string Wrap(string text)
+    {
+        return text.Replace("\\n", "\n");
+    }
 }

@@ -1,0 +1,45 @@
+using SLua;
+using sluaAux;
+using UnityEngine;
+using Utils;
+
+namespace UI.Controller
+{
+    /// <summary>
+    /// 界面管理
+    /// </summary>
+    public partial class UIManager
+    {
+        /// <summary>
+        /// Calls the Lua global function "Func", or "Table:Func" with the table as self, passing
+        /// the GameObject. A missing function or a Lua error is logged.
+        /// </summary>
+        public static void CallLuaFuncCall(string func, GameObject go = null)
+        {
+            luaSvrManager svr = Singleton<luaSvrManager>.Instance;
+            LuaState state = svr == null ? null : svr.GetLuaState();
+            if (state == null)
+            {
+                LogSys.LogWarning("CallLuaFuncCall " + func + ": Lua is not started");
+                return;
+            }
+            int colon = func.IndexOf(':');
+            LuaTable self = colon < 0 ? null : state.getTable(func.Substring(0, colon));
+            LuaFunction fn = colon < 0 ? state.getFunction(func) : self == null ? null : self[func.Substring(colon + 1)] as LuaFunction;
+            if (fn == null)
+            {
+                LogSys.LogWarning("CallLuaFuncCall: no Lua function " + func);
+                return;
+            }
+            try
+            {
+                if (self != null) fn.call(self, go);
+                else fn.call(go);
+            }
+            catch (LuaException e)
+            {
+                LogSys.LogError("CallLuaFuncCall " + func + ": " + e.Message);
+            }
+        }
+    }
+}

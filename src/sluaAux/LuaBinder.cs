@@ -1,0 +1,19 @@
+using System;
+
+namespace sluaAux
+{
+    /// <summary>
+    /// The binder list: registers every Lua_* binding of the build in a Lua state.
+    /// </summary>
+    public static class LuaBinder
+    {
+        static readonly Action<IntPtr>[] binders =
+        {
+        };
+
+        public static void Bind(IntPtr l)
+        {
+            foreach (var reg in binders) reg(l);
+        }
+    }
+}
