@@ -36,7 +36,7 @@ public class ToggleObject : MonoBehaviour
         toggle = this.gameObject.GetComponent<Toggle>();
         if (toggle == null)
         {
-            toggle.gameObject.AddComponent<Toggle>();
+            toggle = gameObject.AddComponent<Toggle>();
         }
 
         // Nothing is applied at startup. The lists change only when the toggle value first

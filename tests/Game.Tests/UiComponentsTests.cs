@@ -1,0 +1,179 @@
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The small UI components: each one's job, driven through frames or the engine's calls.
+    public class UiComponentsTests : EngineTest
+    {
+        // What the inspector would set on a serialized private field.
+        internal static void SetField(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
+        }
+
+        [Fact]
+        public void ToggleObjectSwitchesItsListsWithTheToggle()
+        {
+            var go = new GameObject("Toggle");
+            var on = new GameObject("On");
+            var off = new GameObject("Off");
+            on.SetActive(false);
+            var to = go.AddComponent<ToggleObject>();
+            to.active.Add(on);
+            to.unactive.Add(off);
+            go.GetComponent<Toggle>().isOn = true;
+            Assert.True(on.activeSelf);
+            Assert.False(off.activeSelf);
+            go.GetComponent<Toggle>().isOn = false;
+            Assert.False(on.activeSelf);
+            Assert.True(off.activeSelf);
+        }
+
+        [Fact]
+        public void ToggleObjectAddsTheMissingToggleAndListensToIt()
+        {
+            var go = new GameObject("Toggle");
+            go.SetActive(false);
+            var to = go.AddComponent<ToggleObject>();
+            Object.DestroyImmediate(go.GetComponent<Toggle>());
+            var on = new GameObject("On");
+            on.SetActive(false);
+            to.active.Add(on);
+            go.SetActive(true);
+            Assert.False(Logged("Exception"));
+            go.GetComponent<Toggle>().isOn = true;
+            Assert.True(on.activeSelf);
+        }
+
+        [Fact]
+        public void GradientTextColoursVerticesByHeight()
+        {
+            var effect = new GameObject("Label").AddComponent<GradientText>();
+            SetField(effect, "topColor", (Color32)Color.white);
+            SetField(effect, "botColor", (Color32)Color.black);
+            var vh = Quad(-10f, 30f);
+            effect.ModifyMesh(vh);
+            var stream = new List<UIVertex>();
+            vh.GetUIVertexStream(stream);
+            Assert.Equal(6, stream.Count);
+            Assert.All(stream, v => Assert.Equal(v.position.y > 0 ? 255 : 0, v.color.r));
+
+            var mid = new VertexHelper();
+            foreach (float y in new[] { -10f, 10f, 30f }) mid.AddVert(new UIVertex { position = new Vector3(0f, y, 0f) });
+            mid.AddTriangle(0, 1, 2);
+            effect.ModifyMesh(mid);
+            mid.GetUIVertexStream(stream);
+            Assert.InRange(stream[1].color.r, 127, 128);
+        }
+
+        internal static VertexHelper Quad(float bottom, float top)
+        {
+            var vh = new VertexHelper();
+            Color32 white = Color.white;
+            vh.AddVert(new UIVertex { position = new Vector3(0f, bottom, 0f), color = white });
+            vh.AddVert(new UIVertex { position = new Vector3(0f, top, 0f), color = white });
+            vh.AddVert(new UIVertex { position = new Vector3(20f, top, 0f), color = white });
+            vh.AddVert(new UIVertex { position = new Vector3(20f, bottom, 0f), color = white });
+            vh.AddTriangle(0, 1, 2);
+            vh.AddTriangle(2, 3, 0);
+            return vh;
+        }
+
+        [Fact]
+        public void AutoHideOrDestroyEffectEndsWhenItsParticlesAreDone()
+        {
+            var go = new GameObject("Effect");
+            var ps = new GameObject("Particles").AddComponent<ParticleSystem>();
+            ps.transform.SetParent(go.transform);
+            var main = ps.main;
+            main.duration = 1f;
+            var effect = go.AddComponent<AutoHideOrDestroyEffect>();
+            int events = 0;
+            effect.onDestroyEvent += () => events++;
+            effect.StartPlay(2);
+            FrameDriver.RunFor(0.9f, 0.1f);
+            Assert.True(go.activeSelf);
+            FrameDriver.RunFor(0.3f, 0.1f);
+            Assert.False(go.activeSelf);
+            Assert.Equal(1, events);
+
+            go.SetActive(true);
+            effect.StartPlay(1);
+            FrameDriver.Step(0.1f);
+            Assert.True(go != null);
+            ps.Stop();
+            FrameDriver.Step(0.1f);
+            Assert.True(go == null);
+            Assert.Equal(2, events);
+        }
+
+        [Fact]
+        public void DelayToShowChildrenShowsThemAfterTheDelay()
+        {
+            var go = new GameObject("Panel");
+            go.SetActive(false);
+            var child = new GameObject("Child");
+            child.transform.SetParent(go.transform);
+            go.AddComponent<DelayToShowChildren>().delayTime = 1f;
+            go.SetActive(true);
+            Assert.False(child.activeSelf);
+            FrameDriver.RunFor(0.9f, 0.1f);
+            Assert.False(child.activeSelf);
+            FrameDriver.RunFor(0.2f, 0.1f);
+            Assert.True(child.activeSelf);
+        }
+
+        [Fact]
+        public void HideDelayHidesAfterFixedTime()
+        {
+            var go = new GameObject("Tip");
+            go.AddComponent<HideDelay>().SetDelayTime(0.5f);
+            FrameDriver.Run(24);
+            Assert.True(go.activeSelf);
+            FrameDriver.Step();
+            Assert.False(go.activeSelf);
+        }
+
+        [Fact]
+        public void AnimationKeyEventForwardsTheEventName()
+        {
+            var go = new GameObject("Model");
+            var names = new List<string>();
+            AnimationKeyEvent.Get(go).eventFunc = names.Add;
+            Assert.Same(go.GetComponent<AnimationKeyEvent>(), AnimationKeyEvent.Get(go));
+            go.SendMessage("OnEventFunc", "hit");
+            Assert.Equal(new[] { "hit" }, names);
+        }
+
+        [Fact]
+        public void BaseActionMonoActsOnItsObject()
+        {
+            var go = new GameObject("Actor");
+            var actor = go.AddComponent<BaseActionMono>();
+            var parent = new GameObject("Parent");
+            parent.transform.position = new Vector3(5f, 0f, 0f);
+            actor.SetParent(parent.transform);
+            Assert.Same(parent.transform, go.transform.parent);
+            var target = new GameObject("Target");
+            target.transform.position = new Vector3(0f, 0f, 3f);
+            actor.MoveTo(target.transform);
+            Assert.Equal(new Vector3(0f, 0f, 3f), go.transform.position);
+            actor.Lookat(parent.transform);
+            Assert.Equal(new Vector3(5f, 0f, 0f), go.transform.position + go.transform.forward * 5.830952f, new Vec3Comparer());
+            actor.Deactive();
+            Assert.False(go.activeSelf);
+            actor.Active();
+            Assert.True(go.activeSelf);
+        }
+
+        internal sealed class Vec3Comparer : IEqualityComparer<Vector3>
+        {
+            public bool Equals(Vector3 a, Vector3 b) { return Vector3.Distance(a, b) < 1e-3f; }
+            public int GetHashCode(Vector3 v) { return 0; }
+        }
+    }
+}
