@@ -94,7 +94,7 @@ public class BezierMove : MonoBehaviour {
                     this.transform.position = dis;
                     if (isRotate)
                     {
-                        this.transform.LookAt(dis);
+                        this.transform.LookAt(dis + (dis - prePos));
                     }
                 }
                 else

@@ -92,7 +92,7 @@ public class BezierMoveTwo : MonoBehaviour {
                     transform.position = fromBezierV;
                     if (isRotate)
                     {
-                        transform.LookAt(fromBezierV);
+                        transform.LookAt(fromBezierV + (fromBezierV - prePos));
                     }
                 }
                 else

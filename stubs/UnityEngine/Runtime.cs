@@ -117,6 +117,7 @@ namespace UnityEngine
         public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
         public static void DrawLine(Vector3 start, Vector3 end) { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
         private static void Write(LogType type, object message)
         {
             string line = type + ": " + (message == null ? "Null" : Convert.ToString(message, CultureInfo.InvariantCulture));
