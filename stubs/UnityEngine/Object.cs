@@ -523,3 +523,9 @@ namespace UnityEngine
         }
     }
 }
+
+namespace UnityEngine
+{
+    // An asset class holding data (StringHolder derives from it).
+    public partial class ScriptableObject : Object { }
+}
