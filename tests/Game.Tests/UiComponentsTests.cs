@@ -84,6 +84,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void Outline8DrawsEightOffsetCopiesUnderTheOriginal()
+        {
+            var outline = new GameObject("Label").AddComponent<Outline8>();
+            outline.effectColor = Color.red;
+            outline.effectDistance = new Vector2(2f, 3f);
+            var vh = Quad(0f, 10f);
+            outline.ModifyMesh(vh);
+            var stream = new List<UIVertex>();
+            vh.GetUIVertexStream(stream);
+            Assert.Equal(54, stream.Count);
+            Assert.Equal(new Vector3(2f, 3f, 0f), stream[0].position);
+            Assert.Equal(255, stream[0].color.r);
+            Assert.Equal(0, stream[0].color.g);
+            var offsets = new HashSet<Vector2>();
+            for (int block = 0; block < 8; block++) offsets.Add(stream[block * 6].position);
+            Assert.Equal(8, offsets.Count);
+            Assert.Equal(new Vector3(0f, 0f, 0f), stream[48].position);
+            Assert.Equal(255, stream[48].color.g);
+
+            var shadow = new GameObject("Plain").AddComponent<ModifiedShadow>();
+            vh = Quad(0f, 10f);
+            shadow.ModifyMesh(vh);
+            vh.GetUIVertexStream(stream);
+            Assert.Equal(6, stream.Count);
+            Assert.Equal(new Vector3(0f, 0f, 0f), stream[0].position);
+        }
+
+        [Fact]
         public void AutoHideOrDestroyEffectEndsWhenItsParticlesAreDone()
         {
             var go = new GameObject("Effect");
