@@ -41,6 +41,7 @@ namespace sound
             // next one to append.
             if (_listAudioMono.Count >= tmpIndex)
             {
+                if (_listAudioMono[tmpIndex - 1] == null) _listAudioMono[tmpIndex - 1] = this.gameObject.AddComponent<AudioSource>();
                 return _listAudioMono[tmpIndex - 1];
             }
             else
