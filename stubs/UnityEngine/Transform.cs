@@ -139,6 +139,12 @@ namespace UnityEngine
         }
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
         public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
+        public Vector3 InverseTransformVector(Vector3 v)
+        {
+            Vector3 local = _parent != null ? _parent.InverseTransformVector(v) : v;
+            Vector3 r = Quaternion.Inverse(_localRotation) * local;
+            return new Vector3(Div(r.x, _localScale.x), Div(r.y, _localScale.y), Div(r.z, _localScale.z));
+        }
 
         public void Translate(Vector3 t) { Translate(t, Space.Self); }
         public void Translate(Vector3 t, Space space) { position += space == Space.World ? t : TransformDirection(t); }
