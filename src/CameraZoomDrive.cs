@@ -32,11 +32,11 @@ public class CameraZoomDrive : MonoBehaviour {
         }
 
         if (Input.GetKey(KeyCode.A)) {
-            // Here deltaTime scales only the zero Z, so A/D shift X by speed units each frame.
-            transform.Translate(new Vector3(speed, 0, 0 * Time.deltaTime));
+            // A/D shift X by speed units per second.
+            transform.Translate(new Vector3(speed * Time.deltaTime, 0, 0));
         }
         if (Input.GetKey(KeyCode.D)) {
-            transform.Translate(new Vector3(-speed, 0, 0 * Time.deltaTime));
+            transform.Translate(new Vector3(-speed * Time.deltaTime, 0, 0));
         }
 
         //滑动滚轮移动

@@ -140,5 +140,68 @@ namespace Game.Tests
             FrameDriver.Run(5, 0.05f);
             Assert.Equal(rest, icons[0].localPosition);
         }
+
+        [Fact]
+        public void RotationMonoEasesItsSpeedsAndAlternatesRunAndPause()
+        {
+            var go = new GameObject("virus");
+            go.SetActive(false);
+            var spin = go.AddComponent<RotationMono>();
+            spin.randomDir = false;
+            spin.target2 = new GameObject("ring").transform;
+            go.SetActive(true);
+            FrameDriver.Step(0.125f);
+            Assert.Equal(12.5f, go.transform.localEulerAngles.z, 2);
+            spin.SetChangeSpeed(50f);
+            spin.SetSpeed(200f, 1);
+            FrameDriver.Step(0.125f);
+            Assert.Equal(31.25f, go.transform.localEulerAngles.z, 2);
+            FrameDriver.Step(0.125f);
+            Assert.Equal(56.25f, go.transform.localEulerAngles.z, 2);
+            // Ring: runs 25° (two frames), pauses 0.5 s (four frames), then runs again.
+            spin.SetSleepTime(25f, 0.5f, 2);
+            var ring = new List<float>();
+            for (int i = 0; i < 8; i++) { FrameDriver.Step(0.125f); ring.Add(Mathf.Round(spin.target2.localEulerAngles.z * 100f) / 100f); }
+            Assert.Equal(new[] { 50f, 62.5f, 62.5f, 62.5f, 62.5f, 62.5f, 75f, 87.5f }, ring);
+        }
+
+        [Fact]
+        public void BillboardTurnsToTheCameraOnceThereIsOne()
+        {
+            var board = new GameObject("board").AddComponent<Billboard>();
+            FrameDriver.Step();
+            Assert.Equal(Quaternion.identity, board.transform.rotation);
+            var cam = new GameObject("cam").AddComponent<Camera>();
+            cam.transform.position = new Vector3(3, 4, -10);
+            FrameDriver.Step();
+            Near(new Vector3(0.6f, 0.8f, 0), board.transform.forward);
+        }
+
+        [Fact]
+        public void CameraZoomDriveZoomsWithTheWheelAndPansWithKeysAndDrag()
+        {
+            var go = new GameObject("cam");
+            var cam = go.AddComponent<Camera>();
+            go.AddComponent<CameraZoomDrive>();
+            Input.SetAxis("Mouse ScrollWheel", 0.1f);
+            FrameDriver.Step(0.5f);
+            Assert.Equal(59f, cam.fieldOfView);
+            Input.SetAxis("Mouse ScrollWheel", 0f);
+            Input.SetKey(KeyCode.A, true);
+            FrameDriver.Step(0.5f);
+            Near(new Vector3(5, 0, 0), go.transform.position);
+            Input.SetKey(KeyCode.A, false);
+            Input.SetKey(KeyCode.D, true);
+            Input.SetKey(KeyCode.W, true);
+            FrameDriver.Step(0.5f);
+            Near(new Vector3(0, -250, 0), go.transform.position);
+            Input.SetKey(KeyCode.D, false);
+            Input.SetKey(KeyCode.W, false);
+            Input.SetMouseButton(2, true);
+            Input.SetAxis("Mouse X", 1f);
+            Input.SetAxis("Mouse Y", -1f);
+            FrameDriver.Step(0.5f);
+            Near(new Vector3(-20, -230, 0), go.transform.position);
+        }
     }
 }
