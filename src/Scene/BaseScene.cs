@@ -28,6 +28,26 @@ namespace Scene
         //九鎏宫
         public const string s_JiuGuang = "JiuGuang";
     }
+
+    /// <summary>
+    /// 场景基类：场景根对象上的 MonoBehaviour
+    /// </summary>
+    public class BaseScene : MonoBehaviour
+    {
+        /// <summary>
+        /// Whether the scene takes clicks: a scene turns it off while it loads, and Start turns it on.
+        /// </summary>
+        public bool bCanClick = true;
+
+        public virtual void Start()
+        {
+            bCanClick = true;
+        }
+
+        public virtual void Update()
+        {
+        }
+    }
 }
 
 namespace Scene

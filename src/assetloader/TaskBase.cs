@@ -1,0 +1,51 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+
+namespace assetloader
+{
+    public delegate void LoadCallback(bool manual, TaskBase task);
+
+    /// <summary>
+    /// One asset load: queued in TaskManager, run once, then its callbacks are called. refCount
+    /// counts the users of the loaded asset.
+    /// </summary>
+    public class TaskBase
+    {
+        // The asset type that a bundle file's extension names.
+        private static readonly Dictionary<string, Type> _assetTypes = new Dictionary<string, Type>();
+
+        public readonly string path;
+        public UnityEngine.Object asset;
+        public bool isDone;
+        public int refCount;
+        internal LoadCallback callbacks;
+
+        public TaskBase(string path)
+        {
+            this.path = path;
+        }
+
+        /// <summary>
+        /// No art ships: the asset is a blank placeholder of the type its extension names.
+        /// </summary>
+        public virtual void Run()
+        {
+            Type type;
+            if (!_assetTypes.TryGetValue(Path.GetExtension(path).ToLowerInvariant(), out type))
+            {
+                type = typeof(UnityEngine.Object);
+            }
+            string name = Path.ChangeExtension(path, null);
+            asset = Resources.Load(name, type);
+            isDone = true;
+            LoadCallback done = callbacks;
+            callbacks = null;
+            if (done != null)
+            {
+                done(false, this);
+            }
+        }
+    }
+}

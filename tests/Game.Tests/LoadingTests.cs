@@ -1,0 +1,119 @@
+using System.IO;
+using asset;
+using assetloader;
+using Scene;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The loading scene, the game data, and the asset services that the startup runs: unpack,
+    // preload and the loading spinner.
+    public class LoadingTests : EngineTest
+    {
+        private readonly string streaming, persistent;
+
+        public LoadingTests()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "loading-tests-" + Path.GetRandomFileName());
+            streaming = Directory.CreateDirectory(Path.Combine(root, "streaming")).FullName;
+            persistent = Directory.CreateDirectory(Path.Combine(root, "persistent")).FullName;
+            Application.streamingAssetsPath = streaming;
+            Application.persistentDataPath = persistent;
+        }
+
+        private void WritePathData(int count)
+        {
+            var lines = new string[count];
+            for (int i = 0; i < count; i++) lines[i] = "Prefabs/item" + i + ".prefab=items";
+            File.WriteAllLines(Path.Combine(streaming, AssetLoaderMgr.PATH_DATA_FILE), lines);
+        }
+
+        [Fact]
+        public void LoadingSceneClearsUnusedAssetsAndChangesToTargetScene()
+        {
+            AssetManager assets = AssetManager.getInstance();
+            assets.loadAssetAsync("a.prefab", null);
+            assets.loadAssetAsync("b.prefab", null);
+            FrameDriver.Run(3);
+            assets.minusAssetbundleRefCount("a.prefab");
+
+            var root = new GameObject("Scene");
+            root.AddComponent<LoadingScene>();
+            Assert.False(assets.isAssetbundleLoaded("a.prefab"));
+            Assert.True(assets.isAssetbundleLoaded("b.prefab"));
+
+            FrameDriver.RunFor(0.4f);
+            Assert.Null(GameSceneManager.getInstance().curSceneName);
+            FrameDriver.RunFor(0.2f);
+            Assert.Equal(SceneName.s_MainScene, GameSceneManager.getInstance().curSceneName);
+            Assert.True(root == null);
+            Assert.True(GameObject.Find("Singleton") != null);
+        }
+
+        [Fact]
+        public void GameDataMgrCreatesClearsAndDropsThePlayerData()
+        {
+            GameDataMgr.InitData();
+            QuanoRia_PlayerData data = GameDataMgr.PLAYER_DATA;
+            data.setNoticeStr("notice");
+            data.NoticeSwitch = true;
+            GameDataMgr.ClearAllData();
+            Assert.Same(data, GameDataMgr.PLAYER_DATA);
+            Assert.Equal("", data.getNoticeStr());
+            Assert.False(data.NoticeSwitch);
+            GameDataMgr.InitData();
+            Assert.NotSame(data, GameDataMgr.PLAYER_DATA);
+            GameDataMgr.ClearAll();
+            Assert.Null(GameDataMgr.PLAYER_DATA);
+        }
+
+        [Fact]
+        public void UnpackCopiesTheShippedFilesOneAFrameThenFinishes()
+        {
+            File.WriteAllText(Path.Combine(streaming, "version.txt"), "7");
+            Directory.CreateDirectory(Path.Combine(streaming, "bundles"));
+            File.WriteAllText(Path.Combine(streaming, "bundles", "items"), "x");
+            UnpackResourcesAsset unpack = AssetSingleton<UnpackResourcesAsset>.getInstance();
+            UnpackResources unpacker = UnpackResources.getInstance();
+            int finished = 0;
+            unpack.EventFinished += () => finished++;
+
+            Assert.False(unpack.IsUnpacked());
+            unpack.StartUnpack();
+            Assert.Equal(2, unpacker.getLoadingCount());
+            FrameDriver.Step();
+            Assert.Equal(1, unpacker.getLoadedCount());
+            Assert.Equal(0.5f, unpacker.getProgress());
+            FrameDriver.Run(3);
+            Assert.Equal(1, finished);
+            Assert.True(unpack.IsUnpacked());
+            Assert.Equal("x", File.ReadAllText(Path.Combine(persistent, "bundles", "items")));
+            Assert.Equal("7", VersionData.GetLocalVersion());
+        }
+
+        [Fact]
+        public void PreloadLoadsThePathTableAFewAtATimeAndPauses()
+        {
+            WritePathData(12);
+            PreloadCacheResourcesAsset preload = PreloadCacheResourcesAsset.getInstance();
+            PreloadCacheResources preloader = PreloadCacheResources.getInstance();
+            int finished = 0;
+            preload.EventFinished += () => finished++;
+
+            preload.StartPreload();
+            Assert.Equal(12, preloader.getLoadingCount());
+            FrameDriver.Step();
+            Assert.Equal(5, TaskManager.getInstance().GetNeedLoadCount());
+            preloader.Pause();
+            FrameDriver.Run(10);
+            Assert.Equal(5, preloader.getLoadedCount());
+            preloader.Continue();
+            FrameDriver.Run(20);
+            Assert.Equal(1, finished);
+            Assert.True(preload.IsPreloaded());
+            Assert.Equal(1f, preloader.getProgress());
+            Assert.True(AssetManager.getInstance().isAssetbundleLoaded("Prefabs/item11.prefab"));
+        }
+    }
+}
