@@ -1,18 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// 客户端定义
+/// 客户端设置
 /// </summary>
-public static class ClientDefine
+public class ClientDefine
 {
     /// <summary>
-    /// Resources come from the asset bundles shipped in StreamingAssets (unpacked on first use),
-    /// not from Resources.
+    /// 资源是否从 StreamingAssets 的资源包里读（否则从 Resources 读）
     /// </summary>
-    public static bool _IsFirstUseStreamingAssets = true;
+    public static bool _IsFirstUseStreamingAssets = false;
 
     /// <summary>
-    /// Sound file name suffix ("" for none).
+    /// 音效文件名的后缀，加在 ".ogg" 前面
     /// </summary>
     public static string SUF_NAME = "";
 

@@ -4,9 +4,14 @@ using UnityEngine;
 namespace asset
 {
     /// <summary>
+    /// 加载完成的回调
+    /// </summary>
+    public delegate void LoadCallback(bool manual, assetloader.TaskBase task);
+
+    /// <summary>
     /// 资源管理：加载、引用计数、取已加载的资源，以及启动时预加载常用的公共资源
     /// </summary>
-    public partial class AssetManager : Utils.Singleton<AssetManager>
+    public class AssetManager : Utils.Singleton<AssetManager>
     {
         // 常用的公共资源
         private static readonly string[] s_commonResources = { UIPrefabPath.ATLAS_COMMON, UIPrefabPath.ATLAS_COMMON_BACK };
@@ -36,12 +41,19 @@ namespace asset
         }
 
         /// <summary>
-        /// Whether the asset comes from the bundles (listed in the path table) rather than Resources.
+        /// 从 Resources 读音效
+        /// </summary>
+        public static AudioClip GetSoundResource(string strSoundName)
+        {
+            return Resources.Load<AudioClip>(strSoundName);
+        }
+
+        /// <summary>
+        /// 资源是否在 StreamingAssets 的资源包里
         /// </summary>
         public bool IsStreamingAssets(string path)
         {
-            AssetLoaderMgr loader = AssetSingleton<AssetLoaderMgr>.getInstance();
-            return ClientDefine._IsFirstUseStreamingAssets && loader.PathData != null && loader.PathData.ContainsKey(path);
+            return ClientDefine._IsFirstUseStreamingAssets;
         }
 
         public void loadAssetAsync(string path, LoadCallback callback)

@@ -48,7 +48,7 @@ namespace assetloader
         /// Takes one reference to the asset and calls back once it is loaded: at once if it already
         /// is (manual true), else when its task has run.
         /// </summary>
-        public void loadAssetAsync(string path, LoadCallback callback)
+        public void loadAssetAsync(string path, asset.LoadCallback callback)
         {
             TaskBase task;
             if (!_assets.TryGetValue(path, out task))

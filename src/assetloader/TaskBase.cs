@@ -5,8 +5,6 @@ using UnityEngine;
 
 namespace assetloader
 {
-    public delegate void LoadCallback(bool manual, TaskBase task);
-
     /// <summary>
     /// One asset load: queued in TaskManager, run once, then its callbacks are called. refCount
     /// counts the users of the loaded asset.
@@ -14,13 +12,16 @@ namespace assetloader
     public class TaskBase
     {
         // The asset type that a bundle file's extension names.
-        private static readonly Dictionary<string, Type> _assetTypes = new Dictionary<string, Type>();
+        private static readonly Dictionary<string, Type> _assetTypes = new Dictionary<string, Type>
+        {
+            { ".ogg", typeof(AudioClip) }, { ".mp3", typeof(AudioClip) }, { ".wav", typeof(AudioClip) },
+        };
 
         public readonly string path;
         public UnityEngine.Object asset;
         public bool isDone;
         public int refCount;
-        internal LoadCallback callbacks;
+        internal asset.LoadCallback callbacks;
 
         public TaskBase(string path)
         {
@@ -40,7 +41,7 @@ namespace assetloader
             string name = Path.ChangeExtension(path, null);
             asset = Resources.Load(name, type);
             isDone = true;
-            LoadCallback done = callbacks;
+            asset.LoadCallback done = callbacks;
             callbacks = null;
             if (done != null)
             {
