@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// 客户端设置
 /// </summary>
@@ -12,4 +14,12 @@ public class ClientDefine
     /// 音效文件名的后缀，加在 ".ogg" 前面
     /// </summary>
     public static string SUF_NAME = "";
+
+    /// <summary>
+    /// 程序版本 "大版本.半年版本.月更版本"
+    /// </summary>
+    public static string LOCAL_PROGRAM_VERSION
+    {
+        get { return Application.version; }
+    }
 }
