@@ -7,6 +7,52 @@ using UnityEngine.EventSystems;
 public class UtilTools
 {
     /// <summary>
+    /// 数字字符对应的字符串（BigNumber 显示用）
+    /// </summary>
+    public static readonly System.Collections.Generic.Dictionary<char, string> numberStr = new System.Collections.Generic.Dictionary<char, string>()
+    {
+        { '0', "0" }, { '1', "1" }, { '2', "2" }, { '3', "3" }, { '4', "4" },
+        { '5', "5" }, { '6', "6" }, { '7', "7" }, { '8', "8" }, { '9', "9" }
+    };
+
+    /// <summary>
+    /// Lua 数字的文本（如 "1e+15"、"12.0"）转成普通数字串（"1000000000000000"、"12"）
+    /// </summary>
+    public static string LuaNumberConvert(string num)
+    {
+        if (string.IsNullOrEmpty(num))
+            return num;
+        string text = num;
+        string sign = text[0] == '-' ? "-" : "";
+        if (text[0] == '-' || text[0] == '+')
+            text = text.Substring(1);
+        int exp = 0;
+        int e = text.IndexOfAny(new char[] { 'e', 'E' });
+        if (e >= 0)
+        {
+            if (!int.TryParse(text.Substring(e + 1), out exp))
+                return num;
+            text = text.Substring(0, e);
+        }
+        int dot = text.IndexOf('.');
+        string digits = dot < 0 ? text : text.Remove(dot, 1);
+        int point = (dot < 0 ? text.Length : dot) + exp;
+        if (point <= 0)
+        {
+            digits = new string('0', 1 - point) + digits;
+            point = 1;
+        }
+        if (point > digits.Length)
+            digits += new string('0', point - digits.Length);
+        string intPart = digits.Substring(0, point).TrimStart('0');
+        string decimalPart = digits.Substring(point).TrimEnd('0');
+        if (intPart.Length == 0)
+            intPart = "0";
+        if (intPart == "0" && decimalPart.Length == 0)
+            return intPart;
+        return decimalPart.Length == 0 ? sign + intPart : sign + intPart + "." + decimalPart;
+    }
+    /// <summary>
     /// 点击（指针）是否在UI上
     /// </summary>
     public static bool ClickUI()
