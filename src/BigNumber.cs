@@ -348,7 +348,7 @@ public class BigNumber
             value = bPositive ? value.Substring(0, value.Length - 1) : value.Substring(1, value.Length - 2);
             decimalnum = null;
         }
-        else if (dotIndex == 0)
+        else if (dotIndex == (bPositive ? 0 : 1))
         {
             decimalValue = bPositive ? value.Substring(1, value.Length - 1) : value.Substring(2, value.Length - 2);
             value = "0";
@@ -397,6 +397,8 @@ public class BigNumber
             Debug.LogError("单位错误，请核对后再运算");
             return;
         }
+        bPositive = shorts[0] != '-';
+        shorts = bPositive ? shorts : shorts.Substring(1);
         //根据short求出总位数
         int pointPosition = shorts.IndexOf(".");
         int shortDigit = 0;
@@ -428,6 +430,19 @@ public class BigNumber
                 j++;
             }
         }
+        TrimZero();
+    }
+
+    //去掉整数部分前面的0，0没有负号
+    void TrimZero()
+    {
+        int zeros = 0;
+        while (zeros < MaxDigit - 1 && bignum[zeros] == '0')
+            zeros++;
+        Array.Copy(bignum, zeros, bignum, 0, MaxDigit - zeros);
+        MaxDigit -= zeros;
+        if (MaxDigit == 1 && bignum[0] == '0' && decimalnum == null)
+            bPositive = true;
     }
 
     public void UpdateShortUnit()
@@ -874,7 +889,7 @@ public class BigNumber
         {
             int tmpv0 = 0;
             int tmpv1 = 0;
-            if (MaxDigit < longNum)
+            if (tmpMuch.Length < longNum)
             {
                 if (i >= TPIndex)
                 {
@@ -886,7 +901,7 @@ public class BigNumber
             {
                 tmpv0 = tmpMuch[i] - iZero;
             }
-            if (tmpSara.Length < longNum)
+            if (TPIndex > 0)
             {
                 if (i >= TPIndex)
                 {
@@ -908,6 +923,8 @@ public class BigNumber
             t--;
         }
         int positiveCount = 0;
+        if (!bUsePool && bignum.Length < longNum)
+            bignum = new char[longNum];
         for (int i = 0; i < longNum; i++)
         {
             if (tmpresult[i] != '0')
@@ -1064,6 +1081,7 @@ public class BigNumber
             MaxDigit = longNum;
         }
         this.bPositive = positive;
+        TrimZero();
         UpdateShortUnit();
     }
 
@@ -1634,6 +1652,7 @@ public class BigNumber
                 decimalnum[i] = decimalnumber[i];
             }
         }
+        TrimZero();
         UpdateShortUnit();
     }
 
@@ -1681,9 +1700,10 @@ public class BigNumber
     {
         if (decimalnum != null && decimalnum.Length > 0 && decimalnum[0] >= '5')
         {
-            Add("1");
+            Add(bPositive ? "1" : "-1");
         }
         decimalnum = null;
+        TrimZero();
     }
 
     public void DecimalRounding()
@@ -1752,11 +1772,12 @@ public class BigNumber
 
     public void Ceil()
     {
-        if (decimalnum != null && decimalnum.Length > 0)
+        if (decimalnum != null && decimalnum.Length > 0 && bPositive)
         {
             Add("1");
         }
         decimalnum = null;
+        TrimZero();
     }
 
     public void DecimalCeil()
