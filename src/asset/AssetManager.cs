@@ -1,7 +1,4 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-using System.IO;
+using assetloader;
 using UnityEngine;
 
 namespace asset
@@ -12,12 +9,36 @@ namespace asset
     public delegate void LoadCallback(bool manual, assetloader.TaskBase task);
 
     /// <summary>
-    /// 资源管理：StreamingAssets 资源包里的资源按路径异步加载并计引用，其余的从 Resources 读
+    /// 资源管理：加载、引用计数、取已加载的资源，以及启动时预加载常用的公共资源
     /// </summary>
     public class AssetManager : Utils.Singleton<AssetManager>
     {
-        private readonly Dictionary<string, UnityEngine.Object> _loadedAssets = new Dictionary<string, UnityEngine.Object>();
-        private readonly Dictionary<string, int> _refCounts = new Dictionary<string, int>();
+        // 常用的公共资源
+        private static readonly string[] s_commonResources = { UIPrefabPath.ATLAS_COMMON, UIPrefabPath.ATLAS_COMMON_BACK };
+
+        private bool _bPreLoadStarted = false;
+        private int _preLoadingCount = 0;
+
+        /// <summary>
+        /// Reads the path table and starts loading the common resources, which stay loaded.
+        /// </summary>
+        public static void PreLoadCommonResources()
+        {
+            AssetSingleton<AssetLoaderMgr>.getInstance().LoadPathData();
+            AssetManager self = getInstance();
+            self._bPreLoadStarted = true;
+            foreach (string path in s_commonResources)
+            {
+                self._preLoadingCount++;
+                self.loadAssetAsync(path, (manual, task) => self._preLoadingCount--);
+            }
+        }
+
+        public static bool IsPreLoadComplete()
+        {
+            AssetManager self = getInstance();
+            return self._bPreLoadStarted && self._preLoadingCount == 0;
+        }
 
         /// <summary>
         /// 从 Resources 读音效
@@ -35,66 +56,41 @@ namespace asset
             return ClientDefine._IsFirstUseStreamingAssets;
         }
 
-        public bool isAssetbundleLoaded(string path)
-        {
-            return _loadedAssets.ContainsKey(path);
-        }
-
-        /// <summary>
-        /// 异步加载资源包里的资源，下一帧完成，引用加一后回调
-        /// </summary>
         public void loadAssetAsync(string path, LoadCallback callback)
         {
-            StartCoroutine(LoadAsync(path, callback));
+            AssetSingleton<AssetLoaderMgr>.getInstance().loadAssetAsync(path, callback);
         }
 
-        IEnumerator LoadAsync(string path, LoadCallback callback)
+        public void minusAssetbundleRefCount(string path, int count = 1)
         {
-            yield return null;
-            if (!_loadedAssets.ContainsKey(path))
+            TaskBase task = AssetSingleton<AssetLoaderMgr>.getInstance().GetTask(path);
+            if (task != null)
             {
-                string resPath = Path.ChangeExtension(path, null);
-                _loadedAssets[path] = Resources.Load(resPath, AssetType(path));
-            }
-            int count;
-            _refCounts.TryGetValue(path, out count);
-            _refCounts[path] = count + 1;
-            if (callback != null)
-            {
-                callback(false, new assetloader.TaskBase(path));
+                task.refCount -= count;
             }
         }
 
-        /// <summary>
-        /// 取已加载的资源
-        /// </summary>
-        public UnityEngine.Object getAsset(string path, bool bInstantiate)
+        public bool isAssetbundleLoaded(string path)
         {
-            UnityEngine.Object asset;
-            _loadedAssets.TryGetValue(path, out asset);
-            return asset;
+            TaskBase task = AssetSingleton<AssetLoaderMgr>.getInstance().GetTask(path);
+            return task != null && task.isDone;
         }
 
         /// <summary>
-        /// 引用减 n（资源留在内存里，等定期清理）
+        /// The loaded asset, or null (logged when bLogMissing) when it is not loaded.
         /// </summary>
-        public void minusAssetbundleRefCount(string path, int n = 1)
+        public Object getAsset(string path, bool bLogMissing)
         {
-            int count;
-            if (!_refCounts.TryGetValue(path, out count))
+            TaskBase task = AssetSingleton<AssetLoaderMgr>.getInstance().GetTask(path);
+            if (task == null || !task.isDone)
             {
-                return;
+                if (bLogMissing)
+                {
+                    Debug.LogError("asset not loaded: " + path);
+                }
+                return null;
             }
-            _refCounts[path] = count - n;
-        }
-
-        static Type AssetType(string path)
-        {
-            switch (Path.GetExtension(path))
-            {
-                case ".ogg": case ".mp3": case ".wav": return typeof(AudioClip);
-                default: return typeof(UnityEngine.Object);
-            }
+            return task.asset;
         }
     }
 }
