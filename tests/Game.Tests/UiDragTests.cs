@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using SLua;
+using sluaAux;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
@@ -13,31 +15,33 @@ namespace Game.Tests
             return new PointerEventData(null) { position = new Vector2(x, y), pressPosition = new Vector2(x, y), button = PointerEventData.InputButton.Left };
         }
 
-        [Fact]
-        public void DragMonTellsAnUpwardSwipeFromATap()
+        // A Lua state made by luaSvrManager (no scripts), with the binder list registered.
+        internal static LuaState StartLua()
         {
-            var go = new GameObject("Card");
-            var mon = go.AddComponent<DragMon>();
-            mon.offSet_Y = 100f;
-            var calls = new List<string>();
-            mon.onBeginDrag = g => calls.Add("begin");
-            mon.onDrag = g => calls.Add("drag");
-            mon.onEndDrag = g => calls.Add("end");
-            mon.onUp = g => calls.Add("up");
-            mon.onPress = g => calls.Add("press");
+            luaSvrManager.luaScriptsPath = "";
+            var svr = Utils.Singleton<luaSvrManager>.getInstance();
+            svr.StartLuaSvr(null);
+            Assert.True(FrameDriver.RunUntil(() => svr.IsLoaded, 10));
+            return svr.GetLuaState();
+        }
 
-            mon.OnPointerDown(Pointer(0f, 200f));
-            mon.OnBeginDrag(Pointer(0f, 200f));
-            mon.OnDrag(Pointer(0f, 280f));
-            mon.OnDrag(Pointer(0f, 320f));
-            mon.OnPointerUp(Pointer(0f, 320f));
-            mon.OnEndDrag(Pointer(0f, 320f));
-            Assert.Equal(new[] { "press", "begin", "drag", "end" }, calls);
-
-            calls.Clear();
-            mon.OnPointerDown(Pointer(0f, 200f));
-            mon.OnPointerUp(Pointer(0f, 200f));
-            Assert.Equal(new[] { "press", "up" }, calls);
+        [Fact]
+        public void DragMonWorksFromLua()
+        {
+            LuaState lua = StartLua();
+            var mon = new GameObject("Card").AddComponent<DragMon>();
+            var run = (LuaFunction)lua.doString("return function(mon, down, moved)\n" +
+                "calls = ''\n" +
+                "mon.offSet_Y = 100\n" +
+                "local function log(name) return function(go) calls = calls .. name .. ' ' end end\n" +
+                "mon.onBeginDrag = log('begin') mon.onDrag = log('drag') mon.onEndDrag = log('end')\n" +
+                "mon.onUp = log('up') mon.onPress = log('press')\n" +
+                "mon:OnPointerDown(down) mon:OnBeginDrag(down) mon:OnDrag(moved) mon:OnPointerUp(moved) mon:OnEndDrag(moved)\n" +
+                "mon:OnPointerDown(down) mon:OnPointerUp(down)\n" +
+                "offset = mon.offSet_Y end");
+            run.call(mon, Pointer(0f, 200f), Pointer(0f, 320f));
+            Assert.Equal("press begin drag end press up ", lua["calls"]);
+            Assert.Equal(100.0, System.Convert.ToDouble(lua["offset"]));
         }
     }
 }
