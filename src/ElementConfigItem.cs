@@ -9,7 +9,9 @@ public class ElementConfigItem : ConfigDataItemBase
 
 	public override void Parse(SecurityElement element)
 	{
+		// "key" first, so that it heads getKeys(); the other columns follow.
 		_key = element.Attribute("key");
+		this["key"] = _key;
 		foreach (string name in element.Attributes.Keys)
 		{
 			this[name] = element.Attribute(name);
