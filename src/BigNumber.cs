@@ -399,6 +399,7 @@ public class BigNumber
         }
         bPositive = shorts[0] != '-';
         shorts = bPositive ? shorts : shorts.Substring(1);
+        decimalnum = null;
         //根据short求出总位数
         int pointPosition = shorts.IndexOf(".");
         int shortDigit = 0;

@@ -181,6 +181,9 @@ namespace Game.Tests
             Assert.Equal("500", Full(z));
             Assert.Equal(-1, z.Compare(new BigNumber("600")));
             Assert.Equal("-0.5", Full(new BigNumber("-.5")));
+            var reused = new BigNumber("-1.25");
+            reused.SetValue("2a");
+            Assert.Equal("2000", Full(reused));
         }
 
         [Fact]
