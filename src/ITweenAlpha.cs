@@ -95,13 +95,14 @@ public class ITweenAlpha : MonoBehaviour
             {
                 var obj = m_lstObj[i] as Image;
                 obj.DOFade(from, 0);
-                var tween = obj.DOFade(to, duration).SetEase(Ease.Linear);
+                var tween = obj.DOFade(to, duration).SetEase(Ease.Linear).SetDelay(delay);
                 tween.onUpdate = SingleUpdate;
                 tween.onComplete = SingleFinish;
             }
             else
             {
-                var tween = (m_lstObj[i] as Text).DOFade(to, duration).SetEase(Ease.Linear);
+                (m_lstObj[i] as Text).DOFade(from, 0);
+                var tween = (m_lstObj[i] as Text).DOFade(to, duration).SetEase(Ease.Linear).SetDelay(delay);
                 tween.onUpdate = SingleUpdate;
                 tween.onComplete = SingleFinish;
             }
@@ -114,6 +115,7 @@ public class ITweenAlpha : MonoBehaviour
         m_tmpUpdateCnt++;
         if (m_tmpUpdateCnt == m_lstObj.Count)
         {
+            m_tmpUpdateCnt = 0;
             OnLuaSetUpdate();
         }
     }

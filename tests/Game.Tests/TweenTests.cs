@@ -1,0 +1,190 @@
+using System.Collections.Generic;
+using DG.Tweening;
+using DG.Tweening.Core;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // DOTweenTools and DOTweenProShortcuts, run through the tween stand-in and the frame driver.
+    public class TweenTests : EngineTest
+    {
+        private const float Dt = 0.05f;
+
+        [Fact]
+        public void BindDOTweenEventCallsBackWithTheBoundValues()
+        {
+            var go = new GameObject("Mover");
+            var calls = new List<string>();
+            DOTweenTools.DOTweenCallbck cb = (g, i, s) => calls.Add(g.name + i + s);
+            Tweener t = go.transform.DOMove(new Vector3(1f, 0f, 0f), 1f);
+            DOTweenTools.BindDOTweenEvent(1, t, cb, go, 7, "s");
+            DOTweenTools.BindDOTweenEvent(2, t, cb, go, 2, "k");
+            DOTweenTools.BindDOTweenEvent(6, t, null, go, 6, "x");
+            FrameDriver.RunFor(1.1f, Dt);
+            Assert.Equal(new[] { "Mover7s", "Mover2k" }, calls);
+            Assert.Equal(new Vector3(1f, 0f, 0f), go.transform.position);
+
+            var animGo = new GameObject("Anim");
+            animGo.SetActive(false);
+            var anim = animGo.AddComponent<DOTweenAnimation>();
+            anim.animationType = DOTweenAnimationType.LocalMove;
+            anim.endValueV3 = new Vector3(0f, 4f, 0f);
+            anim.duration = 0.5f;
+            anim.loops = 2;
+            anim.isValid = true;
+            animGo.SetActive(true);
+            DOTweenTools.BindDOTweenEvent(7, anim, cb, animGo, 1, "step");
+            DOTweenTools.BindDOTweenEvent(1, anim, cb, animGo, 2, "done");
+            DOTweenTools.BindDOTweenEvent(3, anim, cb, animGo, 3, "none");
+            calls.Clear();
+            FrameDriver.RunFor(1.1f, Dt);
+            Assert.Equal(new[] { "Anim1step", "Anim1step", "Anim2done" }, calls);
+            Assert.Equal(new Vector3(0f, 4f, 0f), animGo.transform.localPosition);
+            Assert.Single(DOTweenTools.FindDOTweenComponents(animGo));
+        }
+
+        [Fact]
+        public void SequenceHelpersRunTheirPartsInOrderAndTime()
+        {
+            var a = new GameObject("A").transform;
+            var log = new List<string>();
+            Sequence s = DOTween.Sequence();
+            DOTweenTools.SequenceAppendInterval(s, 0.5f);
+            DOTweenTools.SequenceAppend(s, a.DOLocalMoveX(10f, 1f).SetEase(Ease.Linear));
+            DOTweenTools.SequenceJoin(s, a.DOScale(2f, 1f).SetEase(Ease.Linear));
+            DOTweenTools.SequenceAppendCallback(s, () => log.Add("end@" + Time.time.ToString("0.00")));
+            DOTweenTools.SequenceInsertCallback(s, 0.25f, () => log.Add("insert"));
+            DOTweenTools.SequencePrependCallback(s, () => log.Add("first"));
+            DOTweenTools.SequencePrependInterval(s, 0.5f);
+            FrameDriver.RunFor(1.0f, Dt);
+            Assert.Equal(new[] { "first", "insert" }, log);
+            Assert.InRange(a.localPosition.x, 0f, 0.01f);
+            FrameDriver.RunFor(0.5f, Dt);
+            Assert.InRange(a.localPosition.x, 4.9f, 5.1f);
+            Assert.InRange(a.localScale.x, 1.45f, 1.55f);
+            FrameDriver.RunFor(0.6f, Dt);
+            Assert.Equal(new[] { "first", "insert", "end@2.00" }, log);
+            Assert.Equal(10f, a.localPosition.x);
+
+            // Insert and Prepend place tweens at fixed times; a killed sequence stops where it is.
+            var b = new GameObject("B").transform;
+            Sequence s2 = DOTween.Sequence();
+            DOTweenTools.SequenceInsert(s2, 1f, b.DOLocalMoveY(1f, 1f));
+            DOTweenTools.SequencePrepend(s2, b.DOLocalMoveX(1f, 0.5f));
+            FrameDriver.RunFor(0.6f, Dt);
+            Assert.Equal(1f, b.localPosition.x);
+            Assert.Equal(0f, b.localPosition.y);
+            DOTweenTools.SetSequenceAutoKill(s2, false);
+            DOTweenTools.KillSequence(s2);
+            FrameDriver.RunFor(2f, Dt);
+            Assert.Equal(0f, b.localPosition.y);
+        }
+
+        [Fact]
+        public void TweenSettingsByNameCurveAndFunctionShapeTheMotion()
+        {
+            Transform Mover(string n) { return new GameObject(n).transform; }
+            Transform quad = Mover("Quad"), unknown = Mover("Unknown"), curve = Mover("Curve"), fn = Mover("Fn");
+            DOTweenTools.SetEase(quad.DOLocalMoveX(1f, 1f), "InQuad");
+            DOTweenTools.SetEase(unknown.DOLocalMoveX(1f, 1f), "NoSuchEase");
+            DOTweenTools.SetEase(curve.DOLocalMoveX(1f, 1f), new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(2f, 1f, 1f, 0f)));
+            DOTweenTools.SetEase(fn.DOLocalMoveX(1f, 1f), (time, duration, o, p) => time / duration > 0.4f ? 1f : 0f);
+            FrameDriver.RunFor(0.5f, Dt);
+            Assert.InRange(quad.localPosition.x, 0.24f, 0.26f);
+            Assert.InRange(unknown.localPosition.x, 0.49f, 0.51f);
+            Assert.InRange(curve.localPosition.x, 0.24f, 0.26f);
+            Assert.Equal(1f, fn.localPosition.x);
+
+            // Delay, Yoyo loops, relative values and speed base.
+            Transform yoyo = Mover("Yoyo"), rel = Mover("Rel"), speed = Mover("Speed");
+            rel.localPosition = new Vector3(5f, 0f, 0f);
+            var ty = yoyo.DOLocalMoveX(1f, 1f).SetEase(Ease.Linear);
+            DOTweenTools.SetDelay(ty, 0.5f);
+            DOTweenTools.SetLoops(ty, 2, LoopType.Yoyo);
+            DOTweenTools.SetRelative(rel.DOLocalMoveX(2f, 1f));
+            DOTweenTools.SetSpeedBased(speed.DOLocalMoveX(4f, 2f).SetEase(Ease.Linear));
+            FrameDriver.RunFor(1f, Dt);
+            Assert.InRange(yoyo.localPosition.x, 0.49f, 0.51f);
+            Assert.InRange(speed.localPosition.x, 1.95f, 2.05f);
+            FrameDriver.RunFor(1.1f, Dt);
+            Assert.InRange(yoyo.localPosition.x, 0.39f, 0.61f);
+            Assert.Equal(7f, rel.localPosition.x);
+            Assert.Equal(4f, speed.localPosition.x);
+            FrameDriver.RunFor(0.5f, Dt);
+            Assert.Equal(0f, yoyo.localPosition.x);
+
+            // Incremental loops carry on from the last end.
+            Transform inc = Mover("Inc");
+            DOTweenTools.SetLoops(inc.DOLocalMoveX(1f, 0.5f), 3, LoopType.Incremental);
+            FrameDriver.RunFor(1.6f, Dt);
+            Assert.Equal(3f, inc.localPosition.x);
+        }
+
+        [Fact]
+        public void TweenControlPausesPlaysAndKillsByHandleIdOrTarget()
+        {
+            var go = new GameObject("Ctl");
+            Transform tr = go.transform;
+            var t = tr.DOLocalMoveX(1f, 1f).SetEase(Ease.Linear);
+            var log = new List<string>();
+            t.OnPause(() => log.Add("pause")).OnPlay(() => log.Add("play"));
+            DOTweenTools.SetId(t, (object)"move");
+            FrameDriver.RunFor(0.5f, Dt);
+            DOTweenTools.Pause(t);
+            FrameDriver.RunFor(0.5f, Dt);
+            Assert.InRange(tr.localPosition.x, 0.49f, 0.51f);
+            DOTweenTools.Play(t);
+            FrameDriver.RunFor(0.25f, Dt);
+            Assert.InRange(tr.localPosition.x, 0.74f, 0.76f);
+            Assert.Equal(new[] { "play", "pause", "play" }, log);
+            Assert.Equal(1, DOTween.Kill("move"));
+            FrameDriver.RunFor(0.5f, Dt);
+            Assert.InRange(tr.localPosition.x, 0.74f, 0.76f);
+
+            // DOKill on the component, KillTweens on the handle; SetAutoKill(false) keeps a finished tween.
+            var scale = tr.DOScale(3f, 1f);
+            var kept = new GameObject("Kept").transform.DOLocalMoveY(1f, 0.2f);
+            DOTweenTools.SetAutoKill(kept, false);
+            var killed = new GameObject("Other").transform.DOLocalMoveX(1f, 1f);
+            FrameDriver.RunFor(0.3f, Dt);
+            tr.DOKill();
+            DOTweenTools.KillTweens(killed);
+            Assert.False(scale.IsActive());
+            Assert.False(killed.IsActive());
+            Assert.True(kept.IsActive());
+            Assert.True(kept.IsComplete());
+            FrameDriver.RunFor(1f, Dt);
+            Assert.InRange(tr.localScale.x, 2f, 2.05f);
+        }
+
+        [Fact]
+        public void GetComponentsFindsComponentsByClassName()
+        {
+            var go = new GameObject("Holder");
+            go.AddComponent<ITweenScale>();
+            go.AddComponent<DOTweenAnimation>();
+            Assert.Single(DOTweenTools.GetComponents(go, "ITweenScale"));
+            Assert.IsType<DOTweenAnimation>(DOTweenTools.GetComponents(go, "DG.Tweening.DOTweenAnimation, DOTween")[0]);
+            Assert.Empty(DOTweenTools.GetComponents(go, "ITweenPosition"));
+        }
+
+        [Fact]
+        public void DOSpiralCirclesOutwardAroundItsAxis()
+        {
+            var tr = new GameObject("Spiral").transform;
+            tr.localPosition = new Vector3(1f, 2f, 3f);
+            tr.DOSpiral(2f, Vector3.forward, SpiralMode.Expand, 1f, 10f, 0.5f).SetEase(Ease.Linear);
+            var radii = new List<float>();
+            for (int i = 0; i < 4; i++)
+            {
+                FrameDriver.RunFor(0.5f, Dt);
+                Vector3 d = tr.localPosition - new Vector3(1f, 2f, 3f);
+                radii.Add(new Vector2(d.x, d.y).magnitude);
+                Assert.InRange(d.z, 0.25f * (i + 1) - 0.02f, 0.25f * (i + 1) + 0.02f);
+            }
+            for (int i = 0; i < 4; i++) Assert.InRange(radii[i], 0.5f * (i + 1) - 0.05f, 0.5f * (i + 1) + 0.05f);
+        }
+    }
+}
