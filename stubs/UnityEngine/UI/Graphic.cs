@@ -21,7 +21,7 @@ namespace UnityEngine
 namespace UnityEngine.UI
 {
     [RequireComponent(typeof(RectTransform))]
-    public abstract partial class Graphic : MonoBehaviour
+    public abstract partial class Graphic : UnityEngine.EventSystems.UIBehaviour
     {
         private static Material s_defaultMaterial;
         protected Material m_Material;
