@@ -22,6 +22,12 @@ public static partial class GameText
         return key;
     }
 
+    /// <summary>The text of a key with its {0}, {1}... filled in from args.</summary>
+    public static string Format(string key, params object[] args)
+    {
+        return string.Format(GetStr(key), args);
+    }
+
     private static void Load()
     {
         _table = new Dictionary<string, string>();

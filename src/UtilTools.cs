@@ -140,4 +140,29 @@ public class UtilTools
     {
         return text.Replace("\\n", "\n");
     }
+
+    /// <summary>
+    /// 客户端时间（秒）
+    /// </summary>
+    public static int GetClientTime()
+    {
+        return (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+    }
+
+    /// <summary>
+    /// 提示框：文字记入日志，由 Lua 的 MessageDialog 窗口显示；callback 是确定后要调用的函数名
+    /// </summary>
+    public static void MessageDialog(string text, string callback)
+    {
+        Utils.LogSys.Log("MessageDialog: " + text + (string.IsNullOrEmpty(callback) ? "" : " [" + callback + "]"));
+        UI.Controller.UIManager.CreateLuaWin("MessageDialog", false);
+    }
+
+    /// <summary>
+    /// 退出登录
+    /// </summary>
+    public static void Logout()
+    {
+        sdk.SDKManager.getInstance().CommonSDKInterface.logout();
+    }
 }

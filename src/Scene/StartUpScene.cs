@@ -4,7 +4,6 @@ using DG.Tweening;
 using UI.Controller;
 using Utils;
 using player;
-using GameHead;
 using System;
 using asset;
 using assetloader;
@@ -585,7 +584,7 @@ namespace Scene
         {
             //执行退出登录操作，并退出到登录界面
             UtilTools.Logout();
-            player.GameDataMgr.ClearAllData();
+            GameDataMgr.ClearAllData();
             UIManager.CallLuaFuncCall("ReturnToLoginScene");
 
             //执行本地检查版本更新

@@ -9,6 +9,8 @@ namespace sluaAux
     {
         static readonly Action<IntPtr>[] binders =
         {
+            Lua_UnpackResources.reg,
+            Lua_PreloadCacheResources.reg,
         };
 
         public static void Bind(IntPtr l)

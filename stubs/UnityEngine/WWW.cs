@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine: WWW and WWWForm. Requests are real: file:// reads the disk and
-// http(s) goes out only to a loopback address (no other host is served). A request runs in the
-// background and a coroutine that yields the WWW resumes once it has finished.
+// Stand-in for the Unity engine: WWW and WWWForm. Requests are real: file:// reads the disk at once
+// and http(s) goes out in the background, to a loopback address only (no other host is served). A
+// coroutine that yields the WWW resumes in the first frame after it has finished.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -19,20 +19,23 @@ namespace UnityEngine
         public WWW(string url, WWWForm form)
         {
             this.url = url;
-            request = Task.Run(() => Fetch(url, form));
+            Uri uri;
+            if (Uri.TryCreate(url, UriKind.Absolute, out uri) && uri.IsFile)
+            {
+                try { request = Task.FromResult(File.ReadAllBytes(uri.LocalPath)); }
+                catch (Exception e) { request = Task.FromException<byte[]>(e); }
+            }
+            else request = Task.Run(() => Fetch(url, form));
         }
 
         public string url { get; private set; }
         public bool isDone { get { return request.IsCompleted; } }
         public float progress { get { return isDone ? 1f : 0f; } }
-        public override bool keepWaiting { get { Finish(); return false; } }
+        public override bool keepWaiting { get { return !isDone; } }
 
-        // Null on success, as in Unity.
-        public string error
-        {
-            get { Finish(); return request.IsFaulted ? request.Exception.GetBaseException().Message : null; }
-        }
-        public byte[] bytes { get { Finish(); return request.IsFaulted ? new byte[0] : request.Result; } }
+        // Null while running and on success, as in Unity.
+        public string error { get { return request.IsFaulted ? request.Exception.GetBaseException().Message : null; } }
+        public byte[] bytes { get { return request.IsCompletedSuccessfully ? request.Result : new byte[0]; } }
         public string text
         {
             get { using (var reader = new StreamReader(new MemoryStream(bytes), Encoding.UTF8, true)) return reader.ReadToEnd(); }
@@ -40,12 +43,9 @@ namespace UnityEngine
 
         public void Dispose() { }
 
-        private void Finish() { ((IAsyncResult)request).AsyncWaitHandle.WaitOne(); }
-
         private static async Task<byte[]> Fetch(string url, WWWForm form)
         {
             var uri = new Uri(url);
-            if (uri.IsFile) return await File.ReadAllBytesAsync(uri.LocalPath);
             if (!uri.IsLoopback) throw new InvalidOperationException("Cannot connect to destination host: only loopback addresses are served");
             HttpResponseMessage reply = form == null ? await client.GetAsync(uri)
                 : await client.PostAsync(uri, new FormUrlEncodedContent(form.fields));

@@ -2,6 +2,8 @@ using System.IO;
 using asset;
 using assetloader;
 using Scene;
+using SLua;
+using sluaAux;
 using UnityEngine;
 using Xunit;
 
@@ -114,6 +116,42 @@ namespace Game.Tests
             Assert.True(preload.IsPreloaded());
             Assert.Equal(1f, preloader.getProgress());
             Assert.True(AssetManager.getInstance().isAssetbundleLoaded("Prefabs/item11.prefab"));
+        }
+
+        [Fact]
+        public void UnpackAndPreloadRunFromLua()
+        {
+            File.WriteAllText(Path.Combine(streaming, "x"), "x");
+            WritePathData(8);
+            luaSvrManager.luaScriptsPath = streaming;
+            luaSvrManager svr = Utils.Singleton<luaSvrManager>.getInstance();
+            bool loaded = false;
+            svr.StartLuaSvr(() => loaded = true);
+            Assert.True(FrameDriver.RunUntil(() => loaded, 100));
+            LuaState lua = svr.GetLuaState();
+            System.Func<string, object> run = code => lua.doString("return " + code);
+
+            lua.doString("UnpackResources.StartUnpack()");
+            Assert.Equal(2, System.Convert.ToInt32(run("UnpackResources.getLoadingCount()")));
+            FrameDriver.Run(4);
+            Assert.Equal(true, run("UnpackResources.IsUnpacked()"));
+            Assert.Equal(2, System.Convert.ToInt32(run("UnpackResources.getLoadedCount()")));
+            Assert.Equal(1.0, System.Convert.ToDouble(run("UnpackResources.getProgress()")));
+
+            lua.doString("PreloadCacheResources.StartPreload()");
+            FrameDriver.Step();
+            lua.doString("PreloadCacheResources.Pause()");
+            FrameDriver.Run(8);
+            Assert.Equal(5, System.Convert.ToInt32(run("PreloadCacheResources.getLoadedCount()")));
+            Assert.Equal(false, run("PreloadCacheResources.IsPreloaded()"));
+            lua.doString("PreloadCacheResources.Continue()");
+            FrameDriver.Run(8);
+            Assert.Equal(true, run("PreloadCacheResources.IsPreloaded()"));
+            Assert.Equal(8, System.Convert.ToInt32(run("PreloadCacheResources.getLoadingCount()")));
+
+            Object.DestroyImmediate(PreloadCacheResources.Instance);
+            lua.doString("PreloadCacheResources.SetPreloaded()");
+            Assert.True(PreloadCacheResources.getInstance().IsPreloaded());
         }
     }
 }
