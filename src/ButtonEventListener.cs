@@ -6,12 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using LitJson;
 using SLua;
-using Game.Datas;
-using Game.Manager;
-using Game.Control;
-using Game.EventSystem;
-using Game.Core.Enums;
-using Scripts.Manager;
 using DG.Tweening;
 #region UI物体事件监听
 /// <summary>
@@ -312,7 +306,7 @@ public class ButtonEventListener : MonoBehaviour, IPointerDownHandler, IPointerU
     /// </summary>
     IEnumerator ScaleAnimation(float scaleDeltaTimeAB, float scaleDeltaTimeBC)
     {
-        Vector3 to_scale = originalScale + new Vector3(0.15f, 0.15f, 0.15f);
+        Vector3 to_scale = originalScale * 1.15f;
         float timer = 0;
 
         while (timer <= scaleDeltaTimeAB)
@@ -324,7 +318,7 @@ public class ButtonEventListener : MonoBehaviour, IPointerDownHandler, IPointerU
             yield return null;
         }
 
-        to_scale = new Vector3((scaleDelta + originalScale.x) / 2f, (scaleDelta + originalScale.y) / 2f, (scaleDelta + originalScale.z) / 2f);
+        to_scale = originalScale * (scaleDelta + 1f) / 2f;
         timer = 0;
         while (timer <= scaleDeltaTimeBC)
         {

@@ -322,6 +322,7 @@ public class DragScollMono : MonoBehaviour {
 	public void ResetCameraDefaultPos()
 	{
 		killCameraTween();
+		curCameraPos = defaultCameraPos;
 		tfCamera.localPosition = defaultCameraPos;
 		tfCamera.localRotation = Quaternion.identity;
 		bInertiaMoving = false;

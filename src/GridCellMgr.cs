@@ -513,7 +513,7 @@ public class GridCellMgr : MonoBehaviour
             }
             else
             {
-                doAni.DOKill();
+                mRTrans.DOKill();
             }
             // The tween takes 0.3 seconds. Without byAction the content jumps straight to pos.
             mRTrans.DOLocalMove(pos, 0.3f);
@@ -562,6 +562,16 @@ public class GridCellMgr : MonoBehaviour
 
         if (mHorizontal)
         {
+            RawCount = RawShow;
+            ColumnCount = Mathf.CeilToInt((float)childCount / RawShow);
+        }
+        else
+        {
+            RawCount = Mathf.CeilToInt((float)childCount / ColumnShow);
+            ColumnCount = ColumnShow;
+        }
+        if (mHorizontal)
+        {
             mRTrans.sizeDelta = new Vector2(ColumnCount * cell_w, SR_size.y);
         }
         else
@@ -571,16 +581,6 @@ public class GridCellMgr : MonoBehaviour
         mRTrans.pivot = new Vector2(0, 1);
         // This assumes the view's pivot is centred.
         mRTrans.localPosition = new Vector3(-SR_size.x / 2f, SR_size.y / 2f, 0);
-        if (mHorizontal)
-        {
-            RawCount = RawShow;
-            ColumnCount = Mathf.CeilToInt((float)childCount / RawShow);
-        }
-        else
-        {
-            RawCount = Mathf.CeilToInt((float)childCount / ColumnShow);
-            ColumnCount = ColumnShow;
-        }
         for (int i = 0; i < transform.childCount; ++i)
         {
             Transform cellTransform = transform.GetChild(i);

@@ -10,6 +10,10 @@ namespace sluaAux
         static readonly Action<IntPtr>[] binders =
         {
             Lua_DragMon.reg,
+            Lua_DragEvent.reg,
+            Lua_DragPicForShare.reg,
+            Lua_DragScollMono.reg,
+            Lua_GridCellMgr.reg,
             Lua_UnpackResources.reg,
             Lua_PreloadCacheResources.reg,
         };

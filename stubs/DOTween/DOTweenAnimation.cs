@@ -174,7 +174,7 @@ namespace DG.Tweening
             tween.Restart();
         }
         public override void DOComplete() { tween.Complete(); }
-        public override void DOKill() { tween.Kill(); tween = null; }
+        public override void DOKill() { if (tween != null) tween.Kill(); tween = null; }
 
         // ById: the tweens of this object's DOTweenAnimations with that id; AllById: every tween with that id.
         public void DOPlayById(string id) { Each(id, t => t.Play()); }
