@@ -120,6 +120,15 @@ namespace Game.Tests
             DOTweenTools.SetLoops(inc.DOLocalMoveX(1f, 0.5f), 3, LoopType.Incremental);
             FrameDriver.RunFor(1.6f, Dt);
             Assert.Equal(3f, inc.localPosition.x);
+
+            // An independent tween runs while game time stands still; a manual one is not run by the frames.
+            Transform ind = Mover("Ind"), man = Mover("Man");
+            DOTweenTools.SetUpdate(ind.DOLocalMoveX(1f, 1f).SetEase(Ease.Linear), true);
+            DOTweenTools.SetUpdate(man.DOLocalMoveX(1f, 1f), UpdateType.Manual);
+            Time.timeScale = 0f;
+            FrameDriver.RunFor(0.5f, Dt);
+            Assert.InRange(ind.localPosition.x, 0.49f, 0.51f);
+            Assert.Equal(0f, man.localPosition.x);
         }
 
         [Fact]
