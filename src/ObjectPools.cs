@@ -107,7 +107,7 @@ public class ObjectPools : Singleton<ObjectPools>
                 // <= 0，说明对象池的对象已经全部在使用中，就需要实例一个对象池类型的预制体了，并且返回
                 GameObject prefab = GameObject.Instantiate(poolObj.prefab);
                 prefab.transform.name = BetterString.Builder(
-                    new string[] { poolObj.prefab.name, "_", (poolObj.list_unactive.Count + poolObj.list_active.Count).ToString() }
+                    new string[] { poolObj.prefab.name, "_", (poolObj.list_unactive.Count + poolObj.list_active.Count + 1).ToString() }
                 );
                 prefab.transform.SetParent(poolObj.tfRoot);
                 prefab.transform.localScale = Vector3.one;

@@ -6,6 +6,20 @@ using UnityEngine.EventSystems;
 /// </summary>
 public class UtilTools
 {
+    private static JARUtilTools _jarUtilTools;
+
+    /// <summary>
+    /// 原生（Android）工具库：文件上传
+    /// </summary>
+    public static JARUtilTools GetJARUtilTools()
+    {
+        if (_jarUtilTools == null)
+        {
+            _jarUtilTools = new JARUtilTools();
+        }
+        return _jarUtilTools;
+    }
+
     /// <summary>
     /// 数字字符对应的字符串（BigNumber 显示用）
     /// </summary>
