@@ -9,6 +9,7 @@ namespace sluaAux
     {
         static readonly Action<IntPtr>[] binders =
         {
+            Lua_DragMon.reg,
             Lua_UnpackResources.reg,
             Lua_PreloadCacheResources.reg,
         };
