@@ -9,6 +9,9 @@ namespace sluaAux
     {
         static readonly Action<IntPtr>[] binders =
         {
+            Lua_DragMon.reg,
+            Lua_UnpackResources.reg,
+            Lua_PreloadCacheResources.reg,
         };
 
         public static void Bind(IntPtr l)
