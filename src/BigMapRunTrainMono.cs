@@ -441,9 +441,27 @@ public class BigMapRunTrainMono : MonoBehaviour
 		trainList.Add (singleTrain);
 	}
 
+	/// <summary>
+	/// Adds one node at the end of the route, which is rebuilt as InitPath builds it.
+	/// </summary>
 	public void AddPoint(Vector3 point, int ptType)
 	{
-
+		Vector3[] pointArr = new Vector3[pointList.Count + 1];
+		int[] typeArr = new int[pointList.Count + 1];
+		for (int i = 0; i < pointList.Count; i++) {
+			pointArr [i] = pointList [i].point;
+			typeArr [i] = pointList [i].type;
+		}
+		pointArr [pointList.Count] = point;
+		typeArr [pointList.Count] = ptType;
+		if (pointList.Count == 0) {
+			MapInfo mapInfo = new MapInfo ();
+			mapInfo.point = point;
+			mapInfo.type = ptType;
+			pointList.Add (mapInfo);
+		} else {
+			InitPath (pointArr, typeArr);
+		}
 	}
 	
 	public void ClearData()
