@@ -9,6 +9,7 @@ namespace sluaAux
     {
         static readonly Action<IntPtr>[] binders =
         {
+            Lua_BezierMoveTwo.reg,
         };
 
         public static void Bind(IntPtr l)

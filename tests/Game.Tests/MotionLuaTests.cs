@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using SLua;
+using sluaAux;
+using UnityEngine;
+using Utils;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The motion and effect components driven from Lua through their bindings, in a state made by
+    // luaSvrManager.
+    public class MotionLuaTests : EngineTest
+    {
+        private static LuaState StartLua(string main)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "motionlua-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "main.lua"), main);
+            luaSvrManager.luaScriptsPath = dir;
+            var svr = Singleton<luaSvrManager>.getInstance();
+            bool done = false;
+            svr.StartLuaSvr(() => done = true);
+            Assert.True(FrameDriver.RunUntil(() => done, 100));
+            Directory.Delete(dir, true);
+            return svr.GetLuaState();
+        }
+
+        private static double Num(LuaState lua, string path) { return Convert.ToDouble(lua[path]); }
+
+        [Fact]
+        public void LuaMovesABezierMoveTwoAndHearsItsEnd()
+        {
+            LuaState lua = StartLua(
+                "count = 0\n" +
+                "function run(mover)\n" +
+                "  mover.isRotate = true\n" +
+                "  mover.defaultAngle = 45\n" +
+                "  mover.OnComplete = function(go, i, s) count = count + 1; lastGo = go; lastI = i; lastS = s end\n" +
+                "  mover:ResetData({x=0,y=0,z=0}, {x=1,y=0,z=0}, {x=2,y=0,z=0}, {x=3,y=0,z=0}, 1, 0)\n" +
+                "  mover:SetComplete(5, 'ok')\n" +
+                "  mover:StartMove()\n" +
+                "end");
+            var go = new GameObject("mover");
+            lua.getFunction("run").call(go.AddComponent<BezierMoveTwo>());
+            FrameDriver.Step(0.5f);
+            Assert.Equal(1.5f, go.transform.localPosition.x, 3);
+            Assert.Equal(45f, go.transform.localEulerAngles.z, 2);
+            FrameDriver.Run(3, 0.5f);
+            Assert.Equal(3f, go.transform.localPosition.x, 3);
+            Assert.Equal(1, Num(lua, "count"));
+            Assert.Same(go, lua["lastGo"]);
+            Assert.Equal(5, Num(lua, "lastI"));
+            Assert.Equal("ok", lua["lastS"]);
+        }
+    }
+}
