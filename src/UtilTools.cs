@@ -6,6 +6,20 @@ using UnityEngine.EventSystems;
 /// </summary>
 public class UtilTools
 {
+    private static JARUtilTools _jarUtilTools;
+
+    /// <summary>
+    /// 原生（Android）工具库：文件上传
+    /// </summary>
+    public static JARUtilTools GetJARUtilTools()
+    {
+        if (_jarUtilTools == null)
+        {
+            _jarUtilTools = new JARUtilTools();
+        }
+        return _jarUtilTools;
+    }
+
     /// <summary>
     /// 数字字符对应的字符串（BigNumber 显示用）
     /// </summary>
@@ -139,5 +153,30 @@ public class UtilTools
     public static string Wrap(string text)
     {
         return text.Replace("\\n", "\n");
+    }
+
+    /// <summary>
+    /// 客户端时间（秒）
+    /// </summary>
+    public static int GetClientTime()
+    {
+        return (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+    }
+
+    /// <summary>
+    /// 提示框：文字记入日志，由 Lua 的 MessageDialog 窗口显示；callback 是确定后要调用的函数名
+    /// </summary>
+    public static void MessageDialog(string text, string callback)
+    {
+        Utils.LogSys.Log("MessageDialog: " + text + (string.IsNullOrEmpty(callback) ? "" : " [" + callback + "]"));
+        UI.Controller.UIManager.CreateLuaWin("MessageDialog", false);
+    }
+
+    /// <summary>
+    /// 退出登录
+    /// </summary>
+    public static void Logout()
+    {
+        sdk.SDKManager.getInstance().CommonSDKInterface.logout();
     }
 }

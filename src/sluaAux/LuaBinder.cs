@@ -10,6 +10,9 @@ namespace sluaAux
         static readonly Action<IntPtr>[] binders =
         {
             Lua_BezierMoveTwo.reg,
+            Lua_DragMon.reg,
+            Lua_UnpackResources.reg,
+            Lua_PreloadCacheResources.reg,
         };
 
         public static void Bind(IntPtr l)
