@@ -9,6 +9,7 @@ namespace sluaAux
     {
         static readonly Action<IntPtr>[] binders =
         {
+            Lua_BezierMoveTwo.reg,
             Lua_DragMon.reg,
             Lua_DragEvent.reg,
             Lua_DragPicForShare.reg,
