@@ -56,7 +56,7 @@ public class SkillCooldownUpdate : MonoBehaviour
 			timeStr = string.Format("{0:F1}", currentTime);
 		}
 		// An arriveTime of zero or less (the default is -1) disables OnArrive. bArrive makes it
-		// fire at most once.
+		// fire at most once per countdown.
 		if(arriveTime > 0f && !bArrive && currentTime <= arriveTime)
 		{
 			bArrive = true;
@@ -84,6 +84,7 @@ public class SkillCooldownUpdate : MonoBehaviour
 		currentTime = totalTime;
 		_iParam = iParam;
 		_sParam = sParam;
+		bArrive = false;
 		bStart = true;
 	}
 

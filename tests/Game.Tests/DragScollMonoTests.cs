@@ -1,3 +1,5 @@
+using System;
+using SLua;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
@@ -72,22 +74,24 @@ namespace Game.Tests
         {
             Transform cam = SceneCamera();
             var mono = new GameObject("MainWin").AddComponent<DragScollMono>();
-            mono.SeCameraDefaultPos(new Vector3(1f, 3f, -10f));
-            mono.ResetCameraDefaultPos();
+            LuaState lua = UiDragTests.StartLua();
+            UiDragTests.LuaCall(lua, mono, "SeCameraDefaultPos", new Vector3(1f, 3f, -10f));
+            UiDragTests.LuaCall(lua, mono, "ResetCameraDefaultPos");
             Assert.Equal(new Vector3(1f, 3f, -10f), cam.localPosition);
-            Assert.Equal(new Vector3(1f, 3f, -10f), mono.GetCurCameraPos());
+            var cur = (LuaTable)UiDragTests.LuaCall(lua, mono, "GetCurCameraPos");
+            Assert.Equal(new Vector3(1f, 3f, -10f), new Vector3(Convert.ToSingle(cur["x"]), Convert.ToSingle(cur["y"]), Convert.ToSingle(cur["z"])));
             Press(500f);
             MoveTo(400f);
             Assert.Equal(new Vector3(1f, 3.5f, -10f), cam.localPosition);
             Release();
 
-            mono.SetCameraPos(new Vector3(2f, 4f, -12f), Quaternion.Euler(10f, 0f, 0f));
+            UiDragTests.LuaCall(lua, mono, "SetCameraPos", new Vector3(2f, 4f, -12f), Quaternion.Euler(10f, 0f, 0f));
             Assert.Equal(new Vector3(2f, 4f, -12f), cam.localPosition);
             Assert.Equal(Quaternion.Euler(10f, 0f, 0f), cam.localRotation);
             Assert.Equal(new Vector3(2f, 4f, -12f), mono.GetCurCameraPos());
 
-            mono.SetTouchHeightLimit(3f, 6f);
-            mono.SetSensitivity(2f);
+            UiDragTests.LuaCall(lua, mono, "SetTouchHeightLimit", 3f, 6f);
+            UiDragTests.LuaCall(lua, mono, "SetSensitivity", 2f);
             Press(500f);
             MoveTo(450f);
             Assert.Equal(4.5f, cam.localPosition.y, 3);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
+using SLua;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -66,15 +67,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void InitCreatesEveryCellForAShortList()
+        public void InitFromLuaCreatesEveryCellForAShortList()
         {
             GridCellMgr grid = MakeGrid(false, 100f, 50f);
-            var calls = new List<(int, int)>();
-            grid.Init(8, (go, item, pool) => calls.Add((item, pool)));
+            var run = (LuaFunction)UiDragTests.StartLua().doString("return function(grid)\n" +
+                "local shown = ''\n" +
+                "grid:Init(8, function(go, item, pool) shown = shown .. item .. '/' .. pool .. ' ' end)\n" +
+                "grid:UpdateCells()\n" +
+                "return shown .. grid.createCellType .. ' ' .. grid.cell_w end");
+            Assert.Equal("0/0 1/1 2/2 3/3 4/4 5/5 6/6 7/7 0/0 1/1 2/2 3/3 4/4 5/5 6/6 7/7 2 100.0", run.call(grid));
             Assert.Equal(8, content.childCount);
-            Assert.Equal(8, calls.Count);
-            Assert.All(calls, c => Assert.Equal(c.Item1, c.Item2));
-            Assert.Equal(GridCellMgr.CreateCellType.CreatAllCell, grid.createCellType);
         }
 
         [Fact]

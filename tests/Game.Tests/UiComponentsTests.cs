@@ -140,6 +140,76 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void SkillCooldownCountsDownAndCallsBack()
+        {
+            var go = new GameObject("Skill");
+            var cd = go.AddComponent<SkillCooldownUpdate>();
+            cd.textLabel = go.AddComponent<Text>();
+            cd.cdImage = new GameObject("Fill").AddComponent<Image>();
+            var calls = new List<string>();
+            cd.OnArrive = g => calls.Add("arrive");
+            cd.OnComplete = (g, i, s) => calls.Add("done " + i + s);
+            cd.SetArriveTime(5f);
+            cd.SetEndTime(10f, 3, "q");
+            FrameDriver.RunFor(7.5f, 0.5f);
+            Assert.Equal("3", cd.textLabel.text);
+            Assert.Equal(0.25f, cd.cdImage.fillAmount, 3);
+            FrameDriver.RunFor(2.3f, 0.1f);
+            Assert.Equal("0.2", cd.textLabel.text);
+            FrameDriver.RunFor(1f, 0.1f);
+            Assert.Equal(new[] { "arrive", "done 3q" }, calls);
+
+            cd.SetEndTime(6f);
+            FrameDriver.RunFor(2f, 0.5f);
+            cd.Pause();
+            FrameDriver.RunFor(2f, 0.5f);
+            Assert.Equal("4", cd.textLabel.text);
+            cd.Play();
+            FrameDriver.RunFor(7f, 0.5f);
+            Assert.Equal(new[] { "arrive", "done 3q", "arrive", "done 0" }, calls);
+        }
+
+        [Fact]
+        public void TimekeepingShowsTheRunningTime()
+        {
+            var go = new GameObject("Clock");
+            var label = go.AddComponent<Text>();
+            var clock = go.AddComponent<Timekeeping>();
+            clock.reservedDecimal = 2;
+            clock.SetCurrentTime(3.456f);
+            Assert.Equal("3.46s", label.text);
+            clock.ReStart();
+            FrameDriver.Run(3, 0.25f);
+            Assert.Equal("0.75s", label.text);
+            clock.Pasue();
+            FrameDriver.Run(3, 0.25f);
+            Assert.Equal(0.75f, clock.GetCurrentTime());
+        }
+
+        [Fact]
+        public void ComponentDataAndRenderItemHoldPerObjectParams()
+        {
+            var go = new GameObject("Row");
+            ComponentData data = ComponentData.Get(go);
+            Assert.Same(data, ComponentData.Get(go));
+            Assert.Equal("", data.GetStrParam(0));
+            data.sParams = new List<string> { "a", "b" };
+            data.iParams = new List<int> { 5 };
+            Assert.Equal("b", data.GetStrParam(1));
+            Assert.Equal("", data.GetStrParam(2));
+            Assert.Equal(5, data.GetIntParam(0));
+            Assert.Equal(0, data.GetIntParam(-1));
+            Assert.Equal(2, data.StrParamCount());
+            Assert.Equal(1, data.IntParamCount());
+
+            RenderItem item = RenderItem.Get(go);
+            Assert.Same(item, RenderItem.Get(go));
+            item.Params = new[] { "x" };
+            Assert.Equal("x", item.GetParam(0));
+            Assert.Equal("", item.GetParam(1));
+        }
+
+        [Fact]
         public void DelayToShowChildrenShowsThemAfterTheDelay()
         {
             var go = new GameObject("Panel");

@@ -25,6 +25,17 @@ namespace Game.Tests
             return svr.GetLuaState();
         }
 
+        // Calls self:name(...) in Lua and returns its first result.
+        internal static object LuaCall(LuaState lua, object self, string name, params object[] args)
+        {
+            var f = (LuaFunction)lua.doString("return function(self, name, ...) return self[name](self, ...) end");
+            var all = new object[args.Length + 2];
+            all[0] = self;
+            all[1] = name;
+            args.CopyTo(all, 2);
+            return f.call(all);
+        }
+
         [Fact]
         public void DragMonWorksFromLua()
         {
@@ -80,9 +91,12 @@ namespace Game.Tests
             up.pointerCurrentRaycast = new RaycastResult { gameObject = slotIcon.gameObject };
             drag.OnEndDrag(up);
             Assert.False(ghost.gameObject.activeSelf);
-            drag.bFindParent = false;
-            drag.OnEndDrag(up);
-            Assert.Equal(new[] { "begin Item", "drag", "end Item Slot", "end Item Icon" }, calls);
+            var run = (LuaFunction)StartLua().doString("return function(drag, up)\n" +
+                "drag.bFindParent = false drag.setAlpha = 0.8 drag.onEndDrag = function(g, e) dropped = e end\n" +
+                "drag:OnBeginDrag(up) drag:OnEndDrag(up) return dropped end");
+            Assert.Same(slotIcon.gameObject, run.call(drag, up));
+            Assert.Equal(0.8f, ghost.GetComponent<CanvasGroup>().alpha, 3);
+            Assert.Equal(new[] { "begin Item", "drag", "end Item Slot", "begin Item" }, calls);
         }
 
         [Fact]
@@ -140,8 +154,9 @@ namespace Game.Tests
                 share.selectList.Add(new GameObject("Selected" + i));
                 share.unSelectList.Add(new GameObject("Unselected" + i));
             }
-            Assert.True(share.SetChildSelect(1, false));
-            Assert.False(share.SetChildSelect(3, false));
+            LuaState lua = StartLua();
+            Assert.Equal(true, LuaCall(lua, share, "SetChildSelect", 1, false));
+            Assert.Equal(false, LuaCall(lua, share, "SetChildSelect", 3, false));
             Assert.Equal(-300f, pics.localPosition.x);
             Assert.Equal(1f, share.childList[1].localScale.x, 3);
             Assert.Equal(0.8f, share.childList[0].localScale.x, 3);
