@@ -52,15 +52,15 @@ namespace DG.Tweening
         }
 
         // Each returns how many tweens it touched.
-        public static int Kill(object targetOrId, bool complete = false) { return Each(targetOrId, t => t.Kill(complete)); }
-        public static int KillAll(bool complete = false) { return Each(null, t => t.Kill(complete)); }
-        public static int Play(object targetOrId) { return Each(targetOrId, t => t.Play()); }
-        public static int Pause(object targetOrId) { return Each(targetOrId, t => t.Pause()); }
-        public static int PlayForward(object targetOrId) { return Each(targetOrId, t => { t.isBackwards = false; t.Play(); }); }
-        public static int PlayBackwards(object targetOrId) { return Each(targetOrId, t => { t.isBackwards = true; t.Play(); }); }
-        public static int Restart(object targetOrId, bool includeDelay = true) { return Each(targetOrId, t => t.Restart(includeDelay)); }
-        public static int Rewind(object targetOrId, bool includeDelay = true) { return Each(targetOrId, t => t.Rewind(includeDelay)); }
-        public static int Complete(object targetOrId) { return Each(targetOrId, t => t.Complete()); }
+        public static int Kill(object targetOrId, bool complete = false) { return Each(targetOrId, t => t.DoKill(complete)); }
+        public static int KillAll(bool complete = false) { return Each(null, t => t.DoKill(complete)); }
+        public static int Play(object targetOrId) { return Each(targetOrId, t => t.DoPlay()); }
+        public static int Pause(object targetOrId) { return Each(targetOrId, t => t.DoPause()); }
+        public static int PlayForward(object targetOrId) { return Each(targetOrId, t => { t.isBackwards = false; t.DoPlay(); }); }
+        public static int PlayBackwards(object targetOrId) { return Each(targetOrId, t => { t.isBackwards = true; t.DoPlay(); }); }
+        public static int Restart(object targetOrId, bool includeDelay = true) { return Each(targetOrId, t => t.DoRestart(includeDelay)); }
+        public static int Rewind(object targetOrId, bool includeDelay = true) { return Each(targetOrId, t => t.DoRewind(includeDelay)); }
+        public static int Complete(object targetOrId) { return Each(targetOrId, t => t.DoComplete()); }
         public static bool IsTweening(object targetOrId) { return TweenManager.Find(targetOrId).Exists(t => t.playing); }
         public static List<Tween> TweensById(object id) { return TweenManager.Find(id).FindAll(t => Equals(t.id, id)); }
         public static List<Tween> TweensByTarget(object target) { return TweenManager.Find(target).FindAll(t => Equals(t.target, target)); }
@@ -100,6 +100,8 @@ namespace DG.Tweening
             foreach (Tween t in tweens.ToArray())
             {
                 if (!t.active || !t.playing || t.sequenceParent != null || t.updateType == UpdateType.Manual) continue;
+                // As in DOTween's safe mode, a tween whose target was destroyed is killed.
+                if (t.target is UnityEngine.Object o && o == null) { t.DoKill(); continue; }
                 t.Update(t.isIndependentUpdate ? Time.unscaledDeltaTime : Time.deltaTime);
             }
         }

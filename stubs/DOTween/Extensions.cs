@@ -93,22 +93,22 @@ namespace DG.Tweening
 
     public static class TweenExtensions
     {
-        public static T Play<T>(this T t) where T : Tween { if (t != null) t.Play(); return t; }
-        public static T Pause<T>(this T t) where T : Tween { if (t != null) t.Pause(); return t; }
-        public static void Kill(this Tween t, bool complete = false) { if (t != null) t.Kill(complete); }
-        public static void Complete(this Tween t) { if (t != null) t.Complete(); }
-        public static void Restart(this Tween t, bool includeDelay = true) { if (t != null) t.Restart(includeDelay); }
-        public static void Rewind(this Tween t, bool includeDelay = true) { if (t != null) t.Rewind(includeDelay); }
-        public static void PlayForward(this Tween t) { if (t != null) { t.isBackwards = false; t.Play(); } }
-        public static void PlayBackwards(this Tween t) { if (t != null) { t.isBackwards = true; t.Play(); } }
-        public static void TogglePause(this Tween t) { if (t == null) return; if (t.playing) t.Pause(); else t.Play(); }
+        public static T Play<T>(this T t) where T : Tween { if (t != null) t.DoPlay(); return t; }
+        public static T Pause<T>(this T t) where T : Tween { if (t != null) t.DoPause(); return t; }
+        public static void Kill(this Tween t, bool complete = false) { if (t != null) t.DoKill(complete); }
+        public static void Complete(this Tween t) { if (t != null) t.DoComplete(); }
+        public static void Restart(this Tween t, bool includeDelay = true) { if (t != null) t.DoRestart(includeDelay); }
+        public static void Rewind(this Tween t, bool includeDelay = true) { if (t != null) t.DoRewind(includeDelay); }
+        public static void PlayForward(this Tween t) { if (t != null) { t.isBackwards = false; t.DoPlay(); } }
+        public static void PlayBackwards(this Tween t) { if (t != null) { t.isBackwards = true; t.DoPlay(); } }
+        public static void TogglePause(this Tween t) { if (t == null) return; if (t.playing) t.DoPause(); else t.DoPlay(); }
         // Jumps to the time (from the start of the first loop) and plays or pauses there.
         public static void Goto(this Tween t, float to, bool andPlay = false)
         {
             if (t == null || !t.active) return;
             t.delayComplete = true;
             t.Goto(to, UpdateMode.Goto);
-            if (andPlay) t.Play(); else t.Pause();
+            if (andPlay) t.DoPlay(); else t.DoPause();
         }
         public static bool IsActive(this Tween t) { return t != null && t.active; }
         public static bool IsPlaying(this Tween t) { return t != null && t.active && t.playing; }

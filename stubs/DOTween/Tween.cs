@@ -88,7 +88,7 @@ namespace DG.Tweening
 
         internal void Finish()
         {
-            if (autoKill) Kill();
+            if (autoKill) DoKill();
             else playing = false;
         }
 
@@ -99,35 +99,42 @@ namespace DG.Tweening
             if (!active) return;
             float total = fullDuration;
             to = Mathf.Clamp(to, 0f, total);
-            int before = completedLoops;
             bool wasComplete = complete;
-            fullPosition = to;
             complete = loops >= 0 && to >= total;
-            int loop;
-            float at;
-            if (duration <= 0f) { completedLoops = complete ? loops : 0; loop = Math.Max(completedLoops - 1, 0); at = 0f; }
-            else if (complete) { completedLoops = loops; loop = loops - 1; at = duration; }
-            else { completedLoops = (int)(to / duration); loop = completedLoops; at = to - loop * duration; }
-            ApplyAt(at, loop);
+            int target = complete ? loops : (duration > 0f ? (int)(to / duration) : 0);
+            // Each loop passed on the way is shown at its end, then its OnStepComplete runs.
+            while (completedLoops < target - (complete ? 1 : 0))
+            {
+                ApplyAt(duration, completedLoops);
+                completedLoops++;
+                if (!active) return;
+                onStepComplete?.Invoke();
+                if (!active) return;
+            }
+            bool lastStep = complete && completedLoops < target;
+            completedLoops = target;
+            fullPosition = to;
+            if (complete) ApplyAt(duration, Math.Max(loops - 1, 0));
+            else ApplyAt(duration > 0f ? to - target * duration : 0f, target);
             if (!active) return;
             onUpdate?.Invoke();
-            for (int i = before; i < completedLoops && active; i++) onStepComplete?.Invoke();
+            if (lastStep && active) onStepComplete?.Invoke();
             if (complete && !wasComplete && active) onComplete?.Invoke();
         }
 
-        internal void Kill(bool complete)
+        internal void DoKill(bool complete)
         {
             if (!active || sequenceParent != null) return;
-            if (complete) { Complete(); if (!active) return; }
+            if (complete) { DoComplete(); if (!active) return; }
             active = false;
             playing = false;
             onKill?.Invoke();
             TweenManager.Remove(this);
             if (this is Sequence s) s.KillChildren();
         }
-        internal void Kill() { Kill(false); }
+        internal void DoKill() { DoKill(false); }
 
-        internal void Complete()
+        internal void DoComplete()
         {
             if (!active || loops < 0) return;
             delayComplete = true;
@@ -136,21 +143,21 @@ namespace DG.Tweening
             if (active && complete) Finish();
         }
 
-        internal void Play()
+        internal void DoPlay()
         {
             if (!active || playing) return;
             playing = true;
             if (delayComplete) onPlay?.Invoke();
         }
 
-        internal void Pause()
+        internal void DoPause()
         {
             if (!active || !playing) return;
             playing = false;
             onPause?.Invoke();
         }
 
-        internal void Rewind(bool includeDelay = true)
+        internal void DoRewind(bool includeDelay = true)
         {
             if (!active) return;
             playing = false;
@@ -159,7 +166,7 @@ namespace DG.Tweening
             onRewind?.Invoke();
         }
 
-        internal void Restart(bool includeDelay = true)
+        internal void DoRestart(bool includeDelay = true)
         {
             if (!active) return;
             if (started) Goto(0f, UpdateMode.Goto);
