@@ -1,14 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Core.Stat;
-using Game.Control;
-using Game.Core.Utils;
-using Game.Datas;
-using Game.Manager;
-using Game.Map;
 using LitJson;
-using Network.protobuf;
 using SLua;
 using UnityEngine;
 using System.IO;

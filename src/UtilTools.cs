@@ -142,6 +142,18 @@ public class UtilTools
     }
 
     /// <summary>
+    /// 启动界面 (VersionCheck) 上的提示文字与进度条
+    /// </summary>
+    public static void SetServerListTip(string tip, bool bShowBar = false, float fPercent = 0f)
+    {
+        VersionCheckMono versionCheck = Object.FindObjectOfType<VersionCheckMono>();
+        if (versionCheck != null)
+        {
+            versionCheck.SetTip(tip, bShowBar, fPercent);
+        }
+    }
+
+    /// <summary>
     /// 客户端时间（秒）
     /// </summary>
     public static int GetClientTime()

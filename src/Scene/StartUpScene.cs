@@ -77,7 +77,7 @@ namespace Scene
 
             DestroyUnUsedUIRoot();
 
-            GameObject uiVersionCheckRoot = GameObject.Find("VersionCheck");
+            GameObject uiVersionCheckRoot = transform.Find("VersionCheck").gameObject;
             CheckGameHead();
             uiVersionCheckRoot.gameObject.SetActive(true);
 
@@ -554,6 +554,7 @@ namespace Scene
                     if (compareProgramResult == -1)
                     {
                         UtilTools.MessageDialog(GameText.GetStr("check_version_update1"), "CheckIsNeedUpdate");
+                        yield break;
                     }
                     else if (compareProgramResult == 0)
                     {
@@ -568,7 +569,7 @@ namespace Scene
                                 {
                                     PlayerPrefs.SetInt("check_update", 1);
                                     UtilTools.MessageDialog(GameText.GetStr("check_version_update1"), "CheckIsNeedUpdate");
-                                    yield return null;
+                                    yield break;
                                 }
                             }
                         }

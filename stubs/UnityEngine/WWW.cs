@@ -41,6 +41,17 @@ namespace UnityEngine
             get { using (var reader = new StreamReader(new MemoryStream(bytes), Encoding.UTF8, true)) return reader.ReadToEnd(); }
         }
 
+        // A new texture at each read, sized from the PNG header (8x8, Unity's error image, for other bytes).
+        public Texture2D texture
+        {
+            get
+            {
+                byte[] b = bytes;
+                if (b.Length < 24 || b[1] != 'P' || b[2] != 'N' || b[3] != 'G') return new Texture2D(8, 8);
+                return new Texture2D(b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19], b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23]);
+            }
+        }
+
         public void Dispose() { }
 
         private static async Task<byte[]> Fetch(string url, WWWForm form)
@@ -61,5 +72,8 @@ namespace UnityEngine
     }
 }
 
-// src/ names the namespace of UnityWebRequest and calls nothing in it.
-namespace UnityEngine.Networking { }
+// src/ names this namespace (a using) and calls nothing in it.
+namespace UnityEngine.Networking
+{
+    public class UnityWebRequest { }
+}

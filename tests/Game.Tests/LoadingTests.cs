@@ -153,5 +153,35 @@ namespace Game.Tests
             lua.doString("PreloadCacheResources.SetPreloaded()");
             Assert.True(PreloadCacheResources.getInstance().IsPreloaded());
         }
+
+        [Fact]
+        public void LoadingTipShowsForLongLoadsAndStopsOnceThePreloadIsDone()
+        {
+            var canvas = new GameObject("LoadingTipCanvas");
+            var tip = new GameObject("LoadingTip");
+            tip.transform.SetParent(canvas.transform, false);
+            foreach (string name in new[] { "Back", "Circle1", "Circle2", "Circle3", "Center1", "Center2" })
+                new GameObject(name).transform.SetParent(tip.transform, false);
+            tip.transform.Find("Back").gameObject.AddComponent<UnityEngine.UI.Image>();
+            tip.SetActive(false);
+            canvas.AddComponent<LoadingTipCanvasMono>();
+            System.Action load = () => { for (int i = 0; i < 45; i++) AssetManager.getInstance().loadAssetAsync("Prefabs/" + System.Guid.NewGuid() + ".prefab", null); };
+
+            load();
+            FrameDriver.RunFor(0.45f);
+            Assert.False(tip.activeSelf);
+            FrameDriver.RunFor(0.15f);
+            Assert.True(tip.activeSelf);
+            Assert.True(FrameDriver.RunUntil(() => TaskManager.getInstance().GetNeedLoadCount() == 0, 60));
+            FrameDriver.Step();
+            Assert.False(tip.activeSelf);
+
+            PreloadCacheResourcesAsset.getInstance().StartPreload();
+            FrameDriver.Run(2);
+            Assert.True(PreloadCacheResourcesAsset.getInstance().IsPreloaded());
+            load();
+            FrameDriver.RunFor(0.7f);
+            Assert.False(tip.activeSelf);
+        }
     }
 }

@@ -1,0 +1,24 @@
+// Stand-in for the Unity engine: SpriteAtlas and SpriteAtlasManager. No art ships: an atlas gives
+// a blank placeholder sprite for each name, the same one for the same name.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.U2D
+{
+    public partial class SpriteAtlas : Object
+    {
+        private readonly Dictionary<string, Sprite> sprites = new Dictionary<string, Sprite>();
+
+        public Sprite GetSprite(string name)
+        {
+            if (!sprites.TryGetValue(name, out Sprite sprite)) sprites[name] = sprite = new Sprite { name = name };
+            return sprite;
+        }
+    }
+
+    public static partial class SpriteAtlasManager
+    {
+        // Raised by the engine for an atlas that sprites use and that nothing has bound yet.
+        public static event Action<string, Action<SpriteAtlas>> atlasRequested;
+    }
+}

@@ -1,0 +1,303 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using EventManager;
+using PlatformSDK;
+using Scene;
+using sdk;
+using sluaAux;
+using UI.Controller;
+using UnityEngine;
+using UnityEngine.UI;
+using Utils;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The program's start: the startup scene built as the host builds it, run by the frame driver.
+    public class StartUpTests : EngineTest
+    {
+        private readonly string dir, streaming, persistent;
+
+        public StartUpTests()
+        {
+            dir = Path.Combine(Path.GetTempPath(), "startup-tests-" + Path.GetRandomFileName());
+            streaming = Directory.CreateDirectory(Path.Combine(dir, "streaming")).FullName;
+            persistent = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
+            Application.streamingAssetsPath = streaming;
+            Application.persistentDataPath = persistent;
+            Application.version = "1.2.3";
+            SDKManager.NoticeUrl = "";
+            SDKManager.VersionXMLUrl = Url("version.xml");
+            WriteVersion("<root><programVersion version='1.2.3'><sourceVersion version='0'/></programVersion></root>");
+            luaSvrManager.luaScriptsPath = Directory.CreateDirectory(Path.Combine(dir, "lua")).FullName;
+            GameDataMgr.ClearAll();
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            ClientDefine._IsFirstUseStreamingAssets = false;
+            Application.version = "1.0.0";
+        }
+
+        private string Url(string file) { return new Uri(Path.Combine(dir, file)).AbsoluteUri; }
+        private void WriteVersion(string xml) { File.WriteAllText(Path.Combine(dir, "version.xml"), xml); }
+        private void WriteLua(string source) { File.WriteAllText(Path.Combine(luaSvrManager.luaScriptsPath, "main.lua"), source); }
+        private static int Dialogs() { lock (Debug.lines) return Debug.lines.Count(l => l.Contains("MessageDialog: ")); }
+
+        private static GameObject Child(GameObject parent, string path)
+        {
+            GameObject go = parent;
+            foreach (string name in path.Split('/'))
+            {
+                Transform t = go.transform.Find(name);
+                if (t == null) { t = new GameObject(name).transform; t.SetParent(go.transform, false); }
+                go = t.gameObject;
+            }
+            return go;
+        }
+
+        // The startup scene's objects, as the host builds them; Awake runs when the scene activates.
+        private static StartUpScene BuildScene(bool versionCheckActive = true)
+        {
+            GameObject uiRoot = new GameObject("UIRoot");
+            Child(uiRoot, "LoadingWin").SetActive(false);
+            GameObject scene = new GameObject("Scene");
+            scene.SetActive(false);
+            GameObject versionCheck = Child(scene, "VersionCheck");
+            Child(versionCheck, "Container/Plane/Plane");
+            Child(versionCheck, "Container/Plane/Shadow").AddComponent<Image>();
+            versionCheck.AddComponent<VersionCheckMono>();
+            versionCheck.SetActive(versionCheckActive);
+            Child(scene, "Cameras/SceneCamera").AddComponent<Camera>();
+            StartUpScene startUp = scene.AddComponent<StartUpScene>();
+            scene.SetActive(true);
+            return startUp;
+        }
+
+        private static bool InitOK() { return FrameDriver.RunUntil(() => ApplicationMgr._bInitOK, 600); }
+
+        [Fact]
+        public void AwakeBuildsThePersistentRootsAndSingletons()
+        {
+            StartUpScene scene = BuildScene();
+
+            Assert.False(scene.bCanClick);
+            Assert.False(Input.multiTouchEnabled);
+            Assert.NotNull(GameObject.Find("Listener").GetComponent<AudioListener>());
+            Assert.Same(GameObject.Find("UIRoot"), UIManager.uiRoot);
+            Assert.NotNull(UIManager.uiRoot.GetComponent<GameHeadLoader>());
+            Assert.True(SDKManager.Instance != null);
+            Assert.True(SpriteAtlasTools.Instance != null);
+            Assert.Same(scene, GameSceneManager.getInstance().SceneMono);
+
+            GameSceneManager.getInstance().ChangeToSceneImpl(SceneName.s_MainScene);
+            FrameDriver.Step();
+            Assert.True(scene == null);
+            foreach (string root in new[] { "Listener", "Singleton", "UIRoot" }) Assert.NotNull(GameObject.Find(root));
+        }
+
+        [Fact]
+        public void AwakeFindsAnInactiveVersionCheck()
+        {
+            StartUpScene scene = BuildScene(versionCheckActive: false);
+
+            Assert.True(scene.VersionCheckIsShow());
+            Assert.Same(scene, GameSceneManager.getInstance().SceneMono);
+        }
+
+        [Fact]
+        public void StartInitsTheSdksAndCachesTheSceneCamera()
+        {
+            StartUpScene scene = BuildScene();
+            FrameDriver.Step();
+
+            Assert.Contains("ToolSDK.track 1 " + SystemInfo.deviceUniqueIdentifier, SDKCalls.calls);
+            Assert.Contains("ToolSDK.init", SDKCalls.calls);
+            Assert.Contains("CommonSDK.init", SDKCalls.calls);
+            Assert.Same(scene.transform.Find("Cameras/SceneCamera").GetComponent<Camera>(), StartUpScene._sceneCamera);
+        }
+
+        [Fact]
+        public void VersionCheckAsksForTheUpdateOnceWhenANewerVersionIsListed()
+        {
+            WriteVersion("<root><programVersion version='1.2.3'><sourceVersion version='5'/><sourceVersion version='6'/></programVersion></root>");
+            File.WriteAllText(Path.Combine(streaming, VersionData.VERSION_FILE), "4");
+            StartUpScene scene = BuildScene();
+            FrameDriver.Run(3);
+
+            Assert.Equal(1, Dialogs());
+            Assert.True(Logged(GameText.GetStr("check_version_update1")));
+            Assert.Equal(1, PlayerPrefs.GetInt("check_update"));
+            Assert.Contains("ToolSDK.track 2 " + SystemInfo.deviceUniqueIdentifier, SDKCalls.calls);
+
+            PlayerPrefs.DeleteKey("check_update");
+            WriteVersion("<root><programVersion version='1.2.4'/><programVersion version='1.3.0'/></root>");
+            scene.CheckIsNeedUpdate();
+            FrameDriver.Run(3);
+            Assert.Equal(2, Dialogs());
+            Assert.False(PlayerPrefs.HasKey("check_update"));
+
+            WriteVersion("<root><programVersion version='1.2.3'><sourceVersion version='4'/></programVersion></root>");
+            scene.CheckIsNeedUpdate();
+            FrameDriver.Run(3);
+            Assert.Equal(2, Dialogs());
+            Assert.False(PlayerPrefs.HasKey("check_update"));
+        }
+
+        [Fact]
+        public void StartUpStepsThroughInitPreloadLoginThenUnpackAndPreload()
+        {
+            ClientDefine._IsFirstUseStreamingAssets = true;
+            File.WriteAllText(Path.Combine(streaming, "PathData.txt"), "Prefabs/a.prefab=a\nPrefabs/b.prefab=b\n");
+            File.WriteAllText(Path.Combine(streaming, "a"), "a");
+            WriteLua("require 'login'");
+            File.WriteAllText(Path.Combine(luaSvrManager.luaScriptsPath, "login.lua"), "LoginController = {}");
+            BuildScene();
+
+            Assert.True(FrameDriver.RunUntil(() => UnpackResources.Instance != null, 600));
+            Assert.True(UIManager.IsWinShow("WaitingWin"));
+            Assert.True(asset.AssetManager.IsPreLoadComplete());
+            Assert.True(asset.AssetManager.getInstance().isAssetbundleLoaded(UIPrefabPath.ATLAS_COMMON));
+            Assert.True(Logged("no Lua function LoginController:StartLogin"));
+            Assert.Null(PreloadCacheResources.Instance);
+
+            Assert.True(FrameDriver.RunUntil(() => PreloadCacheResources.Instance != null && PreloadCacheResources.Instance.IsPreloaded(), 100));
+            Assert.True(UnpackResources.Instance.IsUnpacked());
+            Assert.True(File.Exists(Path.Combine(persistent, "a")));
+            Assert.True(asset.AssetManager.getInstance().isAssetbundleLoaded("Prefabs/b.prefab"));
+
+            string[] tips = { "检查资源中...", GameText.GetStr("initingLoadXml").Split('{')[0], GameText.Format("loadingNotice", "50"), GameText.GetStr("preloadSource") };
+            int[] at;
+            lock (Debug.lines) at = tips.Select(t => Debug.lines.FindIndex(l => l.StartsWith("Log: " + t))).ToArray();
+            Assert.DoesNotContain(-1, at);
+            Assert.Equal(at.OrderBy(i => i), at);
+        }
+
+        [Fact]
+        public void NoticeSetsThePlayerDataOrShowsTheFailure()
+        {
+            File.WriteAllText(Path.Combine(dir, "notice.xml"), "<Notice><Content text='Servers open' switch='1'/></Notice>");
+            SDKManager.NoticeUrl = Url("notice.xml");
+            BuildScene();
+            FrameDriver.RunFor(1.2f);
+
+            Assert.Equal("Servers open", GameDataMgr.PLAYER_DATA.getNoticeStr());
+            Assert.True(GameDataMgr.PLAYER_DATA.NoticeSwitch);
+            Assert.Equal(0, Dialogs());
+
+            SDKManager.NoticeUrl = Url("missing.xml");
+            GameObject.Find("Scene").GetComponent<StartUpScene>().GetNotice();
+            FrameDriver.RunFor(1.2f);
+            Assert.Equal(1, Dialogs());
+            Assert.True(Logged(GameText.GetStr("loadingNoticeFailed")));
+        }
+
+        [Fact]
+        public void SocketResultsReachTheLoginController()
+        {
+            WriteLua("calls = ''\nLoginController = {}\n" +
+                "for _, f in ipairs({'SocketConnectOK', 'SocketConnectFailed', 'SocketChangeOK', 'SocketChangeFailed'}) do\n" +
+                "  LoginController[f] = function(self) calls = calls .. f .. ';' end\nend");
+            BuildScene();
+            Assert.True(InitOK());
+
+            EventSystem.DispatchEvent(EventID.SOKECT_CONNECT_RESULT, new EventMultiArgs().AddArg("result", true));
+            EventSystem.DispatchEvent(EventID.SOKECT_CONNECT_RESULT, new EventMultiArgs().AddArg("result", false));
+            EventSystem.DispatchEvent(EventID.SOKECT_CHANGE_RESULT, new EventMultiArgs());
+            EventSystem.DispatchEvent(EventID.SOKECT_CHANGE_RESULT, new EventMultiArgs().AddArg("result", false));
+
+            Assert.Equal("SocketConnectOK;SocketConnectFailed;SocketChangeOK;SocketChangeFailed;",
+                Singleton<luaSvrManager>.Instance.GetLuaState()["calls"]);
+        }
+
+        [Fact]
+        public void ReturnToLoginShowsTheLoginAndBrieflyTheLoadingWindow()
+        {
+            StartUpScene scene = BuildScene();
+            FrameDriver.Step();
+            GameObject versionCheck = scene.transform.Find("VersionCheck").gameObject;
+            versionCheck.SetActive(false);
+
+            scene.ReturnToLogin();
+            Assert.True(scene.VersionCheckIsShow());
+            Assert.True(versionCheck.GetComponent<VersionCheckMono>().bShowLoginBtn);
+            Assert.True(UIManager.IsWinShow("LoadingWin"));
+            FrameDriver.RunFor(0.4f);
+            Assert.True(UIManager.IsWinShow("LoadingWin"));
+            FrameDriver.RunFor(0.2f);
+            Assert.False(UIManager.IsWinShow("LoadingWin"));
+        }
+
+        [Fact]
+        public void ReturnToLoginAndUpdateLogsOutClearsAndRerunsTheVersionCheck()
+        {
+            WriteLua("function ReturnToLoginScene() returned = true end");
+            StartUpScene scene = BuildScene();
+            Assert.True(InitOK());
+            GameDataMgr.PLAYER_DATA.setNoticeStr("old");
+            VersionCheckMono old = scene.GetComponentInChildren<VersionCheckMono>();
+
+            StartUpScene.ReturnToLoginAndUpdate();
+            Assert.Contains("CommonSDK.logout", SDKCalls.calls);
+            Assert.Equal("", GameDataMgr.PLAYER_DATA.getNoticeStr());
+            Assert.Equal(true, Singleton<luaSvrManager>.Instance.GetLuaState()["returned"]);
+
+            FrameDriver.Run(2);
+            Assert.True(old == null);
+            VersionCheckMono fresh = scene.GetComponentInChildren<VersionCheckMono>();
+            Assert.NotNull(fresh);
+            Assert.Equal(2, SDKCalls.calls.Count(c => c.StartsWith("ToolSDK.track 2 ")));
+        }
+
+        [Fact]
+        public void CheckFileExistCallsBackOnceTheFileAppears()
+        {
+            StartUpScene scene = BuildScene();
+            string file = Path.Combine(dir, "late.txt");
+            int calls = 0;
+            scene.CheckFileExist(true, file, (value, path) => { calls++; Assert.True(value); Assert.Equal(file, path); });
+
+            FrameDriver.RunFor(0.3f);
+            File.WriteAllText(file, "x");
+            FrameDriver.RunFor(0.2f);
+            Assert.Equal(0, calls);
+            FrameDriver.RunFor(0.3f);
+            Assert.Equal(1, calls);
+            FrameDriver.RunFor(1f);
+            Assert.Equal(1, calls);
+        }
+
+        [Fact]
+        public void HttpMessagesReachALoopbackListener()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            string url = "http://127.0.0.1:" + port + "/msg/";
+            using var listener = new HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            StartUpScene scene = BuildScene();
+
+            var post = listener.GetContextAsync();
+            scene.PostHttpMessage(url, "name=abc,level=3");
+            Assert.True(post.Wait(5000));
+            Assert.Equal("POST", post.Result.Request.HttpMethod);
+            Assert.Equal("name=abc&level=3", new StreamReader(post.Result.Request.InputStream).ReadToEnd());
+            post.Result.Response.Close();
+
+            var get = listener.GetContextAsync();
+            scene.SendHttpMessage(url + "?id=7");
+            Assert.True(get.Wait(5000));
+            Assert.Equal("GET", get.Result.Request.HttpMethod);
+            Assert.Equal("7", get.Result.Request.QueryString["id"]);
+            get.Result.Response.Close();
+            FrameDriver.Step();
+        }
+    }
+}
