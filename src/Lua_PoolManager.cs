@@ -32,7 +32,7 @@ public class Lua_PoolManager : LuaObject
         {
             PoolManager manager = Utils.Singleton<PoolManager>.getInstance();
             Pool pool;
-            checkType<Pool>(l, 2, out pool);
+            checkType<Pool>(l, 1, out pool);
             manager.Add(pool);
             pushValue(l, true);
             return 1;
@@ -55,12 +55,12 @@ public class Lua_PoolManager : LuaObject
         try
         {
             PoolManager manager = Utils.Singleton<PoolManager>.getInstance();
-            checkType<GameObject>(l, 2, out group);
-            checkType<GameObject>(l, 3, out prefab);
-            checkType(l, 4, out initialSize);
-            checkType(l, 5, out isItemsPersist);
-            checkType(l, 6, out itemsPersistNum);
-            checkType(l, 7, ref itemPosition);
+            checkType<GameObject>(l, 1, out group);
+            checkType<GameObject>(l, 2, out prefab);
+            checkType(l, 3, out initialSize);
+            checkType(l, 4, out isItemsPersist);
+            checkType(l, 5, out itemsPersistNum);
+            checkType(l, 6, out itemPosition);
             manager.CreatePool(group, prefab, initialSize, isItemsPersist, itemsPersistNum, itemPosition);
             pushValue(l, true);
             return 1;
@@ -78,7 +78,7 @@ public class Lua_PoolManager : LuaObject
         {
             PoolManager manager = Utils.Singleton<PoolManager>.getInstance();
             GameObject group;
-            checkType<GameObject>(l, 2, out group);
+            checkType<GameObject>(l, 1, out group);
             Pool pool = manager.GetPool(group);
             pushValue(l, true);
             pushValue(l, (UnityEngine.Object)pool);
@@ -97,7 +97,7 @@ public class Lua_PoolManager : LuaObject
         {
             PoolManager manager = Utils.Singleton<PoolManager>.getInstance();
             GameObject group;
-            checkType<GameObject>(l, 2, out group);
+            checkType<GameObject>(l, 1, out group);
             GameObject spawned = manager.Spawn(group);
             pushValue(l, true);
             pushValue(l, (UnityEngine.Object)spawned);
@@ -115,22 +115,22 @@ public class Lua_PoolManager : LuaObject
         try
         {
             int argc = LuaDLL.lua_gettop(l);
-            if (argc == 2)
+            if (argc == 1)
             {
                 PoolManager manager = Utils.Singleton<PoolManager>.getInstance();
                 GameObject obj;
-                checkType<GameObject>(l, 2, out obj);
+                checkType<GameObject>(l, 1, out obj);
                 manager.Despawn(obj);
                 pushValue(l, true);
                 return 1;
             }
-            if (argc == 3)
+            if (argc == 2)
             {
                 PoolManager manager = Utils.Singleton<PoolManager>.getInstance();
                 GameObject obj;
-                checkType<GameObject>(l, 2, out obj);
+                checkType<GameObject>(l, 1, out obj);
                 float timer;
-                checkType(l, 3, out timer);
+                checkType(l, 2, out timer);
                 manager.Despawn(obj, timer);
                 pushValue(l, true);
                 return 1;
@@ -152,7 +152,7 @@ public class Lua_PoolManager : LuaObject
         {
             PoolManager manager = Utils.Singleton<PoolManager>.getInstance();
             GameObject group;
-            checkType<GameObject>(l, 2, out group);
+            checkType<GameObject>(l, 1, out group);
             manager.DeactivatePool(group);
             pushValue(l, true);
             return 1;
@@ -170,7 +170,7 @@ public class Lua_PoolManager : LuaObject
         {
             PoolManager manager = Utils.Singleton<PoolManager>.getInstance();
             bool isAll;
-            checkType(l, 2, out isAll);
+            checkType(l, 1, out isAll);
             manager.DestroyAllInactive(isAll);
             pushValue(l, true);
             return 1;
@@ -188,7 +188,7 @@ public class Lua_PoolManager : LuaObject
         {
             PoolManager manager = Utils.Singleton<PoolManager>.getInstance();
             GameObject group;
-            checkType<GameObject>(l, 2, out group);
+            checkType<GameObject>(l, 1, out group);
             manager.DestroyPool(group);
             pushValue(l, true);
             return 1;

@@ -12,6 +12,9 @@ namespace sluaAux
             Lua_DragMon.reg,
             Lua_UnpackResources.reg,
             Lua_PreloadCacheResources.reg,
+            Lua_PoolManager.reg,
+            Lua_DragonBones_Animation.reg,
+            Lua_DragonBones_UnityArmatureComponent.reg,
         };
 
         public static void Bind(IntPtr l)

@@ -193,10 +193,6 @@ namespace SLua
             return true;
         }
 
-        public static bool checkType(IntPtr l, int p, ref Vector3 v)
-        {
-            return checkType(l, p, out v);
-        }
 
         public static bool checkValueType<T>(IntPtr l, int p, out T v) where T : struct { return checkType(l, p, out v); }
         public static bool checkEnum<T>(IntPtr l, int p, out T v) where T : struct { return checkType(l, p, out v); }
