@@ -163,7 +163,7 @@ namespace Game.Tests
             Assert.True(asset.AssetManager.IsPreLoadComplete());
             Assert.True(asset.AssetManager.getInstance().isAssetbundleLoaded(UIPrefabPath.ATLAS_COMMON));
             Assert.True(Logged("no Lua function LoginController:StartLogin"));
-            Assert.Null(PreloadCacheResources.Instance);
+            Assert.True(PreloadCacheResources.Instance == null);
 
             Assert.True(FrameDriver.RunUntil(() => PreloadCacheResources.Instance != null && PreloadCacheResources.Instance.IsPreloaded(), 100));
             Assert.True(UnpackResources.Instance.IsUnpacked());
