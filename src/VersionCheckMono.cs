@@ -16,6 +16,8 @@ public class VersionCheckMono : MonoBehaviour
     IEnumerator Start()
     {
         StartUpScene scene = GetComponentInParent<StartUpScene>();
+        // The plane on this screen bobs while the check runs.
+        scene.SendMessage("InitPlane");
         yield return StartCoroutine(scene.GetVersionXml());
         scene.StartUp();
     }

@@ -34,6 +34,7 @@ namespace Game.Tests
             WriteVersion("<root><programVersion version='1.2.3'><sourceVersion version='0'/></programVersion></root>");
             luaSvrManager.luaScriptsPath = Directory.CreateDirectory(Path.Combine(dir, "lua")).FullName;
             GameDataMgr.ClearAll();
+            ApplicationMgr._bInitOK = false;
         }
 
         public override void Dispose()
@@ -119,6 +120,12 @@ namespace Game.Tests
             Assert.Contains("ToolSDK.init", SDKCalls.calls);
             Assert.Contains("CommonSDK.init", SDKCalls.calls);
             Assert.Same(scene.transform.Find("Cameras/SceneCamera").GetComponent<Camera>(), StartUpScene._sceneCamera);
+
+            FrameDriver.RunFor(1.5f);
+            Transform plane = scene.transform.Find("VersionCheck/Container/Plane");
+            Assert.InRange(plane.Find("Plane").localPosition.y, 9.5f, 10.5f);
+            Assert.InRange(plane.Find("Shadow").localPosition.y, -10.5f, -9.5f);
+            Assert.InRange(plane.Find("Shadow").GetComponent<Image>().color.a, 0.74f, 0.76f);
         }
 
         [Fact]
