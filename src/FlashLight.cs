@@ -57,10 +57,10 @@ public class FlashLight : MonoBehaviour
                 if (_lastIndex < _trList.Count && _lastIndex >= 0)
                 {
                     _trList[_lastIndex].localScale = new Vector3(1.0f, 1.0f, 1.0f);
-                    _spList[_lastIndex].color = new Color(_spList[_toIndex].color.r, _spList[_toIndex].color.g, _spList[_toIndex].color.g, 0);
+                    _spList[_lastIndex].color = new Color(_spList[_toIndex].color.r, _spList[_toIndex].color.g, _spList[_toIndex].color.b, 0);
                     _lastIndex = _toIndex;
                     _trList[_toIndex].localScale = new Vector3(1.1f, 1.1f, 1.1f);
-                    _spList[_toIndex].color = new Color(_spList[_toIndex].color.r, _spList[_toIndex].color.g, _spList[_toIndex].color.g, 1);
+                    _spList[_toIndex].color = new Color(_spList[_toIndex].color.r, _spList[_toIndex].color.g, _spList[_toIndex].color.b, 1);
                 }
                 _passTime = 0;
                 if (OnComplete != null)
@@ -120,7 +120,7 @@ public class FlashLight : MonoBehaviour
         else
         {
             _trList[_lastIndex].localScale = new Vector3(1.0f, 1.0f, 1.0f);
-            _spList[_lastIndex].color = new Color(_spList[_toIndex].color.r, _spList[_toIndex].color.g, _spList[_toIndex].color.g, 0);
+            _spList[_lastIndex].color = new Color(_spList[_toIndex].color.r, _spList[_toIndex].color.g, _spList[_toIndex].color.b, 0);
             _lastIndex = playIndex;
 
         }
@@ -133,7 +133,7 @@ public class FlashLight : MonoBehaviour
                 dur *= 1.1f;
             }
 
-            _spList[playIndex].color = new Color(_spList[_toIndex].color.r, _spList[_toIndex].color.g, _spList[_toIndex].color.g, 1);
+            _spList[playIndex].color = new Color(_spList[_toIndex].color.r, _spList[_toIndex].color.g, _spList[_toIndex].color.b, 1);
             _trList[playIndex].localScale = new Vector3(1.1f, 1.1f, 1.1f);
         }
     }
@@ -144,7 +144,7 @@ public class FlashLight : MonoBehaviour
     /// </summary>
     public void AddTweenAlpha(Image sp, GameObject go)
     {
-        sp.color = new Color(sp.color.r, sp.color.g, sp.color.g, 0);
+        sp.color = new Color(sp.color.r, sp.color.g, sp.color.b, 0);
         _spList.Add(sp);
         _trList.Add(go.transform);
     }

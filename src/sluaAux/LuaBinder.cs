@@ -10,6 +10,8 @@ namespace sluaAux
         static readonly Action<IntPtr>[] binders =
         {
             Lua_BezierMoveTwo.reg,
+            Lua_GoldFlyEffect.reg,
+            Lua_RadarAnim.reg,
             Lua_DragMon.reg,
             Lua_UnpackResources.reg,
             Lua_PreloadCacheResources.reg,

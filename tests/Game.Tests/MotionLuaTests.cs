@@ -53,5 +53,39 @@ namespace Game.Tests
             Assert.Equal(5, Num(lua, "lastI"));
             Assert.Equal("ok", lua["lastS"]);
         }
+
+        [Fact]
+        public void LuaFliesAGoldCoinAndRunsARadarSweep()
+        {
+            LuaState lua = StartLua(
+                "function fly(fx)\n" +
+                "  fx.onFinish = function(go, target, idx) coinGo = go; coinIdx = idx end\n" +
+                "  fx:SetIndex(2)\n" +
+                "  mid = fx:GetPoint({x=0,y=0,z=0}, {x=0,y=0,z=0}, {x=4,y=0,z=0}, {x=4,y=0,z=0}, 0.5).x\n" +
+                "  fx:play({x=0,y=0,z=0}, {x=400,y=0,z=0}, 1, 1)\n" +
+                "end\n" +
+                "function sweep(go, needle)\n" +
+                "  local r = RadarAnim.Get(go)\n" +
+                "  r.endAngle = 90\n" +
+                "  r:Reset()\n" +
+                "  r.m_Target = needle\n" +
+                "  r.OnCompletion = function(g) radarGo = g end\n" +
+                "  r.IsMode2 = true\n" +
+                "  return r.endAngle\n" +
+                "end");
+            var coin = new GameObject("coin");
+            coin.transform.SetParent(new GameObject("ui").transform);
+            lua.getFunction("fly").call(coin.AddComponent<GoldFlyEffect>());
+            Assert.Equal(2, Num(lua, "mid"));
+            var radar = new GameObject("radar");
+            radar.AddComponent<UnityEngine.UI.Image>().material = new Material((Shader)null);
+            var needle = new GameObject("needle");
+            Assert.Equal(30, Convert.ToDouble(lua.getFunction("sweep").call(radar, needle)));
+            Assert.True(FrameDriver.RunUntil(() => lua["coinGo"] != null && lua["radarGo"] != null, 200, 0.05f));
+            Assert.Equal(new Vector3(400, 0, 0), coin.transform.localPosition);
+            Assert.Equal(2, Num(lua, "coinIdx"));
+            Assert.Same(radar, lua["radarGo"]);
+            Assert.False(needle.activeSelf);
+        }
     }
 }
