@@ -13,6 +13,10 @@ namespace sluaAux
             Lua_GoldFlyEffect.reg,
             Lua_RadarAnim.reg,
             Lua_DragMon.reg,
+            Lua_DragEvent.reg,
+            Lua_DragPicForShare.reg,
+            Lua_DragScollMono.reg,
+            Lua_GridCellMgr.reg,
             Lua_UnpackResources.reg,
             Lua_PreloadCacheResources.reg,
         };
