@@ -19,6 +19,9 @@ namespace sluaAux
             Lua_GridCellMgr.reg,
             Lua_UnpackResources.reg,
             Lua_PreloadCacheResources.reg,
+            Lua_PoolManager.reg,
+            Lua_DragonBones_Animation.reg,
+            Lua_DragonBones_UnityArmatureComponent.reg,
         };
 
         public static void Bind(IntPtr l)
