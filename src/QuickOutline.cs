@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Outline drawn around a model; HelperTools.SetQuickOutline shows or hides it and sets its width.
+/// </summary>
+public class QuickOutline : MonoBehaviour
+{
+    public Color OutlineColor = Color.white;
+    public float OutlineWidth = 2f;
+}
