@@ -9,6 +9,8 @@ namespace sluaAux
     {
         static readonly Action<IntPtr>[] binders =
         {
+            Lua_HelperTools.reg,
+            Lua_UnityEngineTools.reg,
         };
 
         public static void Bind(IntPtr l)

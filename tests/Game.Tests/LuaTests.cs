@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using UnityEngine.UI;
 using SLua;
 using sluaAux;
 using UI.Controller;
@@ -62,6 +64,196 @@ namespace Game.Tests
             Assert.True(Logged("no Lua function LoginController:SocketConnectOK"));
             Assert.True(Logged("no Lua function ReturnToLoginScene"));
             Assert.True(Logged("boom"));
+        }
+
+        // Runs a Lua chunk "function(...) <body> end" with the given arguments; returns its first result.
+        protected static object Lua(LuaState lua, string body, params object[] args)
+        {
+            return ((LuaFunction)lua.doString("return function(...) " + body + " end")).call(args);
+        }
+
+        [Fact]
+        public void RegistrationGivesEveryBindingItsTypeTable()
+        {
+            LuaState lua = StartLua();
+            var bindings = typeof(LuaBinder).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(LuaObject))).ToList();
+            Assert.NotEmpty(bindings);
+            foreach (Type b in bindings)
+            {
+                string path = b.Name.Substring("Lua_".Length).Replace('_', '.');
+                Assert.True(lua[path] is LuaTable, path + " is not registered");
+            }
+        }
+
+        [Fact]
+        public void UnityEngineToolsServeLua()
+        {
+            LuaState lua = StartLua();
+            Application.platform = RuntimePlatform.Android;
+            var prefab = new GameObject("Coin");
+            var text = new GameObject("Label").AddComponent<Text>();
+            text.font = new Font();
+            text.fontSize = 20;
+            LuaTable r = (LuaTable)Lua(lua, @"
+                local go, text = ...
+                UnityEngineTools.Log('lua log')
+                UnityEngineTools.LogWarning('lua warning')
+                UnityEngineTools.LogError('lua error')
+                UnityEngineTools.OpenURL('file:///tmp/notice.html')
+                UnityEngineTools.Quit('')
+                UnityEngineTools.bindString = 'bound'
+                UnityEngineTools.IOSPay_GetLostOrder()
+                local clone = UnityEngineTools.Instantiate(go)
+                UnityEngineTools.Destroy(clone)
+                local ok, err = pcall(UnityEngineTools.Instantiate, 42)
+                return { platform = UnityEngineTools.platform(''), clone = clone, bound = UnityEngineTools.bindString,
+                         width = UnityEngineTools.GetStrFontlenByText(text, 'ab' .. '\u{4E2D}'), ok = ok, err = err }", prefab, text);
+
+            Assert.True(Logged("lua log") && Logged("lua warning") && Logged("lua error"));
+            Assert.Equal("file:///tmp/notice.html", Application.openedURL);
+            Assert.True(Application.quitRequested);
+            Assert.Equal((int)RuntimePlatform.Android, r["platform"]);
+            Assert.Equal("bound", UnityEngineTools.bindString);
+            Assert.Equal("bound", r["bound"]);
+            Assert.Equal(40.0, r["width"]);
+            Assert.True(Logged("IOSPay lost orders:  (0)"));
+            var clone = (GameObject)r["clone"];
+            Assert.Equal("Coin(Clone)", clone.name);
+            FrameDriver.Step();
+            Assert.True(clone == null);
+            Assert.False((bool)r["ok"]);
+            Assert.Contains("GameObject", (string)r["err"]);
+        }
+
+        [Fact]
+        public void HelperToolsMeasureTextAndCountColourTags()
+        {
+            LuaState lua = StartLua();
+            var text = new GameObject("Label").AddComponent<Text>();
+            text.font = new Font();
+            text.fontSize = 30;
+            LuaTable r = (LuaTable)Lua(lua, @"
+                local text = ...
+                local index, count = HelperTools.StringRichCount(0, '<color=#ff0000>hi</color> plus padding text', 0)
+                return { len = HelperTools.GetStrFontlen('ab\u{4E2D}'), byText = HelperTools.GetStrFontlenByText(text, 'a\u{4E2D}'),
+                         rich = HelperTools.RemoveStringRich('<color=#ff0000>hi</color> and <color=#00ff00>yo</color> padding text'),
+                         short = HelperTools.RemoveStringRich('<color=#ff0000>hi</color>'), index = index, count = count }", text);
+            Assert.Equal(36, r["len"]);
+            Assert.Equal(45.0, r["byText"]);
+            Assert.Equal(2, r["rich"]);
+            Assert.Equal(0, r["short"]);
+            Assert.Equal(1, r["count"]);
+            Assert.Equal(25, r["index"]);
+        }
+
+        [Fact]
+        public void HelperToolsSetAndReadCanvasOrder()
+        {
+            LuaState lua = StartLua();
+            var go = new GameObject("Win");
+            var canvas = go.AddComponent<Canvas>();
+            canvas.sortingOrder = 5;
+            LuaTable r = (LuaTable)Lua(lua, @"
+                local go, bare = ...
+                local read = HelperTools.GetCanvasSort(go, 3)
+                HelperTools.SetCanvas(go, 3)
+                local relative = HelperTools.GetCanvasSort(go, 0)
+                HelperTools.SetCanvasByValue(go, 2)
+                HelperTools.SetCanvas(bare, 3)
+                HelperTools.SetCanvas(nil, 3)
+                return { read = read, relative = relative, bare = HelperTools.GetCanvasSort(bare, 3) }", go, new GameObject("Bare"));
+            Assert.Equal(8, r["read"]);
+            Assert.Equal(8, r["relative"]);
+            Assert.Equal(2, canvas.sortingOrder);
+            Assert.Equal(0, r["bare"]);
+        }
+
+        [Fact]
+        public void HelperToolsTweenRectAndYoyoAlpha()
+        {
+            LuaState lua = StartLua();
+            var rt = new GameObject("Panel").AddComponent<RectTransform>();
+            var text = new GameObject("Blink").AddComponent<Text>();
+            text.color = new Color(1, 1, 1, 0);
+            object tween = Lua(lua, @"
+                local rt, go = ...
+                HelperTools.DoMoveByRectTransform(rt, { x = 100, y = 50 })
+                return HelperTools.DoFacade(go)", rt, text.gameObject);
+            Assert.IsAssignableFrom<DG.Tweening.Tweener>(tween);
+            FrameDriver.RunFor(0.5f);
+            Assert.Equal(new Vector2(100, 50), rt.anchoredPosition);
+            Assert.Equal(0.5f, text.color.a, 2);
+            FrameDriver.RunFor(0.5f);
+            Assert.Equal(1f, text.color.a, 2);
+            FrameDriver.RunFor(1f);
+            Assert.Equal(0f, text.color.a, 2);
+        }
+
+        [Fact]
+        public void HelperToolsSetColoursOutlinesAndAnimations()
+        {
+            LuaState lua = StartLua();
+            var go = new GameObject("Title");
+            var text = go.AddComponent<Text>();
+            var outline = go.AddComponent<Outline>();
+            var outline8 = go.AddComponent<Outline8>();
+            var outlineEx = go.AddComponent<OutLineEx>();
+            var model = new GameObject("Model");
+            var quick = new GameObject("Part").AddComponent<QuickOutline>();
+            quick.transform.SetParent(model.transform);
+            var anim = go.AddComponent<Animation>();
+            anim.AddClip(new AnimationClip { length = 1f }, "idle");
+            anim.AddClip(new AnimationClip { length = 1f }, "run");
+            var animator = go.AddComponent<Animator>();
+            animator.Play("open");
+            FrameDriver.RunFor(0.25f);
+
+            object percent = Lua(lua, @"
+                local go, model, anim, animator = ...
+                HelperTools.SetTextColor(go, { r = 1, g = 0, b = 0, a = 1 }, { r = 0, g = 0, b = 1, a = 1 })
+                HelperTools.SetQuickOutline(model, false, 3)
+                HelperTools.PlayAnimationLoop(anim, 'idle')
+                return HelperTools.AnimatorPlayPercent(animator, 0)", go, model, anim, animator);
+            Assert.Equal(0.25, (double)percent, 2);
+            Assert.Equal(Color.red, text.color);
+            Assert.Equal(Color.blue, outline.effectColor);
+            Assert.Equal(Color.blue, outline8.effectColor);
+            Assert.Equal(Color.blue, outlineEx.OutlineColor);
+            Assert.False(quick.enabled);
+            Assert.Equal(3f, quick.OutlineWidth);
+
+            FrameDriver.RunFor(1.5f);
+            Assert.True(anim["idle"].enabled);
+            Assert.Equal(WrapMode.Loop, anim.wrapMode);
+
+            Lua(lua, "local anim = ... HelperTools.StopAnimationAtFirstFrame(anim, 'run')", anim);
+            Assert.False(anim.isPlaying);
+            Assert.Equal(0f, anim["run"].time);
+        }
+
+        static Text Label(string key, bool fromLua)
+        {
+            var go = new GameObject("Label");
+            go.SetActive(false);
+            var text = go.AddComponent<Text>();
+            var label = go.AddComponent<StaticLabel>();
+            label.key = key;
+            label.FromLua = fromLua;
+            go.SetActive(true);
+            return text;
+        }
+
+        [Fact]
+        public void StaticLabelTakesItsTextFromGameTextUntilLuaIsLoaded()
+        {
+            Assert.Equal("A new version is available.\nPlease update the game.", Label("check_version_update1", true).text);
+            Assert.Equal("", Label("", true).text);
+            Assert.True(Logged("key is empty"));
+
+            StartLua("main.lua", "LuaText = { preloadSource = 'Lua: loading' }");
+            Assert.Equal("Lua: loading", Label("preloadSource", true).text);
+            Assert.Equal("Loading resources...", Label("preloadSource", false).text);
+            Assert.Equal("A new version is available.\nPlease update the game.", Label("check_version_update1", true).text);
         }
     }
 }
