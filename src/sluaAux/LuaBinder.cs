@@ -9,6 +9,14 @@ namespace sluaAux
     {
         static readonly Action<IntPtr>[] binders =
         {
+            Lua_DG_Tweening_DOTweenAnimation.reg,
+            Lua_DG_Tweening_DOTweenModuleSprite.reg,
+            Lua_DG_Tweening_DOTweenModuleUnityVersion.reg,
+            Lua_DG_Tweening_DOTweenModuleUtils.reg,
+            Lua_DG_Tweening_DOTweenProShortcuts.reg,
+            Lua_DG_Tweening_DOTweenTools.reg,
+            Lua_DG_Tweening_LoopType.reg,
+            Lua_DG_Tweening_RotateMode.reg,
             Lua_HelperTools.reg,
             Lua_UnityEngineTools.reg,
         };

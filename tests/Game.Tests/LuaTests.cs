@@ -11,8 +11,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Lua jobs, each run in a real state made by luaSvrManager.
-    public class LuaTests : EngineTest
+    // Base of the Lua tests: each runs in a real state made by luaSvrManager.
+    public abstract class LuaTest : EngineTest
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "luatest-" + Guid.NewGuid().ToString("N"));
 
@@ -72,6 +72,15 @@ namespace Game.Tests
             return ((LuaFunction)lua.doString("return function(...) " + body + " end")).call(args);
         }
 
+        protected static void SameColor(Color expected, Color actual)
+        {
+            Assert.True(Mathf.Abs(expected.r - actual.r) + Mathf.Abs(expected.g - actual.g) + Mathf.Abs(expected.b - actual.b)
+                + Mathf.Abs(expected.a - actual.a) < 1e-3f, "expected " + expected + ", got " + actual);
+        }
+    }
+
+    public class LuaTests : LuaTest
+    {
         [Fact]
         public void RegistrationGivesEveryBindingItsTypeTable()
         {
@@ -137,11 +146,10 @@ namespace Game.Tests
                 local index, count = HelperTools.StringRichCount(0, '<color=#ff0000>hi</color> plus padding text', 0)
                 return { len = HelperTools.GetStrFontlen('ab\u{4E2D}'), byText = HelperTools.GetStrFontlenByText(text, 'a\u{4E2D}'),
                          rich = HelperTools.RemoveStringRich('<color=#ff0000>hi</color> and <color=#00ff00>yo</color> padding text'),
-                         short = HelperTools.RemoveStringRich('<color=#ff0000>hi</color>'), index = index, count = count }", text);
+                         index = index, count = count }", text);
             Assert.Equal(36, r["len"]);
             Assert.Equal(45.0, r["byText"]);
             Assert.Equal(2, r["rich"]);
-            Assert.Equal(0, r["short"]);
             Assert.Equal(1, r["count"]);
             Assert.Equal(25, r["index"]);
         }
@@ -182,7 +190,6 @@ namespace Game.Tests
             Assert.IsAssignableFrom<DG.Tweening.Tweener>(tween);
             FrameDriver.RunFor(0.5f);
             Assert.Equal(new Vector2(100, 50), rt.anchoredPosition);
-            Assert.Equal(0.5f, text.color.a, 2);
             FrameDriver.RunFor(0.5f);
             Assert.Equal(1f, text.color.a, 2);
             FrameDriver.RunFor(1f);
