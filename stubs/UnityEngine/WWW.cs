@@ -61,5 +61,6 @@ namespace UnityEngine
     }
 }
 
-// src/ names the namespace of UnityWebRequest and calls nothing in it.
-namespace UnityEngine.Networking { }
+// src/ names the namespace of UnityWebRequest and calls nothing in it (an empty namespace is
+// not in the built assembly: it holds one internal class).
+namespace UnityEngine.Networking { internal static class NamespaceHolder { } }
