@@ -5,8 +5,8 @@ using Utils;
 namespace object_c
 {
     /// <summary>
-    /// The game's side of the iOS purchase bridge: asks it for the orders paid but not delivered,
-    /// and forgets delivered ones.
+    /// The game's side of the iOS purchase bridge, on the "Singleton" root of the App Store version:
+    /// asks the bridge for the orders paid but not delivered, and forgets delivered ones.
     /// </summary>
     public class ObjectCCallback : MonoBehaviour
     {
