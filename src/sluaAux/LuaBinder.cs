@@ -27,6 +27,9 @@ namespace sluaAux
             Lua_DG_Tweening_RotateMode.reg,
             Lua_HelperTools.reg,
             Lua_UnityEngineTools.reg,
+            Lua_PoolManager.reg,
+            Lua_DragonBones_Animation.reg,
+            Lua_DragonBones_UnityArmatureComponent.reg,
         };
 
         public static void Bind(IntPtr l)
