@@ -3,6 +3,7 @@ using DragonBones;
 using SLua;
 using UnityEngine;
 using Xunit;
+using AnimationState = DragonBones.AnimationState;
 
 namespace Game.Tests
 {
