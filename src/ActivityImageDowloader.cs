@@ -108,7 +108,7 @@ public class ActivityImageDowloader : Singleton<ActivityImageDowloader>
                 callBack(1, null);
             }
         }
-        if (www.isDone)
+        else if (www.isDone)
         {
             string[] strList = filePath.Split('\\', '/');
             string fileName = strList[strList.Length - 1];

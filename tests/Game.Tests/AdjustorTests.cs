@@ -56,5 +56,104 @@ namespace Game.Tests
             FrameDriver.RunFor(3f);
             Assert.Equal(40f * 0.97f * widen, persp.GetComponent<Camera>().fieldOfView, 3);
         }
+
+        // A RectTransform object at the given path under root, made on the way.
+        private static RectTransform At(Transform root, string path)
+        {
+            Transform t = root;
+            foreach (string part in path.Split('/'))
+            {
+                Transform next = t.Find(part);
+                if (next == null)
+                {
+                    next = new GameObject(part, typeof(RectTransform)).transform;
+                    next.SetParent(t, false);
+                }
+                t = next;
+            }
+            return (RectTransform)t;
+        }
+
+        [Fact]
+        public void FruitAdjustPlacesTheLayoutForTheScreenHeight()
+        {
+            var go = new GameObject("fruit", typeof(RectTransform));
+            var root = (RectTransform)go.transform;
+            root.sizeDelta = new Vector2(640, 1280);
+            root.localScale = new Vector3(0.5f, 0.5f, 1f);
+            foreach (string p in new[] { "bottomleft", "Container" }) At(root, p);
+            foreach (string mode in new[] { "auto", "free" })
+                foreach (string c in new[] { "ParticleSystem1", "ParticleSystem2", "zidonghuxi" }) At(root, "bot/spin/" + mode + "/zidonghuxi/" + c);
+            foreach (string mode in new[] { "free", "normal" })
+                for (int i = 1; i <= 5; i++) At(root, "bot/spin/" + mode + "/mianfeicishu/ParticleSystem" + i);
+            foreach (string k in new[] { "k_lizi", "k_lizi (1)", "k_lizi (2)", "k_lizi (3)" })
+                foreach (string c in new[] { "k_lizi2", "k_l" }) At(root, "Container/topbg/mianfei/jiemi_mianfei_light/" + k + "/" + c);
+            go.AddComponent<FruitAdjust>();
+            FrameDriver.Step();
+
+            Assert.Equal(-645f, At(root, "bot").anchoredPosition.y, 3);
+            Assert.Equal(-375f, At(root, "bottomleft").anchoredPosition.y, 3);
+            Assert.Equal(-567f, At(root, "Container").anchoredPosition.y, 3);
+            Assert.Equal(-16.8531932f * 0.5f, At(root, "bot/spin/free/zidonghuxi/ParticleSystem2").localScale.x, 4);
+            Assert.Equal(13.8666658f, At(root, "bot/spin/normal/mianfeicishu/ParticleSystem5").localScale.z, 4);
+            Assert.Equal(0.86f, At(root, "Container/topbg/mianfei/jiemi_mianfei_light/k_lizi/k_lizi2").localScale.x, 4);
+            Assert.Equal(0.95f, At(root, "Container/topbg/mianfei/jiemi_mianfei_light/k_lizi (3)/k_l").localScale.x, 4);
+        }
+
+        [Fact]
+        public void ParticleAdjustorScalesWithTheWindowRoot()
+        {
+            var win = new GameObject("win");
+            win.AddComponent<sluaAux.luaMonoBehaviour>();
+            win.transform.localScale = Vector3.one * 0.000902109f * 2f;
+            var fx = new GameObject("fx");
+            fx.transform.SetParent(win.transform, false);
+            fx.AddComponent<ParticleAdjustor>();
+            FrameDriver.Step();
+            Assert.Equal(2f, fx.transform.localScale.x, 4);
+        }
+
+        [Fact]
+        public void OcclusionMonoCoversScreensOutsideTheSupportedRatios()
+        {
+            Screen.width = 1080;
+            Screen.height = 2000;
+            new GameObject("adjust").AddComponent<AdjustorTools>();
+            var ok = new GameObject("ok");
+            At(ok.transform, "Panel").gameObject.SetActive(false);
+            ok.AddComponent<OcclusionMono>();
+            FrameDriver.Step();
+            Assert.False(ok.transform.Find("Panel").gameObject.activeSelf);
+
+            Screen.width = 1600;
+            Screen.height = 1200;
+            var wide = new GameObject("wide");
+            At(wide.transform, "Panel").gameObject.SetActive(false);
+            wide.AddComponent<OcclusionMono>();
+            FrameDriver.Step();
+            Assert.True(wide.transform.Find("Panel").gameObject.activeSelf);
+
+            Screen.width = 500;
+            Screen.height = 1200;
+            PlayerPrefs.SetInt("deviceModel " + SystemInfo.deviceModel, 1);
+            PlayerPrefs.SetFloat("deviceModel " + SystemInfo.deviceModel + "X", 600f);
+            PlayerPrefs.SetFloat("deviceModel " + SystemInfo.deviceModel + "Y", 1200f);
+            FrameDriver.RunFor(7.1f);
+            Assert.True(ok.transform.Find("Panel").gameObject.activeSelf);
+            Assert.Equal(new Vector2(600f, 1200f), ((RectTransform)ok.transform.Find("Panel")).sizeDelta);
+        }
+
+        [Fact]
+        public void MaterialToolsReachTheMaterialByPropertyName()
+        {
+            var mat = new Material(Shader.Find("UI/Default"));
+            var tex = new Texture2D(4, 4);
+            mat.SetTexture("_MainTex", tex);
+            Assert.False(QuanoRia_MaterialTools.HasProperty(mat, "_Gray"));
+            QuanoRia_MaterialTools.SetFloat(mat, "_Gray", 0.5f);
+            Assert.True(QuanoRia_MaterialTools.HasProperty(mat, "_Gray"));
+            Assert.Equal(0.5f, mat.GetFloat("_Gray"));
+            Assert.Same(tex, QuanoRia_MaterialTools.GetTexture(mat, "_MainTex"));
+        }
     }
 }
