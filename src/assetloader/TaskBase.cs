@@ -15,6 +15,7 @@ namespace assetloader
         private static readonly Dictionary<string, Type> _assetTypes = new Dictionary<string, Type>
         {
             { ".ogg", typeof(AudioClip) }, { ".mp3", typeof(AudioClip) }, { ".wav", typeof(AudioClip) },
+            { ".spriteatlas", typeof(UnityEngine.U2D.SpriteAtlas) },
         };
 
         public readonly string path;

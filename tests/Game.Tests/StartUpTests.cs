@@ -164,11 +164,14 @@ namespace Game.Tests
             WriteLua("require 'login'");
             File.WriteAllText(Path.Combine(luaSvrManager.luaScriptsPath, "login.lua"), "LoginController = {}");
             BuildScene();
+            UnityEngine.U2D.SpriteAtlas bound = null;
+            UnityEngine.U2D.SpriteAtlasManager.RequestAtlas("CommonAtlas", atlas => bound = atlas);
 
             Assert.True(FrameDriver.RunUntil(() => UnpackResources.Instance != null, 600));
             Assert.True(UIManager.IsWinShow("WaitingWin"));
             Assert.True(asset.AssetManager.IsPreLoadComplete());
             Assert.True(asset.AssetManager.getInstance().isAssetbundleLoaded(UIPrefabPath.ATLAS_COMMON));
+            Assert.Equal("CommonAtlas", bound.name);
             Assert.True(Logged("no Lua function LoginController:StartLogin"));
             Assert.Null(PreloadCacheResources.Instance);
 

@@ -20,5 +20,10 @@ namespace UnityEngine.U2D
     {
         // Raised by the engine for an atlas that sprites use and that nothing has bound yet.
         public static event Action<string, Action<SpriteAtlas>> atlasRequested;
+
+        static SpriteAtlasManager() { FrameDriver.Resetting += () => atlasRequested = null; }
+
+        // What the engine does when a sprite uses an unbound atlas: set off by the host or a test.
+        public static void RequestAtlas(string tag, Action<SpriteAtlas> action) { atlasRequested?.Invoke(tag, action); }
     }
 }
