@@ -6,12 +6,19 @@ namespace sluaAux
 {
     /// <summary>
     /// Root of a Lua window: forwards the ELuaMonoFunc messages to its Lua table, as
-    /// table:Func(gameObject).
+    /// table:Func(gameObject), and keeps the SortingOrderMono objects that register under it.
     /// </summary>
     public class luaMonoBehaviour : MonoBehaviour
     {
         /// <summary>The window's Lua table (set by whoever creates the window).</summary>
         public LuaTable luaTable;
+
+        private readonly List<SortingOrderMono> _sortOrderMonos = new List<SortingOrderMono>();
+
+        public void AddSortOrderMono(SortingOrderMono mono)
+        {
+            _sortOrderMonos.Add(mono);
+        }
 
         private void CallLuaFunc(ELuaMonoFunc func)
         {

@@ -262,5 +262,37 @@ namespace Game.Tests
             Assert.Equal("Loading resources...", Label("preloadSource", false).text);
             Assert.Equal("A new version is available.\nPlease update the game.", Label("check_version_update1", true).text);
         }
+
+        [Fact]
+        public void LuaWindowForwardsMessagesAndSortsItsChildren()
+        {
+            string fns = string.Join("\n", new[] { "Awake", "OnEnable", "Start", "Update", "OnDisable", "OnDestroy" }.Select(
+                m => "function Win:" + m + "(go) if self.calls[#self.calls] ~= '" + m + "' then table.insert(self.calls, '" + m + "') end self.go = go end"));
+            LuaState lua = StartLua("main.lua", "Win = { calls = {} }\n" + fns);
+            var root = new GameObject("Win");
+            root.SetActive(false);
+            root.AddComponent<Canvas>().sortingOrder = 10;
+            root.AddComponent<luaMonoBehaviour>().luaTable = lua.getTable("Win");
+            var panel = new GameObject("Panel");
+            panel.transform.SetParent(root.transform);
+            var panelCanvas = panel.AddComponent<Canvas>();
+            panel.AddComponent<SortingOrderMono>().offset = SortingOrderMono.Level.Up;
+            var effect = new GameObject("Effect");
+            effect.transform.SetParent(root.transform);
+            var sprite = effect.AddComponent<SpriteRenderer>();
+            effect.AddComponent<SortingOrderMono>().offset = SortingOrderMono.Level.Down;
+
+            root.SetActive(true);
+            FrameDriver.Step();
+            root.SetActive(false);
+            UnityEngine.Object.Destroy(root);
+            FrameDriver.Step();
+
+            Assert.Equal("Awake,OnEnable,Start,Update,OnDisable,OnDestroy", Lua(lua, "return table.concat(Win.calls, ',')"));
+            Assert.Same(root, lua["Win.go"]);
+            Assert.Equal(11, panelCanvas.sortingOrder);
+            Assert.True(panelCanvas.overrideSorting);
+            Assert.Equal(9, sprite.sortingOrder);
+        }
     }
 }
