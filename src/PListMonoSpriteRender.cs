@@ -73,6 +73,7 @@ public class PListMonoSpriteRender : MonoBehaviour
     BetterList<Sprite> framSprites;
     int frameCount = 0;
     int nCurFrame = 0;
+    int nShownFrame = 0;
     bool bStop = false;
     bool bReverse = false;
     bool bInit = false;
@@ -177,6 +178,7 @@ public class PListMonoSpriteRender : MonoBehaviour
             spriteRenderFirst.transform.localPosition = farAwayPos;
             return;
         }
+        nShownFrame = nFrame;
         if (dicFrames.ContainsKey(nFrame))
         {
             if (spriteRenderFirst == dicFrames[nFrame])
@@ -420,7 +422,7 @@ public class PListMonoSpriteRender : MonoBehaviour
         if (bBlinking)
         {
             tmpColor.a = fCurAlpha;
-            SetAlpha(nCurFrame, tmpColor);
+            SetAlpha(nShownFrame, tmpColor);
         }
     }
 
@@ -479,6 +481,6 @@ public class PListMonoSpriteRender : MonoBehaviour
             return;
         }
 
-        SetAlpha(nCurFrame, tmpColor);
+        SetAlpha(nShownFrame, tmpColor);
     }
 }

@@ -32,6 +32,8 @@ namespace sluaAux
             Lua_PoolManager.reg,
             Lua_DragonBones_Animation.reg,
             Lua_DragonBones_UnityArmatureComponent.reg,
+            Lua_PListMonoSpriteRender.reg,
+            Lua_PListSimpleSpriteRender.reg,
         };
 
         public static void Bind(IntPtr l)

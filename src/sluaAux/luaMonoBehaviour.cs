@@ -13,6 +13,14 @@ namespace sluaAux
         /// <summary>The window's Lua table (set by whoever creates the window).</summary>
         public LuaTable luaTable;
 
+        /// <summary>The window's objects whose draw order follows the window canvas.</summary>
+        public readonly List<SortingOrderMono> sortOrderMonos = new List<SortingOrderMono>();
+
+        public void AddSortOrderMono(SortingOrderMono mono)
+        {
+            if (!sortOrderMonos.Contains(mono)) sortOrderMonos.Add(mono);
+        }
+
         private void CallLuaFunc(ELuaMonoFunc func)
         {
             if (luaTable == null) return;

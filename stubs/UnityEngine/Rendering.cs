@@ -16,3 +16,10 @@ namespace UnityEngine.Rendering
         public int sortingOrder;
     }
 }
+
+namespace UnityEngine
+{
+    public partial class MeshRenderer : Renderer { }
+    public partial class SkinnedMeshRenderer : Renderer { }
+    public partial class TrailRenderer : Renderer { }
+}
