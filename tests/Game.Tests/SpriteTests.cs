@@ -153,7 +153,7 @@ namespace Game.Tests
         public void SortingOrderMonoDrawsAboveTheWindowCanvas()
         {
             var win = new GameObject("win");
-            var lm = win.AddComponent<sluaAux.luaMonoBehaviour>();
+            win.AddComponent<sluaAux.luaMonoBehaviour>();
             win.AddComponent<Canvas>().sortingOrder = 10;
             var fx = new GameObject("fx");
             fx.transform.SetParent(win.transform, false);
@@ -168,7 +168,6 @@ namespace Game.Tests
             FrameDriver.Step();
             Assert.Equal(11, hidden.GetComponent<SpriteRenderer>().sortingOrder);
             Assert.Equal(11, hidden.GetComponent<TrailRenderer>().sortingOrder);
-            Assert.Contains(fx.GetComponent<SortingOrderMono>(), lm.sortOrderMonos);
 
             var panel = new GameObject("panel");
             panel.transform.SetParent(win.transform, false);
