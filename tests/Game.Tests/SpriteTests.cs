@@ -178,5 +178,46 @@ namespace Game.Tests
             Assert.Equal(15, own.sortingOrder);
             Assert.Same(panel.GetComponent<SortingOrderMono>(), SortingOrderMono.Get(panel));
         }
+
+        [Fact]
+        public void SpriteAtlasToolsSetsSpritesFromResources()
+        {
+            var image = new GameObject("img").AddComponent<Image>();
+            SpriteAtlasTools.getInstance().SetSprite(image, "common", "gold");
+            Assert.Equal("gold", image.sprite.name);
+            Sprite gold = image.sprite;
+            SpriteAtlasTools.getInstance().SetSprite(image, "common", "gem");
+            SpriteAtlasTools.getInstance().SetSprite(image, "common", "gold");
+            Assert.Same(gold, image.sprite);
+        }
+
+        [Fact]
+        public void SpriteAtlasToolsLoadsBundleAtlasesAndReplaysEarlyRequests()
+        {
+            ClientDefine._IsFirstUseStreamingAssets = true;
+            try
+            {
+                SpriteAtlasTools tools = SpriteAtlasTools.getInstance();
+                SpriteAtlas late = null;
+                SpriteAtlasManager.RequestAtlas("late", a => late = a);
+                var a1 = new GameObject("a1").AddComponent<Image>();
+                var a2 = new GameObject("a2").AddComponent<Image>();
+                tools.SetSprite(a1, "battle", "hp");
+                tools.SetSprite(a2, "battle", "mp");
+                Assert.Null(a1.sprite);
+                Assert.True(FrameDriver.RunUntil(() => a1.sprite != null && a2.sprite != null, 20));
+                Assert.Equal(("hp", "mp"), (a1.sprite.name, a2.sprite.name));
+                tools.SetSprite(a1, "battle", "sp");
+                Assert.Equal("sp", a1.sprite.name);
+
+                FrameDriver.Run(3);
+                Assert.Null(late);
+                assetloader.AssetLoaderMgr.getInstance().LoadPathData();
+                tools.StartLoadAtlas();
+                Assert.True(FrameDriver.RunUntil(() => late != null, 20));
+                Assert.Equal("late", late.name);
+            }
+            finally { ClientDefine._IsFirstUseStreamingAssets = false; }
+        }
     }
 }
