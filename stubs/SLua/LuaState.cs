@@ -104,6 +104,8 @@ return rt
         internal readonly Dictionary<int, LuaFunction> functions = new Dictionary<int, LuaFunction>();
         internal readonly Dictionary<(int, Type), Delegate> delegates = new Dictionary<(int, Type), Delegate>();
         internal readonly List<Delegate> keep = new List<Delegate>();
+        // Registry references of LuaTables collected by the GC, freed on the Lua side's next use.
+        internal readonly System.Collections.Concurrent.ConcurrentQueue<int> deadRefs = new System.Collections.Concurrent.ConcurrentQueue<int>();
         int nextId = 1, nextFn = 1;
 
         // A clean engine closes every state.
@@ -256,7 +258,11 @@ return rt
                     return t.ToNumber(idx);
                 case LuaType.String: return t.ToString(idx, false);
                 case LuaType.UserData: return userObject(t, idx);
-                case LuaType.Table: t.PushCopy(idx); return new LuaTable(this, t.Ref(LuaRegistry.Index));
+                case LuaType.Table:
+                    int dead;
+                    while (deadRefs.TryDequeue(out dead)) t.Unref(LuaRegistry.Index, dead);
+                    t.PushCopy(idx);
+                    return new LuaTable(this, t.Ref(LuaRegistry.Index));
                 case LuaType.Function: return getFunction(t, idx);
                 default: return null;
             }
@@ -359,6 +365,7 @@ return rt
     {
         readonly int refId;
         internal LuaTable(LuaState s, int r) : base(s) { refId = r; }
+        ~LuaTable() { if (!state.closed) state.deadRefs.Enqueue(refId); }
         protected override void push(Lua t) { t.RawGetInteger(LuaRegistry.Index, refId); }
 
         public object this[string key]
