@@ -173,7 +173,7 @@ namespace Game.Tests
             Assert.True(asset.AssetManager.getInstance().isAssetbundleLoaded(UIPrefabPath.ATLAS_COMMON));
             Assert.Equal("CommonAtlas", bound.name);
             Assert.True(Logged("no Lua function LoginController:StartLogin"));
-            Assert.Null(PreloadCacheResources.Instance);
+            Assert.True(PreloadCacheResources.Instance == null); // a destroyed one from an earlier test is null too
 
             Assert.True(FrameDriver.RunUntil(() => PreloadCacheResources.Instance != null && PreloadCacheResources.Instance.IsPreloaded(), 100));
             Assert.True(UnpackResources.Instance.IsUnpacked());
