@@ -394,6 +394,10 @@ public class BigMapRunTrainMono : MonoBehaviour
 					nextPoint = pointList [i + 1];
 					z = Vector3.Cross (pointList [i].moveDirect, nextPoint.moveDirect).z < 0 ? -1 : 1;
 					pointList [i].rotateAngle = 90 * z;
+					pointList [i].dir = z;
+					pointList [i].CenterPoint = GetCenterPoint (pointList [i].point, nextPoint.point, z);
+					pointList [i].nextX = nextPoint.point.x;
+					pointList [i].nextY = nextPoint.point.y;
 				}
 				pointList[i].needTime = pointList[i].distance / speed;
 			}

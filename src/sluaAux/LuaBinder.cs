@@ -12,6 +12,7 @@ namespace sluaAux
             Lua_BezierMoveTwo.reg,
             Lua_GoldFlyEffect.reg,
             Lua_RadarAnim.reg,
+            Lua_BigMapRunTrainMono.reg,
             Lua_DragMon.reg,
             Lua_DragEvent.reg,
             Lua_DragPicForShare.reg,

@@ -12,7 +12,7 @@ namespace Game.Tests
     // luaSvrManager.
     public class MotionLuaTests : EngineTest
     {
-        private static LuaState StartLua(string main)
+        internal static LuaState StartLua(string main)
         {
             string dir = Path.Combine(Path.GetTempPath(), "motionlua-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
