@@ -87,5 +87,38 @@ namespace Game.Tests
             Assert.Same(radar, lua["radarGo"]);
             Assert.False(needle.activeSelf);
         }
+
+        [Fact]
+        public void OilCoinsWaitTheirTurnDropFlyAndTellLuaOnLanding()
+        {
+            LuaState lua = StartLua("landings = 0\nfunction OilBehaviorComplete(go) landings = landings + 1; landed = go end");
+            var coin = new GameObject("oil");
+            var icon = new GameObject("Icon");
+            icon.transform.SetParent(coin.transform);
+            var anim = icon.AddComponent<Animator>();
+            var oil = coin.AddComponent<OilBezier>();
+            Assert.False(anim.enabled);
+            oil.setBezier(Vector3.zero, new Vector3(6, 0, 0), 2, 0.1f, 0.5f, 2);
+            Assert.True(oil._bLastOil);
+            FrameDriver.Run(3, 0.05f);
+            Assert.False(anim.enabled);
+            FrameDriver.Run(2, 0.05f);
+            Assert.True(anim.enabled);
+            Assert.True(anim.GetCurrentAnimatorStateInfo(0).IsName("jinbidiaoluoAnimation"));
+            Assert.Equal(30f, icon.transform.localPosition.y);
+            // The start is jittered by at most totalCount/100.
+            Assert.True(Mathf.Abs(coin.transform.position.x) <= 0.02f && Mathf.Abs(coin.transform.position.y) <= 0.02f);
+            FrameDriver.Run(8, 0.05f);
+            Assert.True(Mathf.Abs(coin.transform.position.x) <= 0.02f);
+            // 6 units at 3 per second after the 0.5 s stay.
+            FrameDriver.Run(38, 0.05f);
+            Assert.Null(lua["landed"]);
+            Assert.True(FrameDriver.RunUntil(() => lua["landed"] != null, 4, 0.05f));
+            Assert.Equal(6f, coin.transform.position.x, 2);
+            Assert.Same(coin, lua["landed"]);
+            Assert.False(oil._bLastOil);
+            FrameDriver.Run(20, 0.05f);
+            Assert.Equal(1, Num(lua, "landings"));
+        }
     }
 }
