@@ -15,7 +15,7 @@ namespace sound
         private float _volume = 1.0f; //音量
         /// <summary>
         /// Pool shared by every instance; each source lives on the GameObject of the instance that
-        /// first needed it.
+        /// needed it first, or again after that object was destroyed.
         /// </summary>
         static List<AudioSource> _listAudioMono = new List<AudioSource>();
         static Dictionary<AudioSource, string> _dicName = new Dictionary<AudioSource,string>();

@@ -147,6 +147,16 @@ namespace Game.Tests
             Assert.Equal(new[] { "s0", "s1", "s2", "s0" }, Watch(anim, () => lua["fin"] != null));
             Assert.False(go.activeSelf);
             Assert.All(anim._PList, f => Assert.NotEqual(1f, f.GetComponent<SpriteRenderer>().color.a));
+
+            lua.doString("fin = nil");
+            ((LuaFunction)lua.doString("return function(a) a:PlayReverse(false, 1) end")).call(anim);
+            Assert.Equal(new[] { "s2", "s1", "s0", "s2" }, Watch(anim, () => lua["fin"] != null));
+            ((LuaFunction)lua.doString("return function(a) a:Play(false, 1) a:Pause(2) end")).call(anim);
+            FrameDriver.Run(20);
+            Assert.Equal("s1", Shown(anim).sprite.name);
+            ((LuaFunction)lua.doString("return function(a) a:Continue() end")).call(anim);
+            FrameDriver.Run(5);
+            Assert.Equal("s2", Shown(anim).sprite.name);
         }
 
         [Fact]
