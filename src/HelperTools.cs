@@ -69,7 +69,7 @@ public class HelperTools
                 return;
             }
 
-            if (nnnn[i] == '<')
+            if (nnnn[i] == '<' && i + 7 <= nnnn.Length)
             {
                 string ccccc = nnnn.Substring(i, 7);
                 bbb = nnnn.Substring(i + 7, nnnn.Length - i - 7);
@@ -94,11 +94,11 @@ public class HelperTools
                                 if (ccc[k] == '<' && ccc.Substring(k, 8).Equals("</color>"))
                                 {
                                     m_count++;
-                                    // Skips past the counted pair. The fixed 15 is the 7
-                                    // characters of "<color=" plus 8 for a 7-character value and
-                                    // its '>', as in "#ff0000>". For "<color=#ff0000>hi</color>"
-                                    // this gives 0+2+8+0+15 = 25, the full length.
-                                    index = index + k + 8 + i + 15;
+                                    // Skips past the counted pair: the 7 characters of
+                                    // "<color=", the value and its '>' (j + 1), the text (k) and
+                                    // "</color>" (8). For "<color=#ff0000>hi</color>" this gives
+                                    // 0+2+8+0+7+8 = 25, the full length.
+                                    index = index + k + 8 + i + 7 + j + 1;
                                     // One level of recursion per counted pair.
                                     StringRichCount(ref index, _str, ref m_count);
                                     return;

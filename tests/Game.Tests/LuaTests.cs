@@ -146,12 +146,15 @@ namespace Game.Tests
                 local index, count = HelperTools.StringRichCount(0, '<color=#ff0000>hi</color> plus padding text', 0)
                 return { len = HelperTools.GetStrFontlen('ab\u{4E2D}'), byText = HelperTools.GetStrFontlenByText(text, 'a\u{4E2D}'),
                          rich = HelperTools.RemoveStringRich('<color=#ff0000>hi</color> and <color=#00ff00>yo</color> padding text'),
-                         index = index, count = count }", text);
+                         index = index, count = count, tagAtEnd = HelperTools.RemoveStringRich('a long text without tags here <b>x</b>'),
+                         named = HelperTools.RemoveStringRich('<color=red>hello world</color> <color=#ffffff>x</color>') }", text);
             Assert.Equal(36, r["len"]);
             Assert.Equal(45.0, r["byText"]);
             Assert.Equal(2, r["rich"]);
             Assert.Equal(1, r["count"]);
             Assert.Equal(25, r["index"]);
+            Assert.Equal(0, r["tagAtEnd"]);
+            Assert.Equal(2, r["named"]);
         }
 
         [Fact]
