@@ -63,6 +63,13 @@ namespace Game.Tests
             // Zoom starts at 1 s, half a unit per frame.
             Assert.Equal(9.1f, cam.orthographicSize, 3);
             Assert.Equal(-55f, cam.transform.localEulerAngles.x - 360f, 2);
+            // The camera follows the proxy tweening to the route's end, aimed at it from its tilt.
+            FrameDriver.Run(4, 0.1f);
+            runner.MoveTains(0f);
+            Transform proxy = runner.transform.parent.Find("New Game Object");
+            float tilt = (360f - cam.transform.localEulerAngles.x) * Mathf.Deg2Rad;
+            Assert.True(proxy.position.y > 0f && tilt < 55f * Mathf.Deg2Rad);
+            Assert.Equal(proxy.position.y - 10f * Mathf.Tan(tilt), cam.transform.position.y, 3);
             Assert.True(FrameDriver.RunUntil(() => lua["allEnd"] != null, 100, 0.1f));
             Assert.Same(runner.gameObject, lua["allEnd"]);
             Assert.Equal(2, Convert.ToInt32(lua["singles"]));
