@@ -14,7 +14,7 @@ namespace Game.Tests
     // Base of the Lua tests: each runs in a real state made by luaSvrManager.
     public abstract class LuaTest : EngineTest
     {
-        readonly string dir = Path.Combine(Path.GetTempPath(), "luatest-" + Guid.NewGuid().ToString("N"));
+        protected readonly string dir = Path.Combine(Path.GetTempPath(), "luatest-" + Guid.NewGuid().ToString("N"));
 
         public override void Dispose()
         {
@@ -296,6 +296,24 @@ namespace Game.Tests
             Assert.Equal(11, panelCanvas.sortingOrder);
             Assert.True(panelCanvas.overrideSorting);
             Assert.Equal(9, sprite.sortingOrder);
+        }
+
+        [Fact]
+        public void LoadingReportsProgressPerScriptAndLogsAFailingMain()
+        {
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "a.lua"), "A = 1");
+            File.WriteAllText(Path.Combine(dir, "main.lua"), "require 'a' error('bad main')");
+            luaSvrManager.luaScriptsPath = dir;
+            var svr = Singleton<luaSvrManager>.getInstance();
+            svr.StartLuaSvr(null);
+            Assert.Equal(50, luaSvrManager._loadLuaPercent);
+            Assert.False(svr.IsLoaded);
+            FrameDriver.Run(2);
+            Assert.True(svr.IsLoaded);
+            Assert.Equal(100, luaSvrManager._loadLuaPercent);
+            Assert.Equal(1, svr.GetLuaState()["A"]);
+            Assert.True(Logged("bad main"));
         }
     }
 }
