@@ -30,7 +30,10 @@ namespace Game.Tests
         {
             Transform cam = SceneCamera();
             var mono = new GameObject("MainWin").AddComponent<DragScollMono>();
+            LuaState lua = UiDragTests.StartLua();
+            lua.doString("MainGameWin = {} function MainGameWin:DragStart(go) dragged = go end");
             Press(500f);
+            Assert.Same(mono.gameObject, lua["dragged"]);
             Assert.Equal(60, Application.targetFrameRate);
             for (int i = 1; i <= 5; i++) MoveTo(500f - 40f * i);
             Assert.Equal(4f, cam.localPosition.y, 3);
@@ -40,6 +43,7 @@ namespace Game.Tests
             Assert.True(cam.localPosition.y > released);
             FrameDriver.RunFor(3f);
             Assert.Equal(5.8f, cam.localPosition.y, 3);
+            Assert.Equal(-1, Application.targetFrameRate);
 
             var ui = new GameObject("EventSystem").AddComponent<EventSystem>();
             ui.pointerOverGameObject = new GameObject("Button");
