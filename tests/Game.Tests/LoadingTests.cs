@@ -13,15 +13,21 @@ namespace Game.Tests
     // preload and the loading spinner.
     public class LoadingTests : EngineTest
     {
-        private readonly string streaming, persistent;
+        private readonly string root, streaming, persistent;
 
         public LoadingTests()
         {
-            string root = Path.Combine(Path.GetTempPath(), "loading-tests-" + Path.GetRandomFileName());
+            root = Path.Combine(Path.GetTempPath(), "loading-tests-" + Path.GetRandomFileName());
             streaming = Directory.CreateDirectory(Path.Combine(root, "streaming")).FullName;
             persistent = Directory.CreateDirectory(Path.Combine(root, "persistent")).FullName;
             Application.streamingAssetsPath = streaming;
             Application.persistentDataPath = persistent;
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            Directory.Delete(root, true);
         }
 
         private void WritePathData(int count)

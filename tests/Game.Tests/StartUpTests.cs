@@ -42,6 +42,7 @@ namespace Game.Tests
             base.Dispose();
             ClientDefine._IsFirstUseStreamingAssets = false;
             Application.version = "1.0.0";
+            Directory.Delete(dir, true);
         }
 
         private string Url(string file) { return new Uri(Path.Combine(dir, file)).AbsoluteUri; }
