@@ -53,7 +53,6 @@ namespace DG.Tweening
 
         // Each returns how many tweens it touched.
         public static int Kill(object targetOrId, bool complete = false) { return Each(targetOrId, t => t.DoKill(complete)); }
-        public static int KillAll(bool complete = false) { return Each(null, t => t.DoKill(complete)); }
         public static int Play(object targetOrId) { return Each(targetOrId, t => t.DoPlay()); }
         public static int Pause(object targetOrId) { return Each(targetOrId, t => t.DoPause()); }
         public static int PlayForward(object targetOrId) { return Each(targetOrId, t => { t.isBackwards = false; t.DoPlay(); }); }
@@ -61,9 +60,6 @@ namespace DG.Tweening
         public static int Restart(object targetOrId, bool includeDelay = true) { return Each(targetOrId, t => t.DoRestart(includeDelay)); }
         public static int Rewind(object targetOrId, bool includeDelay = true) { return Each(targetOrId, t => t.DoRewind(includeDelay)); }
         public static int Complete(object targetOrId) { return Each(targetOrId, t => t.DoComplete()); }
-        public static bool IsTweening(object targetOrId) { return TweenManager.Find(targetOrId).Exists(t => t.playing); }
-        public static List<Tween> TweensById(object id) { return TweenManager.Find(id).FindAll(t => Equals(t.id, id)); }
-        public static List<Tween> TweensByTarget(object target) { return TweenManager.Find(target).FindAll(t => Equals(t.target, target)); }
 
         private static int Each(object targetOrId, Action<Tween> act)
         {

@@ -51,6 +51,5 @@ namespace DG.Tweening.Plugins.Core.PathCore
     // Path tweens are not used by the game: only the namespace is named.
     public class Path
     {
-        public UnityEngine.Vector3[] wps;
     }
 }

@@ -60,12 +60,6 @@ namespace DG.Tweening
         public static T SetSpeedBased<T>(this T t, bool isSpeedBased) where T : Tween { if (t != null && !t.started) t.isSpeedBased = isSpeedBased; return t; }
         // Starts at the given end value and goes to the current value.
         public static T From<T>(this T t) where T : Tweener { if (t != null && !t.started) t.isFrom = true; return t; }
-        public static TweenerCore<Vector3, Vector3, VectorOptions> SetOptions(this TweenerCore<Vector3, Vector3, VectorOptions> t, AxisConstraint axisConstraint, bool snapping = false)
-        {
-            t.plugOptions.axisConstraint = axisConstraint;
-            t.plugOptions.snapping = snapping;
-            return t;
-        }
 
         public static T OnStart<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onStart = action; return t; }
         public static T OnPlay<T>(this T t, TweenCallback action) where T : Tween { if (t != null) t.onPlay = action; return t; }
@@ -111,10 +105,7 @@ namespace DG.Tweening
             if (andPlay) t.DoPlay(); else t.DoPause();
         }
         public static bool IsActive(this Tween t) { return t != null && t.active; }
-        public static bool IsPlaying(this Tween t) { return t != null && t.active && t.playing; }
         public static bool IsComplete(this Tween t) { return t != null && t.complete; }
-        public static int CompletedLoops(this Tween t) { return t != null ? t.completedLoops : 0; }
         public static float Duration(this Tween t, bool includeLoops = true) { return t == null ? 0f : (includeLoops ? t.fullDuration : t.duration); }
-        public static float Elapsed(this Tween t, bool includeLoops = true) { return t == null ? 0f : (includeLoops ? t.fullPosition : t.position); }
     }
 }

@@ -16,10 +16,6 @@ namespace DG.Tweening
         {
             return Move(() => target.position, x => target.position = x, endValue, duration, snapping, AxisConstraint.None, target);
         }
-        public static TweenerCore<Vector3, Vector3, VectorOptions> DOMoveX(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return Move(() => target.position, x => target.position = x, new Vector3(endValue, 0f, 0f), duration, snapping, AxisConstraint.X, target);
-        }
         public static TweenerCore<Vector3, Vector3, VectorOptions> DOMoveY(this Transform target, float endValue, float duration, bool snapping = false)
         {
             return Move(() => target.position, x => target.position = x, new Vector3(0f, endValue, 0f), duration, snapping, AxisConstraint.Y, target);
@@ -65,10 +61,6 @@ namespace DG.Tweening
         {
             return DOTween.ToAlpha(() => target.color, x => target.color = x, endValue, duration).SetTarget(target);
         }
-        public static TweenerCore<float, float, FloatOptions> DOFloat(this Material target, float endValue, string property, float duration)
-        {
-            return DOTween.To(() => target.GetFloat(property), x => target.SetFloat(property, x), endValue, duration).SetTarget(target);
-        }
 
         // Kills the tweens whose target is this component or material; returns how many.
         public static int DOKill(this Component target, bool complete = false) { return DOTween.Kill(target, complete); }
@@ -103,12 +95,6 @@ namespace DG.Tweening
         public static TweenerCore<float, float, FloatOptions> DOFade(this CanvasGroup target, float endValue, float duration)
         {
             return DOTween.To(() => target.alpha, x => target.alpha = x, endValue, duration).SetTarget(target);
-        }
-        public static TweenerCore<Vector2, Vector2, VectorOptions> DOAnchorPos(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
-        {
-            var t = DOTween.To(() => target.anchoredPosition, x => target.anchoredPosition = x, endValue, duration).SetTarget(target);
-            t.plugOptions.snapping = snapping;
-            return t;
         }
         public static TweenerCore<Vector2, Vector2, VectorOptions> DOSizeDelta(this RectTransform target, Vector2 endValue, float duration, bool snapping = false)
         {

@@ -31,7 +31,6 @@ namespace UnityEngine
         private readonly List<AnimationState> states = new List<AnimationState>();
         private WrapMode m_WrapMode;
         public AnimationClip clip;
-        public bool playAutomatically = true;
 
         static Animation()
         {

@@ -9,8 +9,6 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public float orthographicSize = 5f;
         public bool orthographic;
-        public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
 
         public float aspect { get { return Screen.height == 0 ? 1f : (float)Screen.width / Screen.height; } }
 

@@ -1,12 +1,9 @@
 // Stand-in for the Unity engine: Canvas, holding the draw-order values that the code sets and reads.
 namespace UnityEngine
 {
-    public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
-
     public sealed partial class Canvas : Behaviour
     {
         public int sortingOrder;
         public bool overrideSorting;
-        public RenderMode renderMode;
     }
 }

@@ -19,7 +19,6 @@ namespace UnityEngine
     {
         private readonly HashSet<(char, int, FontStyle)> requested = new HashSet<(char, int, FontStyle)>();
         public int fontSize;
-        public bool dynamic = true;
 
         public static Font CreateDynamicFontFromOSFont(string fontname, int size)
         {

@@ -25,7 +25,7 @@ namespace UnityEngine
 
         private sealed class InvokeEntry
         {
-            public MonoBehaviour owner; public string method; public float at; public float repeat;
+            public MonoBehaviour owner; public string method; public float at;
         }
 
         // A clean engine: no objects, time at zero, empty prefs and input.
@@ -178,9 +178,9 @@ namespace UnityEngine
             foreach (Coroutine co in coroutines) if (co.owner.gameObject == (object)go || co.owner.transform.IsChildOf(go.transform)) Finish(co);
         }
 
-        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
+        internal static void AddInvoke(MonoBehaviour owner, string method, float time)
         {
-            invokes.Add(new InvokeEntry { owner = owner, method = method, at = Time.time + time, repeat = repeat });
+            invokes.Add(new InvokeEntry { owner = owner, method = method, at = Time.time + time });
         }
         internal static void CancelInvoke(MonoBehaviour owner, string method)
         {
@@ -197,7 +197,7 @@ namespace UnityEngine
             {
                 if (e.at > Time.time || !invokes.Contains(e)) continue;
                 if (e.owner.destroyed) { invokes.Remove(e); continue; }
-                if (e.repeat > 0f) e.at += e.repeat; else invokes.Remove(e);
+                invokes.Remove(e);
                 MethodInfo m = Messages.Find(e.owner.GetType(), e.method, 0);
                 if (m == null) Debug.LogError("Trying to Invoke method: " + e.owner.GetType().Name + "." + e.method + " couldn't be called.");
                 else Messages.Invoke(e.owner, m, null);

@@ -4,17 +4,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
     public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
 
     public partial class Shader : Object
     {
-        private static readonly Dictionary<string, int> ids = new Dictionary<string, int>();
         public static Shader Find(string name) { return new Shader { name = name }; }
-        public static int PropertyToID(string name)
-        {
-            lock (ids) { if (!ids.TryGetValue(name, out int id)) ids[name] = id = ids.Count + 1; return id; }
-        }
     }
 
     public partial class Material : Object
@@ -50,7 +44,6 @@ namespace UnityEngine
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public FilterMode filterMode = FilterMode.Bilinear;
         public TextureWrapMode wrapMode = TextureWrapMode.Repeat;
     }
 
@@ -79,14 +72,12 @@ namespace UnityEngine
         public bool enabled = true;
         public int sortingOrder;
         public string sortingLayerName = "Default";
-        public int sortingLayerID;
 
         public Material sharedMaterial
         {
             get { return _materials.Length > 0 ? _materials[0] : null; }
             set { if (_materials.Length == 0) _materials = new Material[1]; _materials[0] = value; }
         }
-        public Material[] sharedMaterials { get { return (Material[])_materials.Clone(); } set { _materials = (Material[])value.Clone(); } }
         // As in Unity, reading material gives this renderer its own copy of the shared one.
         public Material material
         {
@@ -105,7 +96,6 @@ namespace UnityEngine
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
     }
 
     public struct GradientColorKey

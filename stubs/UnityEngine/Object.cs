@@ -8,18 +8,13 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, HideAndDontSave = 61 }
-
     public partial class Object
     {
         private string _name = "";
         internal bool destroyed;
         internal bool destroyPending;
-        public HideFlags hideFlags;
 
         public virtual string name { get { return _name; } set { _name = value; } }
-
-        public int GetInstanceID() { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this); }
 
         public static implicit operator bool(Object o) { return !IsNull(o); }
         public static bool operator ==(Object a, Object b)
@@ -324,10 +319,6 @@ namespace UnityEngine
             if (!any && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (Component c in SubtreeComponents()) Messages.Send(c, methodName, value);
-        }
 
         public static GameObject Find(string name)
         {
@@ -348,8 +339,6 @@ namespace UnityEngine
                 if (!go.destroyed && go.name == name && go.activeInHierarchy) return go;
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return registry.Where(go => !go.destroyed && go.activeInHierarchy && go.tag == tag).ToArray();
@@ -466,8 +455,7 @@ namespace UnityEngine
         public void StopCoroutine(string methodName) { FrameDriver.StopCoroutine(this, methodName); }
         public void StopAllCoroutines() { FrameDriver.StopAllCoroutines(this); }
 
-        public void Invoke(string methodName, float time) { FrameDriver.AddInvoke(this, methodName, time, -1f); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { FrameDriver.AddInvoke(this, methodName, time, repeatRate); }
+        public void Invoke(string methodName, float time) { FrameDriver.AddInvoke(this, methodName, time); }
         public void CancelInvoke() { FrameDriver.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { FrameDriver.CancelInvoke(this, methodName); }
         public bool IsInvoking() { return FrameDriver.IsInvoking(this, null); }

@@ -9,8 +9,6 @@ namespace UnityEngine
 
         internal RectTransform() { }
 
-        public Vector2 anchorMin { get { return _anchorMin; } set { Keep(() => _anchorMin = value); } }
-        public Vector2 anchorMax { get { return _anchorMax; } set { Keep(() => _anchorMax = value); } }
         public Vector2 pivot { get { return _pivot; } set { Keep(() => _pivot = value); } }
         public Vector2 sizeDelta { get { return _sizeDelta; } set { Keep(() => _sizeDelta = value); } }
 
@@ -20,14 +18,6 @@ namespace UnityEngine
             get { Vector3 p = localPosition; return new Vector2(p.x, p.y) - AnchorReference(); }
             set { Vector2 r = AnchorReference(); localPosition = new Vector3(value.x + r.x, value.y + r.y, localPosition.z); }
         }
-        public Vector3 anchoredPosition3D
-        {
-            get { Vector2 a = anchoredPosition; return new Vector3(a.x, a.y, localPosition.z); }
-            set { anchoredPosition = value; localPosition = new Vector3(localPosition.x, localPosition.y, value.z); }
-        }
-
-        public Vector2 offsetMin { get { return anchoredPosition - Vector2.Scale(_sizeDelta, _pivot); } }
-        public Vector2 offsetMax { get { return anchoredPosition + Vector2.Scale(_sizeDelta, Vector2.one - _pivot); } }
 
         public Rect rect
         {
@@ -47,21 +37,8 @@ namespace UnityEngine
             corners[2] = new Vector3(r.xMax, r.yMax, 0f);
             corners[3] = new Vector3(r.xMax, r.yMin, 0f);
         }
-        public void GetWorldCorners(Vector3[] corners)
-        {
-            GetLocalCorners(corners);
-            for (int i = 0; i < 4; i++) corners[i] = TransformPoint(corners[i]);
-        }
 
         public enum Axis { Horizontal = 0, Vertical = 1 }
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            Vector2 parentSize = ParentSize();
-            Vector2 d = _sizeDelta;
-            int i = (int)axis;
-            d[i] = size - parentSize[i] * (_anchorMax[i] - _anchorMin[i]);
-            sizeDelta = d;
-        }
 
         private Vector2 ParentSize() { return parent is RectTransform p ? p.Size() : Vector2.zero; }
         private Vector2 Size() { return _sizeDelta + Vector2.Scale(ParentSize(), _anchorMax - _anchorMin); }

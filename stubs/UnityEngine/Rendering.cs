@@ -4,7 +4,6 @@ namespace UnityEngine
 {
     public struct CombineInstance
     {
-        public int subMeshIndex;
     }
 }
 

@@ -15,7 +15,6 @@ namespace UnityEngine
         public static float unscaledTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
-        public static float timeSinceLevelLoad { get { return time; } }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static int frameCount { get; internal set; }
         public static float timeScale { get; set; } = 1f;
@@ -60,7 +59,6 @@ namespace UnityEngine
     {
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
-        public static float dpi { get; set; } = 96f;
     }
 
     public static class SystemInfo
@@ -77,7 +75,6 @@ namespace UnityEngine
         public static string streamingAssetsPath { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "streaming");
         public static string dataPath { get; set; } = AppContext.BaseDirectory;
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
-        public static bool isEditor { get { return false; } }
         public static int targetFrameRate { get; set; } = -1;
         public static string version { get; set; } = "1.0.0";
         // What the device would do: recorded here for the host and the tests to read.
@@ -96,7 +93,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") { return store.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static void SetInt(string key, int value) { store[key] = value; }
         public static void SetFloat(string key, float value) { store[key] = value; }
-        public static void SetString(string key, string value) { store[key] = value; }
         public static bool HasKey(string key) { return store.ContainsKey(key); }
         public static void DeleteKey(string key) { store.Remove(key); }
         public static void DeleteAll() { store.Clear(); }
@@ -113,8 +109,6 @@ namespace UnityEngine
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
         public static void LogError(object message) { Write(LogType.Error, message); }
         public static void LogException(Exception e) { Write(LogType.Exception, e); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-        public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
         public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
         public static void DrawLine(Vector3 start, Vector3 end) { }
         public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
@@ -148,7 +142,6 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     // Waits while keepWaiting is true, one frame at a time: the engine reads it as a nested IEnumerator.
     public abstract class CustomYieldInstruction : IEnumerator

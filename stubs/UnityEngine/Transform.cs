@@ -83,23 +83,12 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string n) { return Find(n); }
 
         public bool IsChildOf(Transform p)
         {
             for (Transform t = this; t != null; t = t._parent) if (t == p) return true;
             return false;
         }
-        public int GetSiblingIndex() { return _parent != null ? _parent.children.IndexOf(this) : 0; }
-        public void SetSiblingIndex(int index)
-        {
-            if (_parent == null) return;
-            _parent.children.Remove(this);
-            _parent.children.Insert(Mathf.Clamp(index, 0, _parent.children.Count), this);
-        }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-        public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null, true); }
 
         public Vector3 localPosition { get { return _localPosition; } set { _localPosition = value; } }
         public Quaternion localRotation { get { return _localRotation; } set { _localRotation = Quaternion.Normalize(value); } }
@@ -138,7 +127,6 @@ namespace UnityEngine
             return new Vector3(Div(v.x, _localScale.x), Div(v.y, _localScale.y), Div(v.z, _localScale.z));
         }
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
         public Vector3 InverseTransformVector(Vector3 v)
         {
             Vector3 local = _parent != null ? _parent.InverseTransformVector(v) : v;

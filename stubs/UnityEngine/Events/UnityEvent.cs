@@ -14,9 +14,7 @@ namespace UnityEngine.Events
     {
         protected readonly List<TAction> listeners = new List<TAction>();
         public void AddListener(TAction call) { listeners.Add(call); }
-        public void RemoveListener(TAction call) { listeners.Remove(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
-        public int GetListenerCount() { return listeners.Count; }
     }
 
     public class UnityEvent : UnityEventBase<UnityAction>

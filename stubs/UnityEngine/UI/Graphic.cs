@@ -12,9 +12,6 @@ namespace UnityEngine
     public partial class CanvasGroup : Behaviour
     {
         public float alpha = 1f;
-        public bool interactable = true;
-        public bool blocksRaycasts = true;
-        public bool ignoreParentGroups;
     }
 }
 
@@ -26,13 +23,11 @@ namespace UnityEngine.UI
         private static Material s_defaultMaterial;
         protected Material m_Material;
         private Color m_Color = Color.white;
-        public bool raycastTarget = true;
 
         public static Material defaultGraphicMaterial { get { return s_defaultMaterial ?? (s_defaultMaterial = new Material(Shader.Find("UI/Default"))); } }
         public virtual Color color { get { return m_Color; } set { m_Color = value; SetVerticesDirty(); } }
         public virtual Material material { get { return m_Material ?? defaultGraphicMaterial; } set { m_Material = value; SetMaterialDirty(); } }
         public virtual Texture mainTexture { get { return null; } }
-        public RectTransform rectTransform { get { return transform as RectTransform; } }
 
         public virtual void SetAllDirty() { SetVerticesDirty(); SetMaterialDirty(); }
         public virtual void SetVerticesDirty() { }
@@ -41,7 +36,6 @@ namespace UnityEngine.UI
 
     public abstract partial class MaskableGraphic : Graphic
     {
-        public bool maskable = true;
     }
 
     public partial class Image : MaskableGraphic
@@ -50,16 +44,10 @@ namespace UnityEngine.UI
         private Sprite m_Sprite;
         public Type type = Type.Simple;
         public float fillAmount = 1f;
-        public bool preserveAspect;
         public Sprite overrideSprite;
 
         public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; SetAllDirty(); } }
         public override Texture mainTexture { get { Sprite s = overrideSprite ?? m_Sprite; return s != null ? s.texture : null; } }
-        public void SetNativeSize()
-        {
-            Sprite s = overrideSprite ?? m_Sprite;
-            if (s != null) rectTransform.sizeDelta = new Vector2(s.rect.width, s.rect.height);
-        }
     }
 
     public partial class Text : MaskableGraphic
@@ -67,7 +55,6 @@ namespace UnityEngine.UI
         private string m_Text = "";
         public Font font;
         public int fontSize = 14;
-        public bool supportRichText = true;
 
         public virtual string text { get { return m_Text; } set { m_Text = value ?? ""; SetVerticesDirty(); } }
     }
@@ -75,7 +62,6 @@ namespace UnityEngine.UI
     public partial class RawImage : MaskableGraphic
     {
         private Texture m_Texture;
-        public Rect uvRect = new Rect(0f, 0f, 1f, 1f);
 
         public Texture texture { get { return m_Texture; } set { m_Texture = value; SetMaterialDirty(); } }
         public override Texture mainTexture { get { return m_Texture; } }
