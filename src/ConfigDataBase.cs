@@ -70,9 +70,4 @@ public class ConfigDataBase<T> : ConfigDataCommon where T : ConfigDataItemBase, 
 		_dictItems.TryGetValue(key, out item);
 		return item;
 	}
-
-	public Dictionary<string, T> GetAllItems()
-	{
-		return _dictItems;
-	}
 }
