@@ -5,7 +5,7 @@ using System.IO;
 /// <summary>
 /// The game's text table: "key=value" lines, read once from a file (a setting).
 /// </summary>
-public static partial class GameText
+public static class GameText
 {
     /// <summary>Path of the text table; by default GameText.txt beside the game's assembly.</summary>
     public static string path = Path.Combine(AppContext.BaseDirectory, "GameText.txt");

@@ -1,3 +1,4 @@
+using asset;
 using SLua;
 using sluaAux;
 using UnityEngine;
@@ -8,8 +9,46 @@ namespace UI.Controller
     /// <summary>
     /// 界面管理
     /// </summary>
-    public partial class UIManager
+    public class UIManager
     {
+        /// <summary>
+        /// 界面根节点 (常驻的 "UIRoot")
+        /// </summary>
+        public static GameObject uiRoot;
+
+        /// <summary>
+        /// Opens the Lua window: an object under uiRoot (no art ships, so a blank one) whose
+        /// luaMonoBehaviour takes the Lua table of the same name. With bAsync it appears once its
+        /// prefab "UI/name.prefab" has loaded, else at once. An open window is shown again.
+        /// </summary>
+        public static void CreateLuaWin(string winName, bool bAsync)
+        {
+            if (bAsync)
+            {
+                Singleton<AssetManager>.getInstance().loadAssetAsync("UI/" + winName + ".prefab", (manual, task) => CreateLuaWin(winName, false));
+                return;
+            }
+            Transform old = uiRoot.transform.Find(winName);
+            if (old != null)
+            {
+                old.gameObject.SetActive(true);
+                return;
+            }
+            GameObject win = new GameObject(winName);
+            win.SetActive(false);
+            win.transform.SetParent(uiRoot.transform, false);
+            luaSvrManager svr = Singleton<luaSvrManager>.Instance;
+            LuaState state = svr == null ? null : svr.GetLuaState();
+            win.AddComponent<luaMonoBehaviour>().luaTable = state == null ? null : state.getTable(winName);
+            win.SetActive(true);
+        }
+
+        public static bool IsWinShow(string winName)
+        {
+            Transform win = uiRoot == null ? null : uiRoot.transform.Find(winName);
+            return win != null && win.gameObject.activeInHierarchy;
+        }
+
         /// <summary>
         /// Calls the Lua global function "Func", or "Table:Func" with the table as self, passing
         /// the GameObject. A missing function or a Lua error is logged.
