@@ -171,7 +171,7 @@ namespace Game.Tests
         [Fact]
         public void GameAudioUpdateUploadsTheClipThenTellsTheChatAndLua()
         {
-            LuaState lua = UiDragTests.StartLua();
+            LuaState lua = StartLua();
             lua.doString("BattleMainWin = {} function BattleMainWin:AudioUpdateComplete(go) self.done = go end");
             Directory.CreateDirectory(Path.Combine(dir, "Audio"));
             File.WriteAllBytes(Path.Combine(dir, "Audio", "v1.amr"), new byte[] { 1, 2, 3, 4 });

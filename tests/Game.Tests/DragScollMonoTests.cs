@@ -30,7 +30,7 @@ namespace Game.Tests
         {
             Transform cam = SceneCamera();
             var mono = new GameObject("MainWin").AddComponent<DragScollMono>();
-            LuaState lua = UiDragTests.StartLua();
+            LuaState lua = StartLua();
             lua.doString("MainGameWin = {} function MainGameWin:DragStart(go) dragged = go end");
             Press(500f);
             Assert.Same(mono.gameObject, lua["dragged"]);
@@ -78,7 +78,7 @@ namespace Game.Tests
         {
             Transform cam = SceneCamera();
             var mono = new GameObject("MainWin").AddComponent<DragScollMono>();
-            LuaState lua = UiDragTests.StartLua();
+            LuaState lua = StartLua();
             UiDragTests.LuaCall(lua, mono, "SeCameraDefaultPos", new Vector3(1f, 3f, -10f));
             UiDragTests.LuaCall(lua, mono, "ResetCameraDefaultPos");
             Assert.Equal(new Vector3(1f, 3f, -10f), cam.localPosition);

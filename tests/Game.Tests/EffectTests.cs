@@ -9,10 +9,6 @@ namespace Game.Tests
     // Coin flights, the radar sweep, pulsing rings, the roulette light and tilt-driven elements.
     public class EffectTests : EngineTest
     {
-        private static void Near(Vector3 want, Vector3 got, float eps = 1e-3f)
-        {
-            Assert.True(Vector3.Distance(want, got) < eps, "want " + want + " got " + got);
-        }
         [Fact]
         public void GoldFlyEffectSpeedsUpAlongItsBowAndReportsItsIndex()
         {

@@ -1,4 +1,7 @@
 using System;
+using System.IO;
+using SLua;
+using sluaAux;
 using UnityEngine;
 using Xunit;
 
@@ -14,5 +17,33 @@ namespace Game.Tests
         public virtual void Dispose() { FrameDriver.Reset(); }
 
         protected static bool Logged(string part) { lock (Debug.lines) return Debug.lines.Exists(l => l.Contains(part)); }
+
+        protected static void Near(Vector3 want, Vector3 got, float eps = 1e-3f)
+        {
+            Assert.True(Vector3.Distance(want, got) < eps, "want " + want + " got " + got);
+        }
+
+        // A Lua state made by luaSvrManager, with the binder list registered, once the given
+        // (relative path, source) script files have loaded.
+        protected static LuaState StartLua(params string[] files)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "luatest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            for (int i = 0; i < files.Length; i += 2)
+            {
+                string p = Path.Combine(dir, files[i]);
+                Directory.CreateDirectory(Path.GetDirectoryName(p));
+                File.WriteAllText(p, files[i + 1]);
+            }
+            luaSvrManager.luaScriptsPath = dir;
+            var svr = Utils.Singleton<luaSvrManager>.getInstance();
+            bool done = false;
+            svr.StartLuaSvr(() => done = true);
+            Assert.True(FrameDriver.RunUntil(() => done, 100));
+            Directory.Delete(dir, true);
+            Assert.True(svr.IsLoaded);
+            Assert.Equal(100, luaSvrManager._loadLuaPercent);
+            return svr.GetLuaState();
+        }
     }
 }

@@ -70,7 +70,7 @@ namespace Game.Tests
         public void InitFromLuaCreatesEveryCellForAShortList()
         {
             GridCellMgr grid = MakeGrid(false, 100f, 50f);
-            var run = (LuaFunction)UiDragTests.StartLua().doString("return function(grid)\n" +
+            var run = (LuaFunction)StartLua().doString("return function(grid)\n" +
                 "local shown = ''\n" +
                 "grid:Init(8, function(go, item, pool) shown = shown .. item .. '/' .. pool .. ' ' end)\n" +
                 "grid:UpdateCells()\n" +

@@ -13,7 +13,7 @@ namespace Game.Tests
         [Fact]
         public void PoolManagerWorksFromLua()
         {
-            LuaState lua = UiDragTests.StartLua();
+            LuaState lua = StartLua();
             var group = new GameObject("bullets");
             var prefab = new GameObject("bullet");
             ((LuaFunction)lua.doString("return function(group, prefab, pos)\n" +
@@ -45,7 +45,7 @@ namespace Game.Tests
         [Fact]
         public void DragonBonesArmaturePlaysFadesGoesAndSortsFromLua()
         {
-            LuaState lua = UiDragTests.StartLua();
+            LuaState lua = StartLua();
             var arm = new GameObject("hero").AddComponent<UnityArmatureComponent>();
             arm.animation.animations = new Dictionary<string, AnimationData>
             {

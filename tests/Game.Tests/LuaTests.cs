@@ -22,26 +22,6 @@ namespace Game.Tests
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
         }
 
-        // Starts Lua on a scripts folder holding the given (relative path, source) files.
-        protected LuaState StartLua(params string[] files)
-        {
-            Directory.CreateDirectory(dir);
-            for (int i = 0; i < files.Length; i += 2)
-            {
-                string p = Path.Combine(dir, files[i]);
-                Directory.CreateDirectory(Path.GetDirectoryName(p));
-                File.WriteAllText(p, files[i + 1]);
-            }
-            luaSvrManager.luaScriptsPath = dir;
-            var svr = Singleton<luaSvrManager>.getInstance();
-            bool done = false;
-            svr.StartLuaSvr(() => done = true);
-            Assert.True(FrameDriver.RunUntil(() => done, 100));
-            Assert.True(svr.IsLoaded);
-            Assert.Equal(100, luaSvrManager._loadLuaPercent);
-            return svr.GetLuaState();
-        }
-
         [Fact]
         public void CallLuaFuncCallReachesLuaFunctionsAndLogsMissingOnes()
         {

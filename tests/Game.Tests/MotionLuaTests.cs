@@ -1,9 +1,7 @@
 using System;
-using System.IO;
 using SLua;
 using sluaAux;
 using UnityEngine;
-using Utils;
 using Xunit;
 
 namespace Game.Tests
@@ -12,26 +10,12 @@ namespace Game.Tests
     // luaSvrManager.
     public class MotionLuaTests : EngineTest
     {
-        internal static LuaState StartLua(string main)
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "motionlua-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "main.lua"), main);
-            luaSvrManager.luaScriptsPath = dir;
-            var svr = Singleton<luaSvrManager>.getInstance();
-            bool done = false;
-            svr.StartLuaSvr(() => done = true);
-            Assert.True(FrameDriver.RunUntil(() => done, 100));
-            Directory.Delete(dir, true);
-            return svr.GetLuaState();
-        }
-
         private static double Num(LuaState lua, string path) { return Convert.ToDouble(lua[path]); }
 
         [Fact]
         public void LuaMovesABezierMoveTwoAndHearsItsEnd()
         {
-            LuaState lua = StartLua(
+            LuaState lua = StartLua("main.lua",
                 "count = 0\n" +
                 "function run(mover)\n" +
                 "  mover.isRotate = true\n" +
@@ -57,7 +41,7 @@ namespace Game.Tests
         [Fact]
         public void LuaFliesAGoldCoinAndRunsARadarSweep()
         {
-            LuaState lua = StartLua(
+            LuaState lua = StartLua("main.lua",
                 "function fly(fx)\n" +
                 "  fx.onFinish = function(go, target, idx) coinGo = go; coinIdx = idx end\n" +
                 "  fx:SetIndex(2)\n" +
@@ -91,7 +75,7 @@ namespace Game.Tests
         [Fact]
         public void OilCoinsWaitTheirTurnDropFlyAndTellLuaOnLanding()
         {
-            LuaState lua = StartLua("landings = 0\nfunction OilBehaviorComplete(go) landings = landings + 1; landed = go end");
+            LuaState lua = StartLua("main.lua", "landings = 0\nfunction OilBehaviorComplete(go) landings = landings + 1; landed = go end");
             var coin = new GameObject("oil");
             var icon = new GameObject("Icon");
             icon.transform.SetParent(coin.transform);

@@ -7,11 +7,6 @@ namespace Game.Tests
     // Movers along curves, followers, spinners and tilt-driven elements, driven by the frame driver.
     public class MotionTests : EngineTest
     {
-        private static void Near(Vector3 want, Vector3 got, float eps = 1e-3f)
-        {
-            Assert.True(Vector3.Distance(want, got) < eps, "want " + want + " got " + got);
-        }
-
         [Fact]
         public void BezierMoveWaitsFollowsTheCurveFacesItsWayAndCompletesOnce()
         {

@@ -81,7 +81,7 @@ namespace Game.Tests
         [Fact]
         public void PListMonoSpriteRenderPlaysReversesPausesAndCallsBackFromLua()
         {
-            LuaState lua = UiDragTests.StartLua();
+            LuaState lua = StartLua();
             PListMonoSpriteRender anim = MakeMono(0.05f);
             ((LuaFunction)lua.doString("return function(a)\n" +
                 "keys = 0 a.mKeyframe = 3 a.iParam = 9\n" +
@@ -125,7 +125,7 @@ namespace Game.Tests
         [Fact]
         public void PListSimpleSpriteRenderCyclesItsChildrenFromLua()
         {
-            LuaState lua = UiDragTests.StartLua();
+            LuaState lua = StartLua();
             var go = new GameObject("simple");
             go.SetActive(false);
             var anim = go.AddComponent<PListSimpleSpriteRender>();

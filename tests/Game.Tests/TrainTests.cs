@@ -37,7 +37,7 @@ namespace Game.Tests
         public void LuaRunsTheTrainWithTheCameraAndHearsEachEnd()
         {
             BuildMap();
-            LuaState lua = MotionLuaTests.StartLua(
+            LuaState lua = StartLua("main.lua",
                 "singles = 0\n" +
                 "function SingleTrainMoveEnd(go) singles = singles + 1 end\n" +
                 "function AllTrainMoveEnd(go) allEnd = go end\n" +

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SLua;
-using sluaAux;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
@@ -13,16 +12,6 @@ namespace Game.Tests
         internal static PointerEventData Pointer(float x, float y)
         {
             return new PointerEventData(null) { position = new Vector2(x, y), pressPosition = new Vector2(x, y), button = PointerEventData.InputButton.Left };
-        }
-
-        // A Lua state made by luaSvrManager (no scripts), with the binder list registered.
-        internal static LuaState StartLua()
-        {
-            luaSvrManager.luaScriptsPath = "";
-            var svr = Utils.Singleton<luaSvrManager>.getInstance();
-            svr.StartLuaSvr(null);
-            Assert.True(FrameDriver.RunUntil(() => svr.IsLoaded, 10));
-            return svr.GetLuaState();
         }
 
         // Calls self:name(...) in Lua and returns its first result.
