@@ -442,7 +442,7 @@ public class BigNumber
             zeros++;
         Array.Copy(bignum, zeros, bignum, 0, MaxDigit - zeros);
         MaxDigit -= zeros;
-        if (MaxDigit == 1 && bignum[0] == '0' && decimalnum == null)
+        if (MaxDigit == 1 && bignum[0] == '0' && (decimalnum == null || Array.TrueForAll(decimalnum, c => c == '0')))
             bPositive = true;
     }
 
@@ -1207,7 +1207,7 @@ public class BigNumber
                 {
                     bignum[0] = '0';
                     MaxDigit = 1;
-                    bPositive = true;
+                    TrimZero();
                     UpdateShortUnit();
                     return;
                 }
@@ -1253,6 +1253,7 @@ public class BigNumber
         if (dividend.Length == 1 && dividend.bignum[0] == '1')
         {
             this.bPositive = positive;
+            TrimZero();
             return;
         }
         int longNum = MaxDigit;
@@ -1807,7 +1808,7 @@ public class BigNumber
             tmpvalue = 0;
             tmpadd = 0;
             tmpvalue = i > highthreePlace ? 0 : bignum[i] - iZero;
-            tmpadd = i == highthreePlace ? 1 : 0;
+            tmpadd = (i == highthreePlace && bPositive) ? 1 : 0;
             int tmpaddvalue = tmpvalue + tmpadd + jinwei;
             jinwei = 0;
             if (tmpaddvalue >= 10)
@@ -2218,6 +2219,7 @@ public class BigNumber
                 MaxDigit = 1;
             }
             decimalnum = null;
+            TrimZero();
             UpdateShortUnit();
             return;
         }
@@ -2272,6 +2274,7 @@ public class BigNumber
                 decimalnum[i] = tmpresult[i];
             }
         }
+        TrimZero();
         UpdateShortUnit();
     }
 

@@ -80,6 +80,9 @@ namespace Game.Tests
             Assert.Equal("-9000", Full(n));
             n.MutTen(-4);
             Assert.Equal("-0.9", Full(n));
+            var small = new BigNumber("-0.025");
+            small.MutTen(1);
+            Assert.Equal("-0.25", Full(small));
         }
 
         [Fact]
@@ -120,6 +123,18 @@ namespace Game.Tests
             n.Des(new BigNumber("-4728"));
             Assert.Equal("0", Full(n));
             Assert.Equal(0, n.Compare(new BigNumber("0")));
+            var byMinusOne = new BigNumber("0");
+            byMinusOne.Des("-1");
+            Assert.Equal("0", Full(byMinusOne));
+            var kept = new BigNumber("9068");
+            kept.Des(new BigNumber("-75442472191"), 2);
+            Assert.Equal(0, kept.Compare(new BigNumber("0")));
+            var shifted = new BigNumber("-7");
+            shifted.DesTen(2);
+            Assert.Equal(0, shifted.Compare(new BigNumber("0")));
+            var dec = new BigNumber("-22.2");
+            dec.Des("53136", 2);
+            Assert.Equal("0", Full(dec));
         }
 
         [Fact]
@@ -168,6 +183,9 @@ namespace Game.Tests
             var z = new BigNumber("-0.5");
             z.Ceil();
             Assert.Equal("0", Full(z));
+            var d = new BigNumber("-1001");
+            d.DecimalCeil();
+            Assert.Equal("-1a", d.PrintString(1));
         }
 
         [Fact]
