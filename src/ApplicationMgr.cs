@@ -4,7 +4,7 @@ using UnityEngine;
 using Utils;
 
 /// <summary>
-/// 游戏初始化：StartUpScene.StartUp 添加本组件后，依次加载配置表、创建玩家数据、加载 Lua，完成后 _bInitOK
+/// 游戏初始化：StartUpScene.StartUp 添加本组件后，依次加载配置表、加载 Lua (玩家数据由 StartUpScene.Awake 创建)，完成后 _bInitOK
 /// </summary>
 public class ApplicationMgr : MonoBehaviour
 {
@@ -26,8 +26,6 @@ public class ApplicationMgr : MonoBehaviour
     {
         InitOkStep = 1;
         yield return StartCoroutine(ConfigDataMgr.getInstance().LoadAllConfig());
-
-        GameDataMgr.InitData();
 
         InitOkStep = 5;
         bool bLuaLoaded = false;

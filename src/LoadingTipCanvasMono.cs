@@ -43,6 +43,7 @@ public class LoadingTipCanvasMono : MonoBehaviour {
 
     private void OnEventPreloadComplete() {
         bPreloadOK = true;
+        Stop();
     }
 
     void Update() {

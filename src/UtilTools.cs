@@ -176,11 +176,18 @@ public class UtilTools
     }
 
     /// <summary>
-    /// 提示框：文字记入日志，由 Lua 的 MessageDialog 窗口显示；callback 是确定后要调用的函数名
+    /// 提示框：文字记入日志，并在窗口显示前交给 Lua 的 MessageDialog 表 (text, callback)；callback 是确定后要调用的函数名
     /// </summary>
     public static void MessageDialog(string text, string callback)
     {
         Utils.LogSys.Log("MessageDialog: " + text + (string.IsNullOrEmpty(callback) ? "" : " [" + callback + "]"));
+        sluaAux.luaSvrManager svr = Utils.Singleton<sluaAux.luaSvrManager>.Instance;
+        SLua.LuaTable win = svr == null || svr.GetLuaState() == null ? null : svr.GetLuaState().getTable("MessageDialog");
+        if (win != null)
+        {
+            win["text"] = text;
+            win["callback"] = callback;
+        }
         UI.Controller.UIManager.CreateLuaWin("MessageDialog", false);
     }
 

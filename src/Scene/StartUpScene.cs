@@ -83,7 +83,8 @@ namespace Scene
 
             GameSceneManager.getInstance().SceneMono = this;
 
-            // 获取公告
+            // 获取公告 (写入玩家数据，故先创建)
+            GameDataMgr.InitData();
             GetNotice();
 
             //监听客户端网络通信消息
@@ -302,10 +303,10 @@ namespace Scene
             {
                 return;
             }
-            GameObject waitingUi = uiRoot.transform.Find("LoadingWin").gameObject;
+            Transform waitingUi = uiRoot.transform.Find("LoadingWin");
             if (waitingUi != null)
             {
-                waitingUi.SetActive(true);
+                waitingUi.gameObject.SetActive(true);
                 base.Invoke("HideWaitWin", 0.5f);
             }
         }
@@ -317,10 +318,10 @@ namespace Scene
             {
                 return;
             }
-            GameObject waitingUi = uiRoot.transform.Find("LoadingWin").gameObject;
+            Transform waitingUi = uiRoot.transform.Find("LoadingWin");
             if (waitingUi != null)
             {
-                waitingUi.SetActive(false);
+                waitingUi.gameObject.SetActive(false);
                 base.CancelInvoke("HideWaitWin");
             }
         }

@@ -182,9 +182,13 @@ namespace Game.Tests
             FrameDriver.Step();
             Assert.False(tip.activeSelf);
 
+            load();
+            FrameDriver.RunFor(0.6f);
+            Assert.True(tip.activeSelf);
+            WritePathData(60);
             PreloadCacheResourcesAsset.getInstance().StartPreload();
-            FrameDriver.Run(2);
-            Assert.True(PreloadCacheResourcesAsset.getInstance().IsPreloaded());
+            Assert.True(FrameDriver.RunUntil(() => PreloadCacheResourcesAsset.getInstance().IsPreloaded(), 100));
+            Assert.False(tip.activeSelf);
             load();
             FrameDriver.RunFor(0.7f);
             Assert.False(tip.activeSelf);

@@ -157,6 +157,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void MessageDialogHandsItsTextAndCallbackToTheLuaWindowEachTime()
+        {
+            WriteLua("MessageDialog = {}\nfunction MessageDialog:OnEnable() shown = self.text .. '|' .. self.callback end");
+            StartUpScene scene = BuildScene();
+            Assert.True(InitOK());
+            var lua = Singleton<luaSvrManager>.Instance.GetLuaState();
+
+            WriteVersion("<root><programVersion version='1.3.0'/></root>");
+            scene.CheckIsNeedUpdate();
+            FrameDriver.Run(3);
+            Assert.Equal(GameText.GetStr("check_version_update1") + "|CheckIsNeedUpdate", lua["shown"]);
+
+            UIManager.uiRoot.transform.Find("MessageDialog").gameObject.SetActive(false);
+            SDKManager.NoticeUrl = Url("missing.xml");
+            scene.GetNotice();
+            FrameDriver.RunFor(1.2f);
+            Assert.Equal(GameText.GetStr("loadingNoticeFailed") + "|", lua["shown"]);
+        }
+
+        [Fact]
         public void StartUpStepsThroughInitPreloadLoginThenUnpackAndPreload()
         {
             ClientDefine._IsFirstUseStreamingAssets = true;
@@ -188,13 +208,33 @@ namespace Game.Tests
             Assert.Equal(at.OrderBy(i => i), at);
         }
 
+        // A loopback http listener on a free port.
+        private static HttpListener Listen(out string url)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            url = "http://127.0.0.1:" + port + "/msg/";
+            var listener = new HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            return listener;
+        }
+
         [Fact]
         public void NoticeSetsThePlayerDataOrShowsTheFailure()
         {
             File.WriteAllText(Path.Combine(dir, "notice.xml"), "<Notice><Content text='Servers open' switch='1'/></Notice>");
             SDKManager.NoticeUrl = Url("notice.xml");
+            using var versionServer = Listen(out string versionUrl);
+            SDKManager.VersionXMLUrl = versionUrl;
+            var versionAsked = versionServer.GetContextAsync();
             BuildScene();
             FrameDriver.RunFor(1.2f);
+            Assert.True(versionAsked.Wait(5000));
+            versionAsked.Result.Response.Close(); // the version server answers after the notice
+            Assert.True(FrameDriver.RunUntil(() => { System.Threading.Thread.Sleep(2); return ApplicationMgr._bInitOK; }, 2000));
 
             Assert.Equal("Servers open", GameDataMgr.PLAYER_DATA.getNoticeStr());
             Assert.True(GameDataMgr.PLAYER_DATA.NoticeSwitch);
@@ -241,6 +281,11 @@ namespace Game.Tests
             Assert.True(UIManager.IsWinShow("LoadingWin"));
             FrameDriver.RunFor(0.2f);
             Assert.False(UIManager.IsWinShow("LoadingWin"));
+
+            UnityEngine.Object.DestroyImmediate(UIManager.uiRoot.transform.Find("LoadingWin").gameObject);
+            scene.ReturnToLogin();
+            scene.HideWaitWin();
+            Assert.True(scene.VersionCheckIsShow());
         }
 
         [Fact]
@@ -285,14 +330,7 @@ namespace Game.Tests
         [Fact]
         public void HttpMessagesReachALoopbackListener()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            string url = "http://127.0.0.1:" + port + "/msg/";
-            using var listener = new HttpListener();
-            listener.Prefixes.Add(url);
-            listener.Start();
+            using var listener = Listen(out string url);
             StartUpScene scene = BuildScene();
 
             var post = listener.GetContextAsync();
