@@ -86,8 +86,8 @@ public class BezierMove : MonoBehaviour {
             {                
                 curTime+= Time.deltaTime;
                 Vector3 dis = Vector3.zero;
-                // costTime must be above zero. The ratio can pass 1 on the last frame.
-                path_bezier.GetPointAtTime(curTime / costTime, out dis);
+                // costTime must be above zero. Clamped, so the last frame ends on the end point.
+                path_bezier.GetPointAtTime(Mathf.Clamp01(curTime / costTime), out dis);
 
                 if (isWord)
                 {					

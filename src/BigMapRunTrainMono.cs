@@ -290,8 +290,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 				else
 				{
 					// Chord / √2 is the radius of a quarter circle with this chord. Example: chord
-					// 2 gives radius 1.414. The second pass turns it into an arc length for curves
-					// after the first node.
+					// 2 gives radius 1.414. The second pass turns it into an arc length.
 					mapInfo.distance = 1.414213562f * Vector3.Distance(pointArr[i], lastPoint) / 2;
 					// For interior curves this heading is replaced in the next loop.
 					if(mapInfo.moveDirect.y < 0)
@@ -390,10 +389,14 @@ public class BigMapRunTrainMono : MonoBehaviour
 						}
 					}
 				} else {
-					// A curve at the first node keeps its radius as distance and turns 90°.
+					// A curve at the first node turns 90°. Its heading starts 45° off the chord, to
+					// the right on a counter-clockwise turn (z = 1), to the left on a clockwise one.
 					nextPoint = pointList [i + 1];
 					z = Vector3.Cross (pointList [i].moveDirect, nextPoint.moveDirect).z < 0 ? -1 : 1;
 					pointList [i].rotateAngle = 90 * z;
+					pointList [i].distance = 0.017453292f * 90 * pointList [i].distance;
+					pointList [i].startArgs -= 45 + 45 * z;
+					pointList [i].direct = Quaternion.Euler(pointList [i].startArgs, 270, 90);
 					pointList [i].dir = z;
 					pointList [i].CenterPoint = GetCenterPoint (pointList [i].point, nextPoint.point, z);
 					pointList [i].nextX = nextPoint.point.x;

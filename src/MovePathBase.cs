@@ -6,7 +6,7 @@ using UnityEngine;
 public abstract class MovePathBase
 {
     /// <summary>
-    /// The point at time t. t is not clamped.
+    /// The point at time t. Whether t outside 0..1 is clamped is up to the path.
     /// </summary>
     public abstract void GetPointAtTime(float t, out Vector3 point);
 }

@@ -164,8 +164,8 @@ public class RotationMono : MonoBehaviour
         {
             if (bSleep1)
             {
-                // Run phase: accumulates the signed angle turned until it reaches fDuration, then
-                // pauses.
+                // Run phase: accumulates the angle turned, either way, until it reaches fDuration,
+                // then pauses.
                 if (fAngleCount1 >= fDuration1)
                 {
                     fSleepCount1 += Time.deltaTime;
@@ -180,7 +180,7 @@ public class RotationMono : MonoBehaviour
                 else
                 {
                     curSpeed1 = UpdateSpeed(curSpeed1, speed1, changeSpeed);
-                    fAngleCount1 += Time.deltaTime * curSpeed1;
+                    fAngleCount1 += Mathf.Abs(Time.deltaTime * curSpeed1);
                     UpdateRotation(target1, Time.deltaTime * curSpeed1);
                 }
             }
@@ -206,7 +206,7 @@ public class RotationMono : MonoBehaviour
                 else
                 {
                     curSpeed2 = UpdateSpeed(curSpeed2, speed2, changeSpeed);
-                    fAngleCount2 += Time.deltaTime * curSpeed2;
+                    fAngleCount2 += Mathf.Abs(Time.deltaTime * curSpeed2);
                     UpdateRotation(target2, Time.deltaTime * curSpeed2);
                 }
             }
@@ -232,7 +232,7 @@ public class RotationMono : MonoBehaviour
                 else
                 {
                     curSpeed3 = UpdateSpeed(curSpeed3, speed3, changeSpeed);
-                    fAngleCount3 += Time.deltaTime * curSpeed3;
+                    fAngleCount3 += Mathf.Abs(Time.deltaTime * curSpeed3);
                     UpdateRotation(target3, Time.deltaTime * curSpeed3);
                 }
             }

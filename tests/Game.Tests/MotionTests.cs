@@ -32,6 +32,11 @@ namespace Game.Tests
             Assert.Equal(45f, mover.transform.localEulerAngles.z, 2);
             FrameDriver.Run(3, 0.5f);
             Assert.Equal(new[] { "coin7x" }, done);
+            // Frames that do not divide the time still end on the end point.
+            mover.ResetData(Vector3.zero, Vector3.zero, new Vector3(5, 1, 0), 1f, 0f);
+            mover.StartMove();
+            FrameDriver.Run(4, 0.3f);
+            Near(new Vector3(5, 1, 0), mover.transform.localPosition);
         }
 
         [Fact]
@@ -144,6 +149,7 @@ namespace Game.Tests
             var spin = go.AddComponent<RotationMono>();
             spin.randomDir = false;
             spin.target2 = new GameObject("ring").transform;
+            spin.target3 = new GameObject("core").transform;
             go.SetActive(true);
             FrameDriver.Step(0.125f);
             Assert.Equal(12.5f, go.transform.localEulerAngles.z, 2);
@@ -153,11 +159,20 @@ namespace Game.Tests
             Assert.Equal(31.25f, go.transform.localEulerAngles.z, 2);
             FrameDriver.Step(0.125f);
             Assert.Equal(56.25f, go.transform.localEulerAngles.z, 2);
-            // Ring: runs 25° (two frames), pauses 0.5 s (four frames), then runs again.
+            // Ring: runs 25° (two frames), pauses 0.5 s (four frames), then runs again; the core
+            // (speed -100) mirrors it.
             spin.SetSleepTime(25f, 0.5f, 2);
+            spin.SetSleepTime(25f, 0.5f, 3);
             var ring = new List<float>();
-            for (int i = 0; i < 8; i++) { FrameDriver.Step(0.125f); ring.Add(Mathf.Round(spin.target2.localEulerAngles.z * 100f) / 100f); }
+            var core = new List<float>();
+            for (int i = 0; i < 8; i++)
+            {
+                FrameDriver.Step(0.125f);
+                ring.Add(Mathf.Round(spin.target2.localEulerAngles.z * 100f) / 100f);
+                core.Add(Mathf.Round((360f - spin.target3.localEulerAngles.z) * 100f) / 100f);
+            }
             Assert.Equal(new[] { 50f, 62.5f, 62.5f, 62.5f, 62.5f, 62.5f, 75f, 87.5f }, ring);
+            Assert.Equal(ring, core);
         }
 
         [Fact]

@@ -93,11 +93,14 @@ namespace Game.Tests
             runner.AddTrain(car0, 0);
             runner.SetTrains();
             Transform lead = car0.transform.parent;
-            // The quarter arc from (0,0) to (1,1) turns about (0,1); its length here is 1.
-            runner.MoveTains(0.5f / 1.2f);
+            // The counter-clockwise quarter arc from (0,0) to (1,1) turns about (0,1); its length
+            // is π/2. A car's local -x points its way: along +x at the start, the chord half-way.
+            Near(Vector3.left, lead.right);
+            runner.MoveTains(Mathf.PI / 4 / 1.2f);
             Assert.Equal(0.7071f, lead.localPosition.x, 3);
             Assert.Equal(0.2929f, lead.localPosition.y, 3);
-            runner.MoveTains(0.5f / 1.2f);
+            Near(new Vector3(-0.7071f, -0.7071f, 0), lead.right);
+            runner.MoveTains(Mathf.PI / 4 / 1.2f);
             Assert.Equal(1f, lead.localPosition.x, 3);
             Assert.Equal(1f, lead.localPosition.y, 3);
         }
