@@ -30,7 +30,10 @@ public class DragToPoint : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndD
     }
     public void OnBeginDrag(PointerEventData eventData)
     {
-
+        if (onBeginDrag != null)
+        {
+            onBeginDrag(gameObject);
+        }
     }
 
     public void OnDrag(PointerEventData eventData)

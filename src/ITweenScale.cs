@@ -98,6 +98,7 @@ public class ITweenScale : MonoBehaviour
 
     public void PlayForward(Hashtable tb)
     {
+        iTween.ScaleTo(gameObject, tb);
     }
     private void OnAnimationEnd()
     {

@@ -72,6 +72,10 @@ public class SkillCooldownUpdate : MonoBehaviour
 			// With 10 total and 2.5 left, the fill is 0.25.
 			cdImage.fillAmount = currentTime/totalTime;
 		}
+		if(null != OnUpdate)
+		{
+			OnUpdate();
+		}
 		if(currentTime <= 0f && null != OnComplete)
 		{
 			OnComplete(gameObject, _iParam, _sParam);

@@ -130,9 +130,15 @@ public class UIEventListener : MonoBehaviour,
         }
 
         // lastRealTime is updated on every click, whatever the button and whether or not onClick
-        // is set.
+        // is set. A second left click within 0.3 s also fires onDoubleClick and sets it back to 0,
+        // so a third click does not make another double.
         float realtimeDelta = Time.realtimeSinceStartup - lastRealTime;
         lastRealTime = Time.realtimeSinceStartup;
+        if (onDoubleClick != null && eventData.button == PointerEventData.InputButton.Left && realtimeDelta <= 0.3f)
+        {
+            lastRealTime = 0;
+            onDoubleClick(gameObject);
+        }
     }
 
     public void OnPointerDown( PointerEventData eventData )

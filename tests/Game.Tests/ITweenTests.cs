@@ -149,16 +149,19 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ITweenAlphaHandsAHashtableFadeToITween()
+        public void ITweenAlphaAndScaleHandAHashtableToITween()
         {
             GameObject root = UiTree(out Image a, out Image b, out Text text);
             var fade = root.AddComponent<ITweenAlpha>();
             fade.PlayForward(new Hashtable { { "alpha", 0f }, { "time", 1f } });
+            root.AddComponent<ITweenScale>().PlayForward(new Hashtable { { "scale", new Vector3(3f, 3f, 3f) }, { "time", 1f } });
             FrameDriver.RunFor(0.5f, Dt);
             Assert.InRange(b.color.a, 0.49f, 0.51f);
+            Assert.InRange(root.transform.localScale.y, 1.99f, 2.01f);
             FrameDriver.RunFor(0.6f, Dt);
             Assert.Equal(0f, a.color.a);
             Assert.Equal(0f, text.color.a);
+            Assert.Equal(new Vector3(3f, 3f, 3f), root.transform.localScale);
         }
     }
 }

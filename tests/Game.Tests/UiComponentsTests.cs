@@ -149,10 +149,13 @@ namespace Game.Tests
             var calls = new List<string>();
             cd.OnArrive = g => calls.Add("arrive");
             cd.OnComplete = (g, i, s) => calls.Add("done " + i + s);
+            int updates = 0;
+            cd.OnUpdate = () => updates++;
             cd.SetArriveTime(5f);
             cd.SetEndTime(10f, 3, "q");
             FrameDriver.RunFor(7.5f, 0.5f);
             Assert.Equal("3", cd.textLabel.text);
+            Assert.Equal(15, updates);
             Assert.Equal(0.25f, cd.cdImage.fillAmount, 3);
             FrameDriver.RunFor(2.3f, 0.1f);
             Assert.Equal("0.2", cd.textLabel.text);

@@ -98,17 +98,19 @@ namespace Game.Tests
             drag.Target = target;
             drag.RectTransform = area;
             var calls = new List<string>();
+            drag.onBeginDrag = g => calls.Add("begin");
             drag.onDrag = g => calls.Add("drag");
             drag.onEndDrag = g => calls.Add("end");
             FrameDriver.Step();
             Assert.Equal(new Vector2(750f, 550f), area.sizeDelta);
 
+            drag.OnBeginDrag(Pointer(500f, 400f));
             drag.OnDrag(Pointer(500f, 400f));
             Assert.Equal(new Vector3(500f, 400f, 0f), target.transform.position);
             drag.OnDrag(Pointer(790f, 300f));
             Assert.Equal(new Vector3(500f, 400f, 0f), target.transform.position);
             drag.OnEndDrag(Pointer(790f, 300f));
-            Assert.Equal(new[] { "drag", "end" }, calls);
+            Assert.Equal(new[] { "begin", "drag", "end" }, calls);
         }
 
         [Fact]

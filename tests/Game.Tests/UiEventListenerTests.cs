@@ -52,6 +52,16 @@ namespace Game.Tests
             l.OnPointerDown(right); l.OnPointerUp(right); l.OnPointerClick(right);
             Assert.Empty(calls);
 
+            // A second left click within 0.3 s is a double click; a third one is not another.
+            l.onDoubleClick = g => calls.Add("double");
+            FrameDriver.Step(0.5f);
+            l.OnPointerClick(left);
+            FrameDriver.Step(0.25f);
+            l.OnPointerClick(left);
+            FrameDriver.Step(0.25f);
+            l.OnPointerClick(left);
+            Assert.Equal(new[] { "click", "click", "double", "click" }, calls);
+
             UIEventListener.Remove(go);
             FrameDriver.Step();
             Assert.Null(go.GetComponent<UIEventListener>());
