@@ -1,6 +1,7 @@
 // Does Unity's part for the first scene: builds the startup scene's objects, points the settings
-// at this machine (file:// paths to stubs/server/), runs frames until the startup reaches its last
-// step (the cache preload done) or a frame limit, and prints the log.
+// at this machine (file:// paths to stubs/server/), puts the common atlases that the start preloads
+// in Resources (blank), runs frames until the startup reaches its last step (the cache preload
+// done) or a frame limit, and prints the log.
 using System;
 using System.IO;
 using Scene;
@@ -33,6 +34,8 @@ static class Program
         SDKManager.NoticeUrl = new Uri(Path.Combine(server, "notice.xml")).AbsoluteUri;
         SDKManager.VersionXMLUrl = new Uri(Path.Combine(server, "version.xml")).AbsoluteUri;
 
+        foreach (string atlas in new[] { UIPrefabPath.ATLAS_COMMON, UIPrefabPath.ATLAS_COMMON_BACK })
+            Resources.Add(Path.ChangeExtension(atlas, null), new UnityEngine.U2D.SpriteAtlas());
         GameObject uiRoot = new GameObject("UIRoot");
         Child(uiRoot, "LoadingWin").SetActive(false);
         GameObject scene = new GameObject("Scene");

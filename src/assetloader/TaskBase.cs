@@ -30,7 +30,8 @@ namespace assetloader
         }
 
         /// <summary>
-        /// No art ships: the asset is a blank placeholder of the type its extension names.
+        /// The asset is the one in Resources at the path without its extension, of the type that
+        /// the extension names, or null when there is none.
         /// </summary>
         public virtual void Run()
         {

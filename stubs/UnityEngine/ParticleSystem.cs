@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine: ParticleSystem, without particles: it plays from the start (play
-// on awake) until Stop; its time and main module's duration are set by the host or a test.
+// on awake) until Stop; its time and main module's duration are set by the host or a test. As in
+// the engine, adding one adds its ParticleSystemRenderer.
 namespace UnityEngine
 {
+    [RequireComponent(typeof(ParticleSystemRenderer))]
     public class ParticleSystem : Component
     {
         public struct MainModule

@@ -4,4 +4,5 @@ namespace UnityEngine
     public partial class MeshRenderer : Renderer { }
     public partial class SkinnedMeshRenderer : Renderer { }
     public partial class TrailRenderer : Renderer { }
+    public partial class ParticleSystemRenderer : Renderer { }
 }

@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine: Resources. No art ships, so a load gives a blank placeholder of
-// the asked type, named after the path, the same object for the same path until assets are
-// unloaded or the engine is reset.
+// Stand-in for the Unity engine: Resources. No art ships: an asset is there once the host or a test
+// adds it at its path (Add, which names it after the path); a load gives that asset when it is of
+// the asked type, and null for any other path. The engine reset empties it.
 using System;
 using System.Collections.Generic;
 
@@ -8,21 +8,20 @@ namespace UnityEngine
 {
     public static class Resources
     {
-        private static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
+        private static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 
-        static Resources() { FrameDriver.Resetting += () => loaded.Clear(); }
+        static Resources() { FrameDriver.Resetting += () => assets.Clear(); }
+
+        public static void Add(string path, Object asset) { asset.name = path.Substring(path.LastIndexOf('/') + 1); assets[path] = asset; }
 
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static Object Load(string path, Type systemTypeInstance)
         {
-            if (loaded.TryGetValue((path, systemTypeInstance), out Object asset)) return asset;
-            if (typeof(Component).IsAssignableFrom(systemTypeInstance) || systemTypeInstance == typeof(GameObject)) return null;
-            asset = (Object)Activator.CreateInstance(systemTypeInstance, true);
-            asset.name = path.Substring(path.LastIndexOf('/') + 1);
-            return loaded[(path, systemTypeInstance)] = asset;
+            return assets.TryGetValue(path, out Object asset) && systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
         }
 
-        public static void UnloadUnusedAssets() { loaded.Clear(); }
+        // What is there stays there.
+        public static void UnloadUnusedAssets() { }
     }
 }

@@ -14,6 +14,7 @@ namespace Game.Tests
         [Fact]
         public void BindAndClickWithDoubleClickAndSound()
         {
+            Clips("Sounds/audio/normal_button");
             var go = new GameObject("Btn");
             go.AddComponent<Button>();
             var calls = new List<string>();

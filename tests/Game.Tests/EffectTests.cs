@@ -141,6 +141,7 @@ namespace Game.Tests
         [Fact]
         public void FlashLightStepsAroundTheRingWithASoundAndLandsOnItsTarget()
         {
+            Clips("Sounds/audio/RandomRoleEffect");
             var light = new GameObject("roulette").AddComponent<FlashLight>();
             var images = new List<Image>();
             for (int i = 0; i < 6; i++)

@@ -18,6 +18,9 @@ namespace Game.Tests
 
         protected static bool Logged(string part) { lock (Debug.lines) return Debug.lines.Exists(l => l.Contains(part)); }
 
+        // Puts a blank clip in Resources at each path.
+        protected static void Clips(params string[] paths) { foreach (string p in paths) Resources.Add(p, new AudioClip()); }
+
         protected static void Near(Vector3 want, Vector3 got, float eps = 1e-3f)
         {
             Assert.True(Vector3.Distance(want, got) < eps, "want " + want + " got " + got);

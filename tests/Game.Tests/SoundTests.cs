@@ -17,6 +17,7 @@ namespace Game.Tests
         [Fact]
         public void PlayTakesTheClipFromResourcesWithDelayAndVolume()
         {
+            Clips("Sounds/hit");
             var go = new GameObject("sfx");
             var sfx = go.AddComponent<QuanoRia_SoundEffect>();
             FrameDriver.Step();
@@ -29,6 +30,9 @@ namespace Game.Tests
             Assert.False(src.playOnAwake);
             Assert.Equal(AudioRolloffMode.Linear, src.rolloffMode);
             Assert.Equal(Time.time + 0.3f, src.playStartTime, 4);
+            sfx.Play("Sounds/none");
+            Assert.Single(Sources(go), s => s.isPlaying);
+            Assert.Null(Sources(go)[1].clip);
         }
 
         [Fact]
@@ -37,6 +41,7 @@ namespace Game.Tests
             ClientDefine._IsFirstUseStreamingAssets = true;
             try
             {
+                Clips("Sounds/boom");
                 var go = new GameObject("sfx");
                 var sfx = go.AddComponent<QuanoRia_SoundEffect>();
                 sfx.Play("Sounds/boom");
@@ -51,6 +56,7 @@ namespace Game.Tests
         [Fact]
         public void PlayLoopPlaysNTimesEachOnAnotherSource()
         {
+            Clips("coin");
             var go = new GameObject("sfx");
             var sfx = go.AddComponent<QuanoRia_SoundEffect>();
             sfx.PlayLoop("coin", 3, 0.5f);
@@ -63,6 +69,7 @@ namespace Game.Tests
         [Fact]
         public void CloseAudioSilencesByNameCloseAllSilencesAllAndStopStops()
         {
+            Clips("a", "b");
             var go = new GameObject("sfx");
             var sfx = go.AddComponent<QuanoRia_SoundEffect>();
             sfx.Play("a");
@@ -80,6 +87,7 @@ namespace Game.Tests
         [Fact]
         public void TwelveSourcesAreUsedInTurn()
         {
+            for (int i = 1; i <= 13; i++) Clips("s" + i);
             var go = new GameObject("sfx");
             var sfx = go.AddComponent<QuanoRia_SoundEffect>();
             for (int i = 1; i <= 13; i++) sfx.Play("s" + i);
@@ -91,6 +99,7 @@ namespace Game.Tests
         [Fact]
         public void PoolOutlivesTheObjectThatMadeItsSources()
         {
+            Clips("a", "b");
             var first = new GameObject("first").AddComponent<QuanoRia_SoundEffect>();
             first.Play("a");
             Object.Destroy(first.gameObject);
@@ -104,6 +113,7 @@ namespace Game.Tests
         [Fact]
         public void PlaySoundEffectPlaysThroughTheListener()
         {
+            Clips("Sounds/effect/Other/onclick", "Sounds/audio/RandomRoleEffect", "Sounds/audio/normal_button");
             UtilTools.PlaySoundEffect("Sounds/effect/Other/onclick", 3);
             GameObject listener = GameObject.Find("Listener");
             Assert.NotNull(listener.GetComponent<AudioListener>());

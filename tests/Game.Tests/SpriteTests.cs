@@ -12,13 +12,13 @@ namespace Game.Tests
     {
         private static readonly Vector3 Pos = new Vector3(1, 2, 0);
 
-        // A frame animation over the atlas frames run0..run19, its first frame object at Pos.
+        // A frame animation over an atlas that holds the frames run0..run11, its first frame object at Pos.
         private static PListMonoSpriteRender MakeMono(float frameSpeed)
         {
             var go = new GameObject("anim");
             go.SetActive(false);
             var first = new GameObject("f0");
-            var atlas = new SpriteAtlas { name = "fx" + System.Guid.NewGuid().ToString("N") };
+            var atlas = new SpriteAtlas(Frames("run", 0, 11).ToArray()) { name = "fx" + System.Guid.NewGuid().ToString("N") };
             first.AddComponent<SpriteRenderer>().sprite = atlas.GetSprite("run0");
             first.transform.SetParent(go.transform, false);
             first.transform.localPosition = Pos;
@@ -64,7 +64,7 @@ namespace Game.Tests
             var go = new GameObject("atlases");
             go.SetActive(false);
             var mono = go.AddComponent<SpriteAtlasMono>();
-            mono.atlasList.Add(new SpriteAtlas { name = "icons" });
+            mono.atlasList.Add(new SpriteAtlas("gold", "gem") { name = "icons" });
             go.SetActive(true);
             var image = new GameObject("img").AddComponent<Image>();
             var sr = new GameObject("sr").AddComponent<SpriteRenderer>();
@@ -74,8 +74,10 @@ namespace Game.Tests
             Assert.Equal("gem", sr.sprite.name);
             Assert.Same(image.sprite, mono.GetImageSprite("icons", "gold"));
             mono.SetSprite(image, "none", "gem");
+            mono.SetSprite(image, "icons", "ruby");
             Assert.Equal("gold", image.sprite.name);
             Assert.True(Logged("none.gem"));
+            Assert.True(Logged("icons.ruby"));
         }
 
         [Fact]
@@ -88,7 +90,7 @@ namespace Game.Tests
                 "a.onKeyFrame = function(go, p) keys = keys + 1 end\n" +
                 "a.onFinish = function(go, p) fin = p end\n" +
                 "a:Play(false, 1) end")).call(anim);
-            Assert.Equal(Frames("run", 0, 19).Append("run0"), Watch(anim, () => lua["fin"] != null));
+            Assert.Equal(Frames("run", 0, 11).Append("run0"), Watch(anim, () => lua["fin"] != null));
             Assert.Equal(9L, System.Convert.ToInt64(lua["fin"]));
             Assert.Equal(1L, System.Convert.ToInt64(lua["keys"]));
             Assert.False(anim.isPlaying);
@@ -96,7 +98,7 @@ namespace Game.Tests
 
             lua.doString("fin = nil");
             ((LuaFunction)lua.doString("return function(a) a:PlayReverse(true, 1) end")).call(anim);
-            Assert.Equal(Frames("run", 19, 0).Append("run19"), Watch(anim, () => lua["fin"] != null));
+            Assert.Equal(Frames("run", 11, 0).Append("run11"), Watch(anim, () => lua["fin"] != null));
             Assert.False(anim.gameObject.activeSelf);
 
             ((LuaFunction)lua.doString("return function(a) a:Play(false, 1) a:Pause(5) end")).call(anim);
@@ -132,7 +134,7 @@ namespace Game.Tests
             for (int i = 0; i < 3; i++)
             {
                 var f = new GameObject("s" + i);
-                f.AddComponent<SpriteRenderer>().sprite = new SpriteAtlas().GetSprite("s" + i);
+                f.AddComponent<SpriteRenderer>().sprite = new Sprite { name = "s" + i };
                 f.transform.SetParent(go.transform, false);
                 f.transform.localPosition = Pos;
                 anim._PList.Add(f);
@@ -164,7 +166,7 @@ namespace Game.Tests
         {
             var win = new GameObject("win");
             win.AddComponent<sluaAux.luaMonoBehaviour>();
-            win.AddComponent<Canvas>().sortingOrder = 10;
+            win.AddComponent<Canvas>().sortingOrder = 12;
             var fx = new GameObject("fx");
             fx.transform.SetParent(win.transform, false);
             var hidden = new GameObject("spark");
@@ -172,12 +174,15 @@ namespace Game.Tests
             hidden.AddComponent<TrailRenderer>();
             hidden.transform.SetParent(fx.transform, false);
             hidden.SetActive(false);
+            var smoke = new GameObject("smoke").AddComponent<ParticleSystem>();
+            smoke.transform.SetParent(fx.transform, false);
             fx.SetActive(false);
-            fx.AddComponent<SortingOrderMono>().offset = SortingOrderMono.Level.Up;
+            fx.AddComponent<SortingOrderMono>().offset = SortingOrderMono.Level.Top;
             fx.SetActive(true);
             FrameDriver.Step();
-            Assert.Equal(11, hidden.GetComponent<SpriteRenderer>().sortingOrder);
-            Assert.Equal(11, hidden.GetComponent<TrailRenderer>().sortingOrder);
+            Assert.Equal(14, hidden.GetComponent<SpriteRenderer>().sortingOrder);
+            Assert.Equal(14, hidden.GetComponent<TrailRenderer>().sortingOrder);
+            Assert.Equal(14, smoke.GetComponent<Renderer>().sortingOrder);
 
             var panel = new GameObject("panel");
             panel.transform.SetParent(win.transform, false);
@@ -185,19 +190,22 @@ namespace Game.Tests
             SortingOrderMono.Get(panel).SetOffset(5, win);
             FrameDriver.Step();
             Assert.True(own.overrideSorting);
-            Assert.Equal(15, own.sortingOrder);
+            Assert.Equal(17, own.sortingOrder);
             Assert.Same(panel.GetComponent<SortingOrderMono>(), SortingOrderMono.Get(panel));
         }
 
         [Fact]
         public void SpriteAtlasToolsSetsSpritesFromResources()
         {
+            Resources.Add("SpritAtlas/Common/common", new SpriteAtlas("gold", "gem"));
             var image = new GameObject("img").AddComponent<Image>();
             SpriteAtlasTools.getInstance().SetSprite(image, "common", "gold");
             Assert.Equal("gold", image.sprite.name);
             Sprite gold = image.sprite;
             SpriteAtlasTools.getInstance().SetSprite(image, "common", "gem");
             SpriteAtlasTools.getInstance().SetSprite(image, "common", "gold");
+            Assert.Same(gold, image.sprite);
+            SpriteAtlasTools.getInstance().SetSprite(image, "gone", "gem");
             Assert.Same(gold, image.sprite);
         }
 
@@ -207,6 +215,8 @@ namespace Game.Tests
             ClientDefine._IsFirstUseStreamingAssets = true;
             try
             {
+                Resources.Add("SpritAtlas/Common/battle", new SpriteAtlas("hp", "mp", "sp"));
+                Resources.Add("SpritAtlas/Common/late", new SpriteAtlas());
                 SpriteAtlasTools tools = SpriteAtlasTools.getInstance();
                 SpriteAtlas late = null;
                 SpriteAtlasManager.RequestAtlas("late", a => late = a);
@@ -219,6 +229,10 @@ namespace Game.Tests
                 Assert.Equal(("hp", "mp"), (a1.sprite.name, a2.sprite.name));
                 tools.SetSprite(a1, "battle", "sp");
                 Assert.Equal("sp", a1.sprite.name);
+                tools.SetSprite(a2, "gone", "hp");
+                FrameDriver.Run(2);
+                Assert.Equal("mp", a2.sprite.name);
+                Assert.True(Logged("加载图集失败: SpritAtlas/Common/gone.spriteatlas"));
 
                 FrameDriver.Run(3);
                 Assert.Null(late);

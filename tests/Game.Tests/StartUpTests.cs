@@ -164,6 +164,7 @@ namespace Game.Tests
             File.WriteAllText(Path.Combine(streaming, "a"), "a");
             WriteLua("require 'login'");
             File.WriteAllText(Path.Combine(luaSvrManager.luaScriptsPath, "login.lua"), "LoginController = {}");
+            Resources.Add("SpritAtlas/Common/CommonAtlas", new UnityEngine.U2D.SpriteAtlas());
             BuildScene();
             UnityEngine.U2D.SpriteAtlas bound = null;
             UnityEngine.U2D.SpriteAtlasManager.RequestAtlas("CommonAtlas", atlas => bound = atlas);

@@ -19,6 +19,7 @@ namespace Game.Tests
         [Fact]
         public void UIEventListenerForwardsPointerDragAndSelectEvents()
         {
+            Clips("Sounds/effect/Other/onclick");
             var go = new GameObject("Item");
             var l = UIEventListener.Get(go);
             Assert.Same(l, UIEventListener.Get(go));

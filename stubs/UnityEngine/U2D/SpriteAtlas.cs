@@ -1,5 +1,6 @@
-// Stand-in for the Unity engine: SpriteAtlas and SpriteAtlasManager. No art ships: an atlas gives
-// a blank placeholder sprite for each name, the same one for the same name.
+// Stand-in for the Unity engine: SpriteAtlas and SpriteAtlasManager. No art ships: an atlas holds
+// the sprites named when the host or a test makes it, each a blank placeholder, the same one for
+// the same name, and gives null for any other name.
 using System;
 using System.Collections.Generic;
 
@@ -9,9 +10,11 @@ namespace UnityEngine.U2D
     {
         private readonly Dictionary<string, Sprite> sprites = new Dictionary<string, Sprite>();
 
+        public SpriteAtlas(params string[] names) { foreach (string n in names) sprites[n] = new Sprite { name = n }; }
+
         public Sprite GetSprite(string name)
         {
-            if (!sprites.TryGetValue(name, out Sprite sprite)) sprites[name] = sprite = new Sprite { name = name };
+            sprites.TryGetValue(name, out Sprite sprite);
             return sprite;
         }
     }
