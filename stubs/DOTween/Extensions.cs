@@ -105,7 +105,6 @@ namespace DG.Tweening
             if (andPlay) t.DoPlay(); else t.DoPause();
         }
         public static bool IsActive(this Tween t) { return t != null && t.active; }
-        public static bool IsComplete(this Tween t) { return t != null && t.complete; }
         public static float Duration(this Tween t, bool includeLoops = true) { return t == null ? 0f : (includeLoops ? t.fullDuration : t.duration); }
     }
 }

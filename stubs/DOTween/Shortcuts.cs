@@ -24,10 +24,6 @@ namespace DG.Tweening
         {
             return Move(() => target.localPosition, x => target.localPosition = x, endValue, duration, snapping, AxisConstraint.None, target);
         }
-        public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveX(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            return Move(() => target.localPosition, x => target.localPosition = x, new Vector3(endValue, 0f, 0f), duration, snapping, AxisConstraint.X, target);
-        }
         public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
         {
             return Move(() => target.localPosition, x => target.localPosition = x, new Vector3(0f, endValue, 0f), duration, snapping, AxisConstraint.Y, target);

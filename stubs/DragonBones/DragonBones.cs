@@ -144,16 +144,9 @@ namespace DragonBones
         public readonly Animation animation = new Animation();
     }
 
-    public class ColorTransform
-    {
-        public float alphaMultiplier = 1f, redMultiplier = 1f, greenMultiplier = 1f, blueMultiplier = 1f;
-        public int alphaOffset, redOffset, greenOffset, blueOffset;
-    }
+    public class ColorTransform { }
 
-    public class UnityDragonBonesData : ScriptableObject
-    {
-        public string dataName;
-    }
+    public class UnityDragonBonesData : ScriptableObject { }
 
     public class WorldClock
     {

@@ -1,6 +1,7 @@
-// Stand-in for the Unity engine: the legacy Animation with its clips and states, and the Animator.
-// Nothing is posed: states keep their time, and the frame driver moves the playing ones on.
-// An Animator state lasts 1 s (normalizedTime counts loops of it).
+// Stand-in for the Unity engine: the legacy Animation with its clip (set by the host or a test, as
+// the inspector would) and its state under the clip's name, and the Animator. Nothing is posed:
+// states keep their time, and the frame driver moves the playing ones on. An Animator state lasts
+// 1 s (normalizedTime counts loops of it).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -28,9 +29,18 @@ namespace UnityEngine
     public sealed partial class Animation : Behaviour
     {
         private static readonly List<Animation> all = new List<Animation>();
-        private readonly List<AnimationState> states = new List<AnimationState>();
+        private readonly List<AnimationState> list = new List<AnimationState>();
         private WrapMode m_WrapMode;
         public AnimationClip clip;
+
+        private List<AnimationState> states
+        {
+            get
+            {
+                if (clip != null && !list.Exists(s => s.clip == clip)) list.Add(new AnimationState { clip = clip, name = clip.name, wrapMode = m_WrapMode });
+                return list;
+            }
+        }
 
         static Animation()
         {
@@ -49,13 +59,6 @@ namespace UnityEngine
         public AnimationState this[string name] { get { return states.Find(s => s.name == name); } }
         public bool isPlaying { get { return states.Exists(s => s.enabled); } }
         public int GetClipCount() { return states.Count; }
-
-        public void AddClip(AnimationClip clip, string newName)
-        {
-            states.RemoveAll(s => s.name == newName);
-            states.Add(new AnimationState { clip = clip, name = newName, wrapMode = m_WrapMode });
-            if (this.clip == null) this.clip = clip;
-        }
 
         public bool Play() { return clip != null && Play(states.Find(s => s.clip == clip).name); }
 
@@ -90,9 +93,7 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo
     {
-        internal int nameHash;
         public float normalizedTime;
-        public bool IsName(string name) { return Animator.StringToHash(name) == nameHash; }
     }
 
     public partial class Animator : Behaviour
@@ -109,13 +110,11 @@ namespace UnityEngine
 
         public Animator() { all.Add(this); }
 
-        public static int StringToHash(string name) { return name.GetHashCode(); }
-
         public void Play(string stateName) { Play(stateName, -1, 0f); }
         public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
         public void Play(string stateName, int layer, float normalizedTime)
         {
-            layers[layer < 0 ? 0 : layer] = new AnimatorStateInfo { nameHash = StringToHash(stateName), normalizedTime = normalizedTime };
+            layers[layer < 0 ? 0 : layer] = new AnimatorStateInfo { normalizedTime = normalizedTime };
         }
 
         public void Rebind() { layers.Clear(); }

@@ -116,10 +116,10 @@ namespace UnityEngine
         }
         internal static void ScheduleDestroy(Object o, float t) { delayedDestroy.Add(new KeyValuePair<Object, float>(o, Time.time + t)); }
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName = null)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) throw new NullReferenceException("routine is null");
-            var co = new Coroutine { owner = owner, methodName = methodName, routine = routine };
+            var co = new Coroutine { owner = owner };
             if (!owner.gameObject.activeInHierarchy)
             {
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
@@ -160,15 +160,6 @@ namespace UnityEngine
 
         private static void Finish(Coroutine co) { co.done = true; co.stack.Clear(); }
 
-        internal static void StopCoroutine(MonoBehaviour owner, Coroutine co) { if (co != null && co.owner == (object)owner) Finish(co); }
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine co in coroutines) if (co.owner == (object)owner && co.routine == routine) Finish(co);
-        }
-        internal static void StopCoroutine(MonoBehaviour owner, string methodName)
-        {
-            foreach (Coroutine co in coroutines) if (co.owner == (object)owner && co.methodName == methodName) Finish(co);
-        }
         internal static void StopAllCoroutines(MonoBehaviour owner)
         {
             foreach (Coroutine co in coroutines) if (co.owner == (object)owner) Finish(co);
@@ -185,10 +176,6 @@ namespace UnityEngine
         internal static void CancelInvoke(MonoBehaviour owner, string method)
         {
             invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-        }
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Any(i => i.owner == (object)owner && (method == null || i.method == method));
         }
 
         private static void RunInvokes()

@@ -25,7 +25,6 @@ namespace UnityEngine
         }
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-        public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
         public bool HasProperty(string name) { return values.ContainsKey(name); }
         public void SetFloat(string name, float value) { values[name] = value; }
@@ -35,7 +34,6 @@ namespace UnityEngine
         public void SetColor(string name, Color value) { values[name] = value; }
         public Color GetColor(string name) { return values.TryGetValue(name, out object v) && v is Color c ? c : Color.white; }
         public void SetVector(string name, Vector4 value) { values[name] = value; }
-        public Vector4 GetVector(string name) { return values.TryGetValue(name, out object v) && v is Vector4 w ? w : Vector4.zero; }
         public void SetTexture(string name, Texture value) { values[name] = value; }
         public Texture GetTexture(string name) { return values.TryGetValue(name, out object v) ? v as Texture : null; }
     }
@@ -114,8 +112,6 @@ namespace UnityEngine
     {
         public GradientColorKey[] colorKeys = { new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.white, 1f) };
         public GradientAlphaKey[] alphaKeys = { new GradientAlphaKey(1f, 0f), new GradientAlphaKey(1f, 1f) };
-
-        public void SetKeys(GradientColorKey[] colorKeys, GradientAlphaKey[] alphaKeys) { this.colorKeys = colorKeys; this.alphaKeys = alphaKeys; }
 
         // Linear blend between the keys around the time.
         public Color Evaluate(float time)

@@ -174,7 +174,6 @@ namespace UnityEngine
                 return p == null || p.gameObject.activeInHierarchy;
             }
         }
-        public bool isStatic;
 
         public void SetActive(bool value)
         {
@@ -304,8 +303,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public bool CompareTag(string t) { return tag == t; }
-
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -398,7 +395,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-        public bool CompareTag(string t) { return gameObject.CompareTag(t); }
         public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
         public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
         public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
@@ -448,18 +444,12 @@ namespace UnityEngine
         {
             MethodInfo m = Messages.Find(GetType(), methodName, value != null ? 1 : 0);
             var routine = (IEnumerator)m.Invoke(this, value != null ? new[] { value } : null);
-            return FrameDriver.StartCoroutine(this, routine, methodName);
+            return FrameDriver.StartCoroutine(this, routine);
         }
-        public void StopCoroutine(Coroutine routine) { FrameDriver.StopCoroutine(this, routine); }
-        public void StopCoroutine(IEnumerator routine) { FrameDriver.StopCoroutine(this, routine); }
-        public void StopCoroutine(string methodName) { FrameDriver.StopCoroutine(this, methodName); }
-        public void StopAllCoroutines() { FrameDriver.StopAllCoroutines(this); }
 
         public void Invoke(string methodName, float time) { FrameDriver.AddInvoke(this, methodName, time); }
         public void CancelInvoke() { FrameDriver.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { FrameDriver.CancelInvoke(this, methodName); }
-        public bool IsInvoking() { return FrameDriver.IsInvoking(this, null); }
-        public bool IsInvoking(string methodName) { return FrameDriver.IsInvoking(this, methodName); }
     }
 
     // Finds and calls engine messages by name, private ones included, the most derived first.

@@ -93,8 +93,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") { return store.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static void SetInt(string key, int value) { store[key] = value; }
         public static void SetFloat(string key, float value) { store[key] = value; }
-        public static bool HasKey(string key) { return store.ContainsKey(key); }
-        public static void DeleteKey(string key) { store.Remove(key); }
         public static void DeleteAll() { store.Clear(); }
         public static void Save() { }
     }
@@ -126,8 +124,6 @@ namespace UnityEngine
     {
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal MonoBehaviour owner;
-        internal string methodName;
-        internal IEnumerator routine;
         internal bool done;
         internal float waitUntil = -1f;
         internal Coroutine waitFor;
@@ -150,27 +146,6 @@ namespace UnityEngine
         public object Current { get { return null; } }
         public bool MoveNext() { return keepWaiting; }
         public virtual void Reset() { }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        private readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        private readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
-    }
-
-    public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        private readonly float until;
-        public WaitForSecondsRealtime(float time) { until = Time.realtimeSinceStartup + time; }
-        public override bool keepWaiting { get { return Time.realtimeSinceStartup < until; } }
     }
 
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Event)] public class HideInInspector : Attribute { }

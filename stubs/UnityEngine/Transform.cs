@@ -105,7 +105,6 @@ namespace UnityEngine
             get { return _parent != null ? _parent.rotation * _localRotation : _localRotation; }
             set { _localRotation = _parent != null ? Quaternion.Normalize(Quaternion.Inverse(_parent.rotation) * value) : Quaternion.Normalize(value); }
         }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale
         {
             get { return _parent != null ? Vector3.Scale(_parent.lossyScale, _localScale) : _localScale; }

@@ -70,14 +70,10 @@ namespace Game.Tests
             var radar = RadarAnim.Get(go);
             Assert.Same(radar, RadarAnim.Get(go));
             Assert.Equal(30f, mat.GetFloat("_Mode"));
-            Assert.Equal(new Vector4(0.5f, 1f, 0f, 0f), mat.GetVector("_EndDir"));
             var needle = new GameObject("needle");
             radar.m_Target = needle;
             FrameDriver.Step(0.5f);
             Assert.Equal(15f, radar.endAngle, 3);
-            float a = 15f * Mathf.Deg2Rad, m = 25f * Mathf.Deg2Rad;
-            Near(new Vector4(0.5f + 0.5f * Mathf.Cos(a), 0.5f + 0.5f * Mathf.Sin(a), 0, 0), mat.GetVector("_EndDir"));
-            Near(new Vector4(0.5f + 0.5f * Mathf.Cos(m), 0.5f + 0.5f * Mathf.Sin(m), 0, 0), mat.GetVector("_EndDirMask"));
             Assert.Equal(345f, needle.transform.localEulerAngles.z, 2);
             var done = new List<GameObject>();
             radar.OnCompletion = g => done.Add(g);

@@ -192,8 +192,7 @@ namespace Game.Tests
             var quick = new GameObject("Part").AddComponent<QuickOutline>();
             quick.transform.SetParent(model.transform);
             var anim = go.AddComponent<Animation>();
-            anim.AddClip(new AnimationClip { length = 1f }, "idle");
-            anim.AddClip(new AnimationClip { length = 1f }, "run");
+            anim.clip = new AnimationClip { name = "idle" };
             var animator = go.AddComponent<Animator>();
             animator.Play("open");
             FrameDriver.RunFor(0.25f);
@@ -205,10 +204,11 @@ namespace Game.Tests
                 HelperTools.PlayAnimationLoop(anim, 'idle')
                 return HelperTools.AnimatorPlayPercent(animator, 0)", go, model, anim, animator);
             Assert.Equal(0.25, (double)percent, 2);
-            Assert.Equal(Color.red, text.color);
-            Assert.Equal(Color.blue, outline.effectColor);
-            Assert.Equal(Color.blue, outline8.effectColor);
-            Assert.Equal(Color.blue, outlineEx.OutlineColor);
+            Color blue = new Color(0f, 0f, 1f);
+            Assert.Equal(new Color(1f, 0f, 0f), text.color);
+            Assert.Equal(blue, outline.effectColor);
+            Assert.Equal(blue, outline8.effectColor);
+            Assert.Equal(blue, outlineEx.OutlineColor);
             Assert.False(quick.enabled);
             Assert.Equal(3f, quick.OutlineWidth);
 
@@ -216,9 +216,9 @@ namespace Game.Tests
             Assert.True(anim["idle"].enabled);
             Assert.Equal(WrapMode.Loop, anim.wrapMode);
 
-            Lua(lua, "local anim = ... HelperTools.StopAnimationAtFirstFrame(anim, 'run')", anim);
+            Lua(lua, "local anim = ... HelperTools.StopAnimationAtFirstFrame(anim, 'idle')", anim);
             Assert.False(anim.isPlaying);
-            Assert.Equal(0f, anim["run"].time);
+            Assert.Equal(0f, anim["idle"].time);
         }
 
         static Text Label(string key, bool fromLua)

@@ -69,9 +69,9 @@ namespace Game.Tests
             LuaState lua = StartLua();
             var sr = new GameObject("Fish").AddComponent<SpriteRenderer>();
             var mat = new Material(Shader.Find("UI/Default"));
-            var gradient = new Gradient();
-            gradient.SetKeys(new[] { new GradientColorKey(Color.white, 0f), new GradientColorKey(Color.red, 0.5f), new GradientColorKey(Color.blue, 1f) },
-                new[] { new GradientAlphaKey(1f, 0f) });
+            Color red = new Color(1f, 0f, 0f), blue = new Color(0f, 0f, 1f);
+            var gradient = new Gradient { colorKeys = new[] { new GradientColorKey(Color.white, 0f), new GradientColorKey(red, 0.5f), new GradientColorKey(blue, 1f) },
+                alphaKeys = new[] { new GradientAlphaKey(1f, 0f) } };
             var spiral = new GameObject("Spiral").transform;
             var body = new GameObject("Body").AddComponent<Rigidbody>();
             LuaTable r = (LuaTable)Lua(lua, @"
@@ -96,13 +96,13 @@ namespace Game.Tests
             Assert.Equal((int)RotateMode.LocalAxisAdd, r["rotate"]);
 
             FrameDriver.RunFor(0.5f);
-            SameColor(Color.red, mat.color);
+            SameColor(red, mat.color);
             Assert.False(((CustomYieldInstruction)r["started"]).keepWaiting);
             Assert.NotEqual(Vector3.zero, spiral.localPosition);
             FrameDriver.RunFor(0.5f);
-            SameColor(Color.green, sr.color);
-            SameColor(Color.blue, mat.color);
-            SameColor(Color.blue, mat.GetColor("_TintColor"));
+            SameColor(new Color(0f, 1f, 0f), sr.color);
+            SameColor(blue, mat.color);
+            SameColor(blue, mat.GetColor("_TintColor"));
             Assert.False(wait.keepWaiting);
         }
 

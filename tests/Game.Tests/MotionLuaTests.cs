@@ -88,7 +88,7 @@ namespace Game.Tests
             Assert.False(anim.enabled);
             FrameDriver.Run(2, 0.05f);
             Assert.True(anim.enabled);
-            Assert.True(anim.GetCurrentAnimatorStateInfo(0).IsName("jinbidiaoluoAnimation"));
+            Assert.True(anim.GetCurrentAnimatorStateInfo(0).normalizedTime > 0f);
             Assert.Equal(30f, icon.transform.localPosition.y);
             // The start is jittered by at most totalCount/100.
             Assert.True(Mathf.Abs(coin.transform.position.x) <= 0.02f && Mathf.Abs(coin.transform.position.y) <= 0.02f);

@@ -142,18 +142,18 @@ namespace Game.Tests
             Assert.Equal(1, PlayerPrefs.GetInt("check_update"));
             Assert.Contains("ToolSDK.track 2 " + SystemInfo.deviceUniqueIdentifier, SDKCalls.calls);
 
-            PlayerPrefs.DeleteKey("check_update");
+            PlayerPrefs.SetInt("check_update", 0);
             WriteVersion("<root><programVersion version='1.2.4'/><programVersion version='1.3.0'/></root>");
             scene.CheckIsNeedUpdate();
             FrameDriver.Run(3);
             Assert.Equal(2, Dialogs());
-            Assert.False(PlayerPrefs.HasKey("check_update"));
+            Assert.Equal(0, PlayerPrefs.GetInt("check_update"));
 
             WriteVersion("<root><programVersion version='1.2.3'><sourceVersion version='4'/></programVersion></root>");
             scene.CheckIsNeedUpdate();
             FrameDriver.Run(3);
             Assert.Equal(2, Dialogs());
-            Assert.False(PlayerPrefs.HasKey("check_update"));
+            Assert.Equal(0, PlayerPrefs.GetInt("check_update"));
         }
 
         [Fact]

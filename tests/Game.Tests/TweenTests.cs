@@ -52,7 +52,7 @@ namespace Game.Tests
             var log = new List<string>();
             Sequence s = DOTween.Sequence();
             DOTweenTools.SequenceAppendInterval(s, 0.5f);
-            DOTweenTools.SequenceAppend(s, a.DOLocalMoveX(10f, 1f).SetEase(Ease.Linear));
+            DOTweenTools.SequenceAppend(s, a.DOLocalMoveY(10f, 1f).SetEase(Ease.Linear));
             DOTweenTools.SequenceJoin(s, a.DOScale(2f, 1f).SetEase(Ease.Linear));
             DOTweenTools.SequenceAppendCallback(s, () => log.Add("end@" + Time.time.ToString("0.00")));
             DOTweenTools.SequenceInsertCallback(s, 0.25f, () => log.Add("insert"));
@@ -60,19 +60,19 @@ namespace Game.Tests
             DOTweenTools.SequencePrependInterval(s, 0.5f);
             FrameDriver.RunFor(1.0f, Dt);
             Assert.Equal(new[] { "first", "insert" }, log);
-            Assert.InRange(a.localPosition.x, 0f, 0.01f);
+            Assert.InRange(a.localPosition.y, 0f, 0.01f);
             FrameDriver.RunFor(0.5f, Dt);
-            Assert.InRange(a.localPosition.x, 4.9f, 5.1f);
+            Assert.InRange(a.localPosition.y, 4.9f, 5.1f);
             Assert.InRange(a.localScale.x, 1.45f, 1.55f);
             FrameDriver.RunFor(0.6f, Dt);
             Assert.Equal(new[] { "first", "insert", "end@2.00" }, log);
-            Assert.Equal(10f, a.localPosition.x);
+            Assert.Equal(10f, a.localPosition.y);
 
             // Insert and Prepend place tweens at fixed times; a killed sequence stops where it is.
             var b = new GameObject("B").transform;
             Sequence s2 = DOTween.Sequence();
             DOTweenTools.SequenceInsert(s2, 1f, b.DOLocalMoveY(1f, 1f));
-            DOTweenTools.SequencePrepend(s2, b.DOLocalMoveX(1f, 0.5f));
+            DOTweenTools.SequencePrepend(s2, b.DOLocalMove(new Vector3(1f, 0f, 0f), 0.5f));
             FrameDriver.RunFor(0.6f, Dt);
             Assert.Equal(1f, b.localPosition.x);
             Assert.Equal(0f, b.localPosition.y);
@@ -87,48 +87,48 @@ namespace Game.Tests
         {
             Transform Mover(string n) { return new GameObject(n).transform; }
             Transform quad = Mover("Quad"), unknown = Mover("Unknown"), curve = Mover("Curve"), fn = Mover("Fn");
-            DOTweenTools.SetEase(quad.DOLocalMoveX(1f, 1f), "InQuad");
-            DOTweenTools.SetEase(unknown.DOLocalMoveX(1f, 1f), "NoSuchEase");
-            DOTweenTools.SetEase(curve.DOLocalMoveX(1f, 1f), new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(2f, 1f, 1f, 0f)));
-            DOTweenTools.SetEase(fn.DOLocalMoveX(1f, 1f), (time, duration, o, p) => time / duration > 0.4f ? 1f : 0f);
+            DOTweenTools.SetEase(quad.DOLocalMoveY(1f, 1f), "InQuad");
+            DOTweenTools.SetEase(unknown.DOLocalMoveY(1f, 1f), "NoSuchEase");
+            DOTweenTools.SetEase(curve.DOLocalMoveY(1f, 1f), new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(2f, 1f, 1f, 0f)));
+            DOTweenTools.SetEase(fn.DOLocalMoveY(1f, 1f), (time, duration, o, p) => time / duration > 0.4f ? 1f : 0f);
             FrameDriver.RunFor(0.5f, Dt);
-            Assert.InRange(quad.localPosition.x, 0.24f, 0.26f);
-            Assert.InRange(unknown.localPosition.x, 0.49f, 0.51f);
-            Assert.InRange(curve.localPosition.x, 0.24f, 0.26f);
-            Assert.Equal(1f, fn.localPosition.x);
+            Assert.InRange(quad.localPosition.y, 0.24f, 0.26f);
+            Assert.InRange(unknown.localPosition.y, 0.49f, 0.51f);
+            Assert.InRange(curve.localPosition.y, 0.24f, 0.26f);
+            Assert.Equal(1f, fn.localPosition.y);
 
             // Delay, Yoyo loops, relative values and speed base.
             Transform yoyo = Mover("Yoyo"), rel = Mover("Rel"), speed = Mover("Speed");
-            rel.localPosition = new Vector3(5f, 0f, 0f);
-            var ty = yoyo.DOLocalMoveX(1f, 1f).SetEase(Ease.Linear);
+            rel.localPosition = new Vector3(0f, 5f, 0f);
+            var ty = yoyo.DOLocalMoveY(1f, 1f).SetEase(Ease.Linear);
             DOTweenTools.SetDelay(ty, 0.5f);
             DOTweenTools.SetLoops(ty, 2, LoopType.Yoyo);
-            DOTweenTools.SetRelative(rel.DOLocalMoveX(2f, 1f));
-            DOTweenTools.SetSpeedBased(speed.DOLocalMoveX(4f, 2f).SetEase(Ease.Linear));
+            DOTweenTools.SetRelative(rel.DOLocalMoveY(2f, 1f));
+            DOTweenTools.SetSpeedBased(speed.DOLocalMoveY(4f, 2f).SetEase(Ease.Linear));
             FrameDriver.RunFor(1f, Dt);
-            Assert.InRange(yoyo.localPosition.x, 0.49f, 0.51f);
-            Assert.InRange(speed.localPosition.x, 1.95f, 2.05f);
+            Assert.InRange(yoyo.localPosition.y, 0.49f, 0.51f);
+            Assert.InRange(speed.localPosition.y, 1.95f, 2.05f);
             FrameDriver.RunFor(1.1f, Dt);
-            Assert.InRange(yoyo.localPosition.x, 0.39f, 0.61f);
-            Assert.Equal(7f, rel.localPosition.x);
-            Assert.Equal(4f, speed.localPosition.x);
+            Assert.InRange(yoyo.localPosition.y, 0.39f, 0.61f);
+            Assert.Equal(7f, rel.localPosition.y);
+            Assert.Equal(4f, speed.localPosition.y);
             FrameDriver.RunFor(0.5f, Dt);
-            Assert.Equal(0f, yoyo.localPosition.x);
+            Assert.Equal(0f, yoyo.localPosition.y);
 
             // Incremental loops carry on from the last end.
             Transform inc = Mover("Inc");
-            DOTweenTools.SetLoops(inc.DOLocalMoveX(1f, 0.5f), 3, LoopType.Incremental);
+            DOTweenTools.SetLoops(inc.DOLocalMoveY(1f, 0.5f), 3, LoopType.Incremental);
             FrameDriver.RunFor(1.6f, Dt);
-            Assert.Equal(3f, inc.localPosition.x);
+            Assert.Equal(3f, inc.localPosition.y);
 
             // An independent tween runs while game time stands still; a manual one is not run by the frames.
             Transform ind = Mover("Ind"), man = Mover("Man");
-            DOTweenTools.SetUpdate(ind.DOLocalMoveX(1f, 1f).SetEase(Ease.Linear), true);
-            DOTweenTools.SetUpdate(man.DOLocalMoveX(1f, 1f), UpdateType.Manual);
+            DOTweenTools.SetUpdate(ind.DOLocalMoveY(1f, 1f).SetEase(Ease.Linear), true);
+            DOTweenTools.SetUpdate(man.DOLocalMoveY(1f, 1f), UpdateType.Manual);
             Time.timeScale = 0f;
             FrameDriver.RunFor(0.5f, Dt);
-            Assert.InRange(ind.localPosition.x, 0.49f, 0.51f);
-            Assert.Equal(0f, man.localPosition.x);
+            Assert.InRange(ind.localPosition.y, 0.49f, 0.51f);
+            Assert.Equal(0f, man.localPosition.y);
         }
 
         [Fact]
@@ -136,34 +136,35 @@ namespace Game.Tests
         {
             var go = new GameObject("Ctl");
             Transform tr = go.transform;
-            var t = tr.DOLocalMoveX(1f, 1f).SetEase(Ease.Linear);
+            var t = tr.DOLocalMoveY(1f, 1f).SetEase(Ease.Linear);
             var log = new List<string>();
             t.OnPause(() => log.Add("pause")).OnPlay(() => log.Add("play"));
             DOTweenTools.SetId(t, (object)"move");
             FrameDriver.RunFor(0.5f, Dt);
             DOTweenTools.Pause(t);
             FrameDriver.RunFor(0.5f, Dt);
-            Assert.InRange(tr.localPosition.x, 0.49f, 0.51f);
+            Assert.InRange(tr.localPosition.y, 0.49f, 0.51f);
             DOTweenTools.Play(t);
             FrameDriver.RunFor(0.25f, Dt);
-            Assert.InRange(tr.localPosition.x, 0.74f, 0.76f);
+            Assert.InRange(tr.localPosition.y, 0.74f, 0.76f);
             Assert.Equal(new[] { "play", "pause", "play" }, log);
             Assert.Equal(1, DOTween.Kill("move"));
             FrameDriver.RunFor(0.5f, Dt);
-            Assert.InRange(tr.localPosition.x, 0.74f, 0.76f);
+            Assert.InRange(tr.localPosition.y, 0.74f, 0.76f);
 
             // DOKill on the component, KillTweens on the handle; SetAutoKill(false) keeps a finished tween.
             var scale = tr.DOScale(3f, 1f);
-            var kept = new GameObject("Kept").transform.DOLocalMoveY(1f, 0.2f);
+            Transform keptTr = new GameObject("Kept").transform;
+            var kept = keptTr.DOLocalMoveY(1f, 0.2f);
             DOTweenTools.SetAutoKill(kept, false);
-            var killed = new GameObject("Other").transform.DOLocalMoveX(1f, 1f);
+            var killed = new GameObject("Other").transform.DOLocalMoveY(1f, 1f);
             FrameDriver.RunFor(0.3f, Dt);
             tr.DOKill();
             DOTweenTools.KillTweens(killed);
             Assert.False(scale.IsActive());
             Assert.False(killed.IsActive());
             Assert.True(kept.IsActive());
-            Assert.True(kept.IsComplete());
+            Assert.Equal(1f, keptTr.localPosition.y);
             FrameDriver.RunFor(1f, Dt);
             Assert.InRange(tr.localScale.x, 2f, 2.05f);
         }

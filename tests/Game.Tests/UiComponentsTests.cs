@@ -63,8 +63,9 @@ namespace Game.Tests
             Assert.All(stream, v => Assert.Equal(v.position.y > 0 ? 255 : 0, v.color.r));
 
             var mid = new VertexHelper();
-            foreach (float y in new[] { -10f, 10f, 30f }) mid.AddVert(new UIVertex { position = new Vector3(0f, y, 0f) });
-            mid.AddTriangle(0, 1, 2);
+            var tri = new List<UIVertex>();
+            foreach (float y in new[] { -10f, 10f, 30f }) tri.Add(new UIVertex { position = new Vector3(0f, y, 0f) });
+            mid.AddUIVertexTriangleStream(tri);
             effect.ModifyMesh(mid);
             mid.GetUIVertexStream(stream);
             Assert.InRange(stream[1].color.r, 127, 128);
@@ -73,13 +74,10 @@ namespace Game.Tests
         internal static VertexHelper Quad(float bottom, float top)
         {
             var vh = new VertexHelper();
-            Color32 white = Color.white;
-            vh.AddVert(new UIVertex { position = new Vector3(0f, bottom, 0f), color = white });
-            vh.AddVert(new UIVertex { position = new Vector3(0f, top, 0f), color = white });
-            vh.AddVert(new UIVertex { position = new Vector3(20f, top, 0f), color = white });
-            vh.AddVert(new UIVertex { position = new Vector3(20f, bottom, 0f), color = white });
-            vh.AddTriangle(0, 1, 2);
-            vh.AddTriangle(2, 3, 0);
+            float[] corners = { 0f, bottom, 0f, top, 20f, top, 20f, top, 20f, bottom, 0f, bottom };
+            var stream = new List<UIVertex>();
+            for (int i = 0; i < 12; i += 2) stream.Add(new UIVertex { position = new Vector3(corners[i], corners[i + 1], 0f), color = Color.white });
+            vh.AddUIVertexTriangleStream(stream);
             return vh;
         }
 
@@ -87,7 +85,7 @@ namespace Game.Tests
         public void Outline8DrawsEightOffsetCopiesUnderTheOriginal()
         {
             var outline = new GameObject("Label").AddComponent<Outline8>();
-            outline.effectColor = Color.red;
+            outline.effectColor = new Color(1f, 0f, 0f);
             outline.effectDistance = new Vector2(2f, 3f);
             var vh = Quad(0f, 10f);
             outline.ModifyMesh(vh);

@@ -27,7 +27,6 @@ namespace UnityEngine.UI
         public static Material defaultGraphicMaterial { get { return s_defaultMaterial ?? (s_defaultMaterial = new Material(Shader.Find("UI/Default"))); } }
         public virtual Color color { get { return m_Color; } set { m_Color = value; SetVerticesDirty(); } }
         public virtual Material material { get { return m_Material ?? defaultGraphicMaterial; } set { m_Material = value; SetMaterialDirty(); } }
-        public virtual Texture mainTexture { get { return null; } }
 
         public virtual void SetAllDirty() { SetVerticesDirty(); SetMaterialDirty(); }
         public virtual void SetVerticesDirty() { }
@@ -44,10 +43,8 @@ namespace UnityEngine.UI
         private Sprite m_Sprite;
         public Type type = Type.Simple;
         public float fillAmount = 1f;
-        public Sprite overrideSprite;
 
         public Sprite sprite { get { return m_Sprite; } set { m_Sprite = value; SetAllDirty(); } }
-        public override Texture mainTexture { get { Sprite s = overrideSprite ?? m_Sprite; return s != null ? s.texture : null; } }
     }
 
     public partial class Text : MaskableGraphic
@@ -64,6 +61,5 @@ namespace UnityEngine.UI
         private Texture m_Texture;
 
         public Texture texture { get { return m_Texture; } set { m_Texture = value; SetMaterialDirty(); } }
-        public override Texture mainTexture { get { return m_Texture; } }
     }
 }

@@ -18,8 +18,6 @@ namespace UnityEngine.UI
         private readonly List<UIVertex> verts = new List<UIVertex>();
         private readonly List<int> indices = new List<int>();
 
-        public void AddVert(UIVertex v) { verts.Add(v); }
-        public void AddTriangle(int i0, int i1, int i2) { indices.Add(i0); indices.Add(i1); indices.Add(i2); }
         public void Clear() { verts.Clear(); indices.Clear(); }
 
         // One vertex per triangle corner.
