@@ -20,8 +20,5 @@ namespace UnityEngine
         {
             return assets.TryGetValue(path, out Object asset) && systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
         }
-
-        // What is there stays there.
-        public static void UnloadUnusedAssets() { }
     }
 }
