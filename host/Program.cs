@@ -9,7 +9,7 @@ using sdk;
 using UnityEngine;
 using UnityEngine.UI;
 
-static class Program
+public static class Program
 {
     static GameObject Child(GameObject parent, string path)
     {
@@ -21,6 +21,24 @@ static class Program
             go = t.gameObject;
         }
         return go;
+    }
+
+    // The startup scene's objects; StartUpScene's Awake runs when the scene activates.
+    public static StartUpScene BuildScene(bool versionCheckActive = true)
+    {
+        GameObject uiRoot = new GameObject("UIRoot");
+        Child(uiRoot, "LoadingWin").SetActive(false);
+        GameObject scene = new GameObject("Scene");
+        scene.SetActive(false);
+        GameObject versionCheck = Child(scene, "VersionCheck");
+        Child(versionCheck, "Container/Plane/Plane");
+        Child(versionCheck, "Container/Plane/Shadow").AddComponent<Image>();
+        versionCheck.AddComponent<VersionCheckMono>();
+        versionCheck.SetActive(versionCheckActive);
+        Child(scene, "Cameras/SceneCamera").AddComponent<Camera>();
+        StartUpScene startUp = scene.AddComponent<StartUpScene>();
+        scene.SetActive(true);
+        return startUp;
     }
 
     static int Main()
@@ -36,17 +54,7 @@ static class Program
 
         foreach (string atlas in new[] { UIPrefabPath.ATLAS_COMMON, UIPrefabPath.ATLAS_COMMON_BACK })
             Resources.Add(Path.ChangeExtension(atlas, null), new UnityEngine.U2D.SpriteAtlas());
-        GameObject uiRoot = new GameObject("UIRoot");
-        Child(uiRoot, "LoadingWin").SetActive(false);
-        GameObject scene = new GameObject("Scene");
-        scene.SetActive(false);
-        GameObject versionCheck = Child(scene, "VersionCheck");
-        Child(versionCheck, "Container/Plane/Plane");
-        Child(versionCheck, "Container/Plane/Shadow").AddComponent<Image>();
-        versionCheck.AddComponent<VersionCheckMono>();
-        Child(scene, "Cameras/SceneCamera").AddComponent<Camera>();
-        scene.AddComponent<StartUpScene>();
-        scene.SetActive(true);
+        BuildScene();
 
         bool done = FrameDriver.RunUntil(() => PreloadCacheResources.Instance != null && PreloadCacheResources.Instance.IsPreloaded(), 3000);
         Console.WriteLine(done ? "Startup reached its last step after " + Time.frameCount + " frames."

@@ -1,5 +1,5 @@
 /// <summary>
-/// 运算用的临时大数：usePool 为 true 时轮流复用固定的几个（缓冲区为 MAX 位），否则新建
+/// 运算用的临时大数：轮流复用固定的几个（缓冲区为 MAX 位）
 /// </summary>
 public static class BigNumberPool
 {
@@ -22,8 +22,6 @@ public static class BigNumberPool
 
     public static BigNumber New(bool usePool, string num)
     {
-        if (!usePool)
-            return new BigNumber(num);
         BigNumber bigNumber = Next();
         bigNumber.SetValue(num);
         return bigNumber;
@@ -34,8 +32,6 @@ public static class BigNumberPool
     /// </summary>
     public static BigNumber Copy(bool usePool, BigNumber value)
     {
-        if (!usePool)
-            return new BigNumber(value);
         BigNumber bigNumber = Next();
         bigNumber.SetValue(value);
         return bigNumber;

@@ -1,9 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Security;
 using Mono.Xml;
-using Utils;
 
 /// <summary>
 /// 配置表：读取 _fileName 的 XML，根节点的每个子节点是一行，按 key 保存
@@ -17,11 +15,6 @@ public class ConfigDataBase<T> : ConfigDataCommon where T : ConfigDataItemBase, 
 	public override void LoadXML()
 	{
 		string path = Path.Combine(ConfigDataMgr.DataFolder, _fileName);
-		if (!File.Exists(path))
-		{
-			LogSys.LogError("config file not found: " + path);
-			return;
-		}
 		SecurityParser parser = new SecurityParser();
 		parser.LoadXml(File.ReadAllText(path));
 		if (parser.ToXml().Children != null)
@@ -29,15 +22,7 @@ public class ConfigDataBase<T> : ConfigDataCommon where T : ConfigDataItemBase, 
 			foreach (SecurityElement element in parser.ToXml().Children)
 			{
 				T item = new T();
-				try
-				{
-					item.Parse(element);
-				}
-				catch (Exception e)
-				{
-					LogSys.LogError(_fileName + " row " + element.Attribute("key") + ": " + e.Message);
-					continue;
-				}
+				item.Parse(element);
 				_dictItems[item.GetKey()] = item;
 			}
 		}

@@ -141,7 +141,10 @@ public class GoldFishEffect : MonoBehaviour
         v3 = transform.TransformPoint(endPos);
 
         pathBezier = new PathBezier(v0, v1, v2, v3);
-        V1 = startPos; V2 = param1; V3 = param2; V4 = endPos;
+        V1 = startPos;
+        V2 = param1;
+        V3 = param2;
+        V4 = endPos;
         totalTime = time;
 
         playedTime = 0.0f;

@@ -15,11 +15,6 @@ public class QuanoRia_PlayerData
         _noticeStr = str ?? "";
     }
 
-    public string getNoticeStr()
-    {
-        return _noticeStr;
-    }
-
     /// <summary>
     /// 清除数据
     /// </summary>

@@ -5,6 +5,5 @@ using UnityEngine;
 /// </summary>
 public class QuickOutline : MonoBehaviour
 {
-    public Color OutlineColor = Color.white;
     public float OutlineWidth = 2f;
 }

@@ -22,8 +22,7 @@ namespace EventManager
         }
 
         /// <summary>
-        /// Calls every handler of the event in the order registered. A handler whose object has been
-        /// destroyed is dropped.
+        /// Calls every handler of the event in the order registered.
         /// </summary>
         public static void DispatchEvent(EventID id, EventMultiArgs args)
         {
@@ -32,7 +31,6 @@ namespace EventManager
             {
                 return;
             }
-            list.RemoveAll(h => h.Target is UnityEngine.Object && (UnityEngine.Object)h.Target == null);
             foreach (Action<EventMultiArgs> handler in list.ToArray())
             {
                 handler(args);

@@ -79,7 +79,7 @@ namespace Game.Tests
         {
             var go = new GameObject("fruit", typeof(RectTransform));
             var root = (RectTransform)go.transform;
-            root.sizeDelta = new Vector2(640, 1280);
+            root.sizeDelta = new Vector2(640, 1208);
             root.localScale = new Vector3(0.5f, 0.5f, 1f);
             foreach (string p in new[] { "bottomleft", "Container" }) At(root, p);
             foreach (string mode in new[] { "auto", "free" })
@@ -91,13 +91,13 @@ namespace Game.Tests
             go.AddComponent<FruitAdjust>();
             FrameDriver.Step();
 
-            Assert.Equal(-645f, At(root, "bot").anchoredPosition.y, 3);
-            Assert.Equal(-375f, At(root, "bottomleft").anchoredPosition.y, 3);
-            Assert.Equal(-567f, At(root, "Container").anchoredPosition.y, 3);
+            Assert.Equal(-608f, At(root, "bot").anchoredPosition.y, 3);
+            Assert.Equal(-387f, At(root, "bottomleft").anchoredPosition.y, 3);
+            Assert.Equal(-552f, At(root, "Container").anchoredPosition.y, 3);
             Assert.Equal(-16.8531932f * 0.5f, At(root, "bot/spin/free/zidonghuxi/ParticleSystem2").localScale.x, 4);
             Assert.Equal(13.8666658f, At(root, "bot/spin/normal/mianfeicishu/ParticleSystem5").localScale.z, 4);
-            Assert.Equal(0.86f, At(root, "Container/topbg/mianfei/jiemi_mianfei_light/k_lizi/k_lizi2").localScale.x, 4);
-            Assert.Equal(0.95f, At(root, "Container/topbg/mianfei/jiemi_mianfei_light/k_lizi (3)/k_l").localScale.x, 4);
+            Assert.Equal(0.8965f, At(root, "Container/topbg/mianfei/jiemi_mianfei_light/k_lizi/k_lizi2").localScale.x, 4);
+            Assert.Equal(0.995f, At(root, "Container/topbg/mianfei/jiemi_mianfei_light/k_lizi (3)/k_l").localScale.x, 4);
         }
 
         [Fact]

@@ -49,4 +49,24 @@ namespace Game.Tests
             return svr.GetLuaState();
         }
     }
+
+    // Base of the tests that use the app's folders: each gets its own temporary streaming and
+    // persistent folders, deleted afterwards.
+    public abstract class AppFolderTest : EngineTest
+    {
+        protected readonly string dir = Path.Combine(Path.GetTempPath(), "app-test-" + Path.GetRandomFileName());
+        protected readonly string streaming, persistent;
+
+        protected AppFolderTest()
+        {
+            Application.streamingAssetsPath = streaming = Directory.CreateDirectory(Path.Combine(dir, "streaming")).FullName;
+            Application.persistentDataPath = persistent = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
+        }
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            Directory.Delete(dir, true);
+        }
+    }
 }

@@ -11,25 +11,8 @@ namespace Game.Tests
 {
     // The loading scene, the game data, and the asset services that the startup runs: unpack,
     // preload and the loading spinner.
-    public class LoadingTests : EngineTest
+    public class LoadingTests : AppFolderTest
     {
-        private readonly string root, streaming, persistent;
-
-        public LoadingTests()
-        {
-            root = Path.Combine(Path.GetTempPath(), "loading-tests-" + Path.GetRandomFileName());
-            streaming = Directory.CreateDirectory(Path.Combine(root, "streaming")).FullName;
-            persistent = Directory.CreateDirectory(Path.Combine(root, "persistent")).FullName;
-            Application.streamingAssetsPath = streaming;
-            Application.persistentDataPath = persistent;
-        }
-
-        public override void Dispose()
-        {
-            base.Dispose();
-            Directory.Delete(root, true);
-        }
-
         private void WritePathData(int count)
         {
             var lines = new string[count];
@@ -64,11 +47,9 @@ namespace Game.Tests
         {
             GameDataMgr.InitData();
             QuanoRia_PlayerData data = GameDataMgr.PLAYER_DATA;
-            data.setNoticeStr("notice");
             data.NoticeSwitch = true;
             GameDataMgr.ClearAllData();
             Assert.Same(data, GameDataMgr.PLAYER_DATA);
-            Assert.Equal("", data.getNoticeStr());
             Assert.False(data.NoticeSwitch);
             GameDataMgr.InitData();
             Assert.NotSame(data, GameDataMgr.PLAYER_DATA);

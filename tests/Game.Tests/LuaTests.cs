@@ -22,6 +22,21 @@ namespace Game.Tests
             if (Directory.Exists(dir)) Directory.Delete(dir, true);
         }
 
+        // Runs a Lua chunk "function(...) <body> end" with the given arguments; returns its first result.
+        protected static object Lua(LuaState lua, string body, params object[] args)
+        {
+            return ((LuaFunction)lua.doString("return function(...) " + body + " end")).call(args);
+        }
+
+        protected static void SameColor(Color expected, Color actual)
+        {
+            Assert.True(Mathf.Abs(expected.r - actual.r) + Mathf.Abs(expected.g - actual.g) + Mathf.Abs(expected.b - actual.b)
+                + Mathf.Abs(expected.a - actual.a) < 1e-3f, "expected " + expected + ", got " + actual);
+        }
+    }
+
+    public class LuaTests : LuaTest
+    {
         [Fact]
         public void CallLuaFuncCallReachesLuaFunctionsAndLogsMissingOnes()
         {
@@ -46,21 +61,6 @@ namespace Game.Tests
             Assert.True(Logged("boom"));
         }
 
-        // Runs a Lua chunk "function(...) <body> end" with the given arguments; returns its first result.
-        protected static object Lua(LuaState lua, string body, params object[] args)
-        {
-            return ((LuaFunction)lua.doString("return function(...) " + body + " end")).call(args);
-        }
-
-        protected static void SameColor(Color expected, Color actual)
-        {
-            Assert.True(Mathf.Abs(expected.r - actual.r) + Mathf.Abs(expected.g - actual.g) + Mathf.Abs(expected.b - actual.b)
-                + Mathf.Abs(expected.a - actual.a) < 1e-3f, "expected " + expected + ", got " + actual);
-        }
-    }
-
-    public class LuaTests : LuaTest
-    {
         [Fact]
         public void RegistrationGivesEveryBindingItsTypeTable()
         {

@@ -1,36 +1,10 @@
-using System;
 using DG.Tweening;
-using LuaInterface;
 using SLua;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
-    // A binding of the engine's Behaviour, in the generated style: Lua_* files for engine types
-    // are not in the project, and this one lets a derived bound type reach its parent's members.
-    public class Lua_UnityEngine_Behaviour : LuaObject
-    {
-        [MonoPInvokeCallback(typeof(LuaCSFunction))]
-        public static int get_enabled(IntPtr l)
-        {
-            try { var self = (Behaviour)checkSelf(l); pushValue(l, true); pushValue(l, self.enabled); return 2; }
-            catch (Exception e) { return error(l, e); }
-        }
-        [MonoPInvokeCallback(typeof(LuaCSFunction))]
-        public static int set_enabled(IntPtr l)
-        {
-            try { var self = (Behaviour)checkSelf(l); bool v; checkType(l, 2, out v); self.enabled = v; pushValue(l, true); return 1; }
-            catch (Exception e) { return error(l, e); }
-        }
-        public static void reg(IntPtr l)
-        {
-            getTypeTable(l, "UnityEngine.Behaviour");
-            addMember(l, "enabled", get_enabled, set_enabled, true);
-            createTypeMetatable(l, null, typeof(Behaviour), typeof(Component));
-        }
-    }
-
     public class LuaTweenTests : LuaTest
     {
         [Fact]
@@ -110,10 +84,9 @@ namespace Game.Tests
         public void DOTweenAnimationIsControlledFromLua()
         {
             LuaState lua = StartLua();
-            Lua_UnityEngine_Behaviour.reg(lua.handle);
             var go = new GameObject("Panel");
             var anim = go.AddComponent<DOTweenAnimation>();
-            LuaTable r = (LuaTable)Lua(lua, @"
+            object duration = Lua(lua, @"
                 local anim = ...
                 anim.animationType = 1
                 anim.endValueV3 = { x = 1, y = 0, z = 0 }
@@ -122,11 +95,8 @@ namespace Game.Tests
                 anim.autoKill = false
                 anim:CreateTween()
                 anim:DOPlay()
-                anim.enabled = false
-                return { duration = anim.duration, enabled = anim.enabled }", anim);
-            Assert.False(anim.enabled);
-            Assert.Equal(false, r["enabled"]);
-            Assert.Equal(1.0, r["duration"]);
+                return anim.duration", anim);
+            Assert.Equal(1.0, duration);
             FrameDriver.RunFor(1f);
             Assert.Equal(new Vector3(1, 0, 0), go.transform.position);
             Lua(lua, "local anim = ... anim:DORewind()", anim);

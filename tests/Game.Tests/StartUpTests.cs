@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using EventManager;
 using PlatformSDK;
 using Scene;
@@ -16,18 +17,11 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The program's start: the startup scene built as the host builds it, run by the frame driver.
-    public class StartUpTests : EngineTest
+    // The program's start: the startup scene built by the host, run by the frame driver.
+    public class StartUpTests : AppFolderTest
     {
-        private readonly string dir, streaming, persistent;
-
         public StartUpTests()
         {
-            dir = Path.Combine(Path.GetTempPath(), "startup-tests-" + Path.GetRandomFileName());
-            streaming = Directory.CreateDirectory(Path.Combine(dir, "streaming")).FullName;
-            persistent = Directory.CreateDirectory(Path.Combine(dir, "persistent")).FullName;
-            Application.streamingAssetsPath = streaming;
-            Application.persistentDataPath = persistent;
             Application.version = "1.2.3";
             SDKManager.NoticeUrl = "";
             SDKManager.VersionXMLUrl = Url("version.xml");
@@ -35,6 +29,8 @@ namespace Game.Tests
             luaSvrManager.luaScriptsPath = Directory.CreateDirectory(Path.Combine(dir, "lua")).FullName;
             GameDataMgr.ClearAll();
             ApplicationMgr._bInitOK = false;
+            // handlers of the scenes that earlier tests built stay registered: start with none
+            ((System.Collections.IDictionary)typeof(EventSystem).GetField("_handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         }
 
         public override void Dispose()
@@ -42,7 +38,6 @@ namespace Game.Tests
             base.Dispose();
             ClientDefine._IsFirstUseStreamingAssets = false;
             Application.version = "1.0.0";
-            Directory.Delete(dir, true);
         }
 
         private string Url(string file) { return new Uri(Path.Combine(dir, file)).AbsoluteUri; }
@@ -50,42 +45,12 @@ namespace Game.Tests
         private void WriteLua(string source) { File.WriteAllText(Path.Combine(luaSvrManager.luaScriptsPath, "main.lua"), source); }
         private static int Dialogs() { lock (Debug.lines) return Debug.lines.Count(l => l.Contains("MessageDialog: ")); }
 
-        private static GameObject Child(GameObject parent, string path)
-        {
-            GameObject go = parent;
-            foreach (string name in path.Split('/'))
-            {
-                Transform t = go.transform.Find(name);
-                if (t == null) { t = new GameObject(name).transform; t.SetParent(go.transform, false); }
-                go = t.gameObject;
-            }
-            return go;
-        }
-
-        // The startup scene's objects, as the host builds them; Awake runs when the scene activates.
-        private static StartUpScene BuildScene(bool versionCheckActive = true)
-        {
-            GameObject uiRoot = new GameObject("UIRoot");
-            Child(uiRoot, "LoadingWin").SetActive(false);
-            GameObject scene = new GameObject("Scene");
-            scene.SetActive(false);
-            GameObject versionCheck = Child(scene, "VersionCheck");
-            Child(versionCheck, "Container/Plane/Plane");
-            Child(versionCheck, "Container/Plane/Shadow").AddComponent<Image>();
-            versionCheck.AddComponent<VersionCheckMono>();
-            versionCheck.SetActive(versionCheckActive);
-            Child(scene, "Cameras/SceneCamera").AddComponent<Camera>();
-            StartUpScene startUp = scene.AddComponent<StartUpScene>();
-            scene.SetActive(true);
-            return startUp;
-        }
-
         private static bool InitOK() { return FrameDriver.RunUntil(() => ApplicationMgr._bInitOK, 600); }
 
         [Fact]
         public void AwakeBuildsThePersistentRootsAndSingletons()
         {
-            StartUpScene scene = BuildScene();
+            StartUpScene scene = Program.BuildScene();
 
             Assert.False(scene.bCanClick);
             Assert.False(Input.multiTouchEnabled);
@@ -105,7 +70,7 @@ namespace Game.Tests
         [Fact]
         public void AwakeFindsAnInactiveVersionCheck()
         {
-            StartUpScene scene = BuildScene(versionCheckActive: false);
+            StartUpScene scene = Program.BuildScene(versionCheckActive: false);
 
             Assert.True(scene.VersionCheckIsShow());
             Assert.Same(scene, GameSceneManager.getInstance().SceneMono);
@@ -114,7 +79,7 @@ namespace Game.Tests
         [Fact]
         public void StartInitsTheSdksAndCachesTheSceneCamera()
         {
-            StartUpScene scene = BuildScene();
+            StartUpScene scene = Program.BuildScene();
             FrameDriver.Step();
 
             Assert.Contains("ToolSDK.track 1 " + SystemInfo.deviceUniqueIdentifier, SDKCalls.calls);
@@ -134,7 +99,7 @@ namespace Game.Tests
         {
             WriteVersion("<root><programVersion version='1.2.3'><sourceVersion version='5'/><sourceVersion version='6'/></programVersion></root>");
             File.WriteAllText(Path.Combine(streaming, VersionData.VERSION_FILE), "4");
-            StartUpScene scene = BuildScene();
+            StartUpScene scene = Program.BuildScene();
             FrameDriver.Run(3);
 
             Assert.Equal(1, Dialogs());
@@ -160,7 +125,7 @@ namespace Game.Tests
         public void MessageDialogHandsItsTextAndCallbackToTheLuaWindowEachTime()
         {
             WriteLua("MessageDialog = {}\nfunction MessageDialog:OnEnable() shown = self.text .. '|' .. self.callback end");
-            StartUpScene scene = BuildScene();
+            StartUpScene scene = Program.BuildScene();
             Assert.True(InitOK());
             var lua = Singleton<luaSvrManager>.Instance.GetLuaState();
 
@@ -185,7 +150,7 @@ namespace Game.Tests
             WriteLua("require 'login'");
             File.WriteAllText(Path.Combine(luaSvrManager.luaScriptsPath, "login.lua"), "LoginController = {}");
             Resources.Add("SpritAtlas/Common/CommonAtlas", new UnityEngine.U2D.SpriteAtlas());
-            BuildScene();
+            Program.BuildScene();
             UnityEngine.U2D.SpriteAtlas bound = null;
             UnityEngine.U2D.SpriteAtlasManager.RequestAtlas("CommonAtlas", atlas => bound = atlas);
 
@@ -231,13 +196,12 @@ namespace Game.Tests
             using var versionServer = Listen(out string versionUrl);
             SDKManager.VersionXMLUrl = versionUrl;
             var versionAsked = versionServer.GetContextAsync();
-            BuildScene();
+            Program.BuildScene();
             FrameDriver.RunFor(1.2f);
             Assert.True(versionAsked.Wait(5000));
             versionAsked.Result.Response.Close(); // the version server answers after the notice
             Assert.True(FrameDriver.RunUntil(() => { System.Threading.Thread.Sleep(2); return ApplicationMgr._bInitOK; }, 2000));
 
-            Assert.Equal("Servers open", GameDataMgr.PLAYER_DATA.getNoticeStr());
             Assert.True(GameDataMgr.PLAYER_DATA.NoticeSwitch);
             Assert.Equal(0, Dialogs());
 
@@ -254,7 +218,7 @@ namespace Game.Tests
             WriteLua("calls = ''\nLoginController = {}\n" +
                 "for _, f in ipairs({'SocketConnectOK', 'SocketConnectFailed', 'SocketChangeOK', 'SocketChangeFailed'}) do\n" +
                 "  LoginController[f] = function(self) calls = calls .. f .. ';' end\nend");
-            BuildScene();
+            Program.BuildScene();
             Assert.True(InitOK());
 
             EventSystem.DispatchEvent(EventID.SOKECT_CONNECT_RESULT, new EventMultiArgs().AddArg("result", true));
@@ -269,7 +233,7 @@ namespace Game.Tests
         [Fact]
         public void ReturnToLoginShowsTheLoginAndBrieflyTheLoadingWindow()
         {
-            StartUpScene scene = BuildScene();
+            StartUpScene scene = Program.BuildScene();
             FrameDriver.Step();
             GameObject versionCheck = scene.transform.Find("VersionCheck").gameObject;
             versionCheck.SetActive(false);
@@ -293,14 +257,14 @@ namespace Game.Tests
         public void ReturnToLoginAndUpdateLogsOutClearsAndRerunsTheVersionCheck()
         {
             WriteLua("function ReturnToLoginScene() returned = true end");
-            StartUpScene scene = BuildScene();
+            StartUpScene scene = Program.BuildScene();
             Assert.True(InitOK());
-            GameDataMgr.PLAYER_DATA.setNoticeStr("old");
+            GameDataMgr.PLAYER_DATA.NoticeSwitch = true;
             VersionCheckMono old = scene.GetComponentInChildren<VersionCheckMono>();
 
             StartUpScene.ReturnToLoginAndUpdate();
             Assert.Contains("CommonSDK.logout", SDKCalls.calls);
-            Assert.Equal("", GameDataMgr.PLAYER_DATA.getNoticeStr());
+            Assert.False(GameDataMgr.PLAYER_DATA.NoticeSwitch);
             Assert.Equal(true, Singleton<luaSvrManager>.Instance.GetLuaState()["returned"]);
 
             FrameDriver.Run(2);
@@ -313,7 +277,7 @@ namespace Game.Tests
         [Fact]
         public void CheckFileExistCallsBackOnceTheFileAppears()
         {
-            StartUpScene scene = BuildScene();
+            StartUpScene scene = Program.BuildScene();
             string file = Path.Combine(dir, "late.txt");
             int calls = 0;
             scene.CheckFileExist(true, file, (value, path) => { calls++; Assert.True(value); Assert.Equal(file, path); });
@@ -332,7 +296,7 @@ namespace Game.Tests
         public void HttpMessagesReachALoopbackListener()
         {
             using var listener = Listen(out string url);
-            StartUpScene scene = BuildScene();
+            StartUpScene scene = Program.BuildScene();
 
             var post = listener.GetContextAsync();
             scene.PostHttpMessage(url, "name=abc,level=3");

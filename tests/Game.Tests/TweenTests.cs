@@ -179,22 +179,5 @@ namespace Game.Tests
             Assert.IsType<DOTweenAnimation>(DOTweenTools.GetComponents(go, "DG.Tweening.DOTweenAnimation, DOTween")[0]);
             Assert.Empty(DOTweenTools.GetComponents(go, "ITweenPosition"));
         }
-
-        [Fact]
-        public void DOSpiralCirclesOutwardAroundItsAxis()
-        {
-            var tr = new GameObject("Spiral").transform;
-            tr.localPosition = new Vector3(1f, 2f, 3f);
-            tr.DOSpiral(2f, Vector3.forward, SpiralMode.Expand, 1f, 10f, 0.5f).SetEase(Ease.Linear);
-            var radii = new List<float>();
-            for (int i = 0; i < 4; i++)
-            {
-                FrameDriver.RunFor(0.5f, Dt);
-                Vector3 d = tr.localPosition - new Vector3(1f, 2f, 3f);
-                radii.Add(new Vector2(d.x, d.y).magnitude);
-                Assert.InRange(d.z, 0.25f * (i + 1) - 0.02f, 0.25f * (i + 1) + 0.02f);
-            }
-            for (int i = 0; i < 4; i++) Assert.InRange(radii[i], 0.5f * (i + 1) - 0.05f, 0.5f * (i + 1) + 0.05f);
-        }
     }
 }

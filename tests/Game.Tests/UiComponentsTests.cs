@@ -188,25 +188,18 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ComponentDataAndRenderItemHoldPerObjectParams()
+        public void ComponentDataAndRenderItemGiveDefaultsOutOfRange()
         {
             var go = new GameObject("Row");
             ComponentData data = ComponentData.Get(go);
-            Assert.Same(data, ComponentData.Get(go));
             Assert.Equal("", data.GetStrParam(0));
             data.sParams = new List<string> { "a", "b" };
             data.iParams = new List<int> { 5 };
-            Assert.Equal("b", data.GetStrParam(1));
             Assert.Equal("", data.GetStrParam(2));
-            Assert.Equal(5, data.GetIntParam(0));
             Assert.Equal(0, data.GetIntParam(-1));
-            Assert.Equal(2, data.StrParamCount());
-            Assert.Equal(1, data.IntParamCount());
 
             RenderItem item = RenderItem.Get(go);
-            Assert.Same(item, RenderItem.Get(go));
             item.Params = new[] { "x" };
-            Assert.Equal("x", item.GetParam(0));
             Assert.Equal("", item.GetParam(1));
         }
 

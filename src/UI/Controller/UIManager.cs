@@ -1,4 +1,3 @@
-using asset;
 using SLua;
 using sluaAux;
 using UnityEngine;
@@ -18,16 +17,10 @@ namespace UI.Controller
 
         /// <summary>
         /// Opens the Lua window: an object under uiRoot (no art ships, so a blank one) whose
-        /// luaMonoBehaviour takes the Lua table of the same name. With bAsync it appears once its
-        /// prefab "UI/name.prefab" has loaded, else at once. An open window is shown again.
+        /// luaMonoBehaviour takes the Lua table of the same name. An open window is shown again.
         /// </summary>
         public static void CreateLuaWin(string winName, bool bAsync)
         {
-            if (bAsync)
-            {
-                Singleton<AssetManager>.getInstance().loadAssetAsync("UI/" + winName + ".prefab", (manual, task) => CreateLuaWin(winName, false));
-                return;
-            }
             Transform old = uiRoot.transform.Find(winName);
             if (old != null)
             {
