@@ -317,6 +317,23 @@ public class BigMapRunTrainMono : MonoBehaviour
 		MapInfo midPoint = new MapInfo();
 		MapInfo nextPoint = new MapInfo();
 		float z = 0;
+		// A curve at the first node is set up first: the interior curves read its heading and turn.
+		if (pointList [0].type != 0 && pointList [0].type != 2) {
+			int i = 0;
+			// A curve at the first node turns 90°. Its heading starts 45° off the chord, to
+			// the right on a counter-clockwise turn (z = 1), to the left on a clockwise one.
+			nextPoint = pointList [i + 1];
+			z = Vector3.Cross (pointList [i].moveDirect, nextPoint.moveDirect).z < 0 ? -1 : 1;
+			pointList [i].rotateAngle = 90 * z;
+			pointList [i].distance = 0.017453292f * 90 * pointList [i].distance;
+			pointList [i].startArgs -= 45 + 45 * z;
+			pointList [i].direct = Quaternion.Euler(pointList [i].startArgs, 270, 90);
+			pointList [i].dir = z;
+			pointList [i].CenterPoint = GetCenterPoint (pointList [i].point, nextPoint.point, z);
+			pointList [i].nextX = nextPoint.point.x;
+			pointList [i].nextY = nextPoint.point.y;
+			pointList [i].moveDirect = Quaternion.Euler (0, 0, z * 45) * pointList [i].moveDirect;
+		}
 		// For interior curves, a straight predecessor hands over its heading and a curved one adds
 		// its own ±90.
 		for (int i = 1; i < pointList.Count - 1; i++) {
@@ -388,19 +405,6 @@ public class BigMapRunTrainMono : MonoBehaviour
 							pointList[i].distance = 0.017453292f * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
 						}
 					}
-				} else {
-					// A curve at the first node turns 90°. Its heading starts 45° off the chord, to
-					// the right on a counter-clockwise turn (z = 1), to the left on a clockwise one.
-					nextPoint = pointList [i + 1];
-					z = Vector3.Cross (pointList [i].moveDirect, nextPoint.moveDirect).z < 0 ? -1 : 1;
-					pointList [i].rotateAngle = 90 * z;
-					pointList [i].distance = 0.017453292f * 90 * pointList [i].distance;
-					pointList [i].startArgs -= 45 + 45 * z;
-					pointList [i].direct = Quaternion.Euler(pointList [i].startArgs, 270, 90);
-					pointList [i].dir = z;
-					pointList [i].CenterPoint = GetCenterPoint (pointList [i].point, nextPoint.point, z);
-					pointList [i].nextX = nextPoint.point.x;
-					pointList [i].nextY = nextPoint.point.y;
 				}
 				pointList[i].needTime = pointList[i].distance / speed;
 			}

@@ -1769,6 +1769,7 @@ public class BigNumber
             }
         }
         decimalnum = null;
+        TrimZero();
         UpdateShortUnit();
     }
 

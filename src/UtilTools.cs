@@ -176,19 +176,28 @@ public class UtilTools
     }
 
     /// <summary>
-    /// 提示框：文字记入日志，并在窗口显示前交给 Lua 的 MessageDialog 表 (text, callback)；callback 是确定后要调用的函数名
+    /// 提示框：文字记入日志并显示在 UIRoot 下的 "MessageDialog" 窗口 (无美术资源：空白对象)；
+    /// 点击确定隐藏窗口，callback 不为空时调用当前场景上该名字的方法
     /// </summary>
     public static void MessageDialog(string text, string callback)
     {
         Utils.LogSys.Log("MessageDialog: " + text + (string.IsNullOrEmpty(callback) ? "" : " [" + callback + "]"));
-        sluaAux.luaSvrManager svr = Utils.Singleton<sluaAux.luaSvrManager>.Instance;
-        SLua.LuaTable win = svr == null || svr.GetLuaState() == null ? null : svr.GetLuaState().getTable("MessageDialog");
-        if (win != null)
+        Transform win = UI.Controller.UIManager.uiRoot.transform.Find("MessageDialog");
+        if (win == null)
         {
-            win["text"] = text;
-            win["callback"] = callback;
+            win = new GameObject("MessageDialog").transform;
+            win.SetParent(UI.Controller.UIManager.uiRoot.transform, false);
+            new GameObject("Text").AddComponent<UnityEngine.UI.Text>().transform.SetParent(win, false);
+            new GameObject("Confirm").transform.SetParent(win, false);
         }
-        UI.Controller.UIManager.CreateLuaWin("MessageDialog", false);
+        win.Find("Text").GetComponent<UnityEngine.UI.Text>().text = text;
+        UIEventListener.Get(win.Find("Confirm").gameObject).onClick = go =>
+        {
+            win.gameObject.SetActive(false);
+            if (!string.IsNullOrEmpty(callback))
+                Scene.GameSceneManager.getInstance().SceneMono.SendMessage(callback);
+        };
+        win.gameObject.SetActive(true);
     }
 
     /// <summary>

@@ -73,7 +73,7 @@ namespace asset
         public bool isAssetbundleLoaded(string path)
         {
             TaskBase task = AssetSingleton<AssetLoaderMgr>.getInstance().GetTask(path);
-            return task != null && task.isDone;
+            return task != null && task.isDone && task.asset != null;
         }
 
         /// <summary>

@@ -186,6 +186,9 @@ namespace Game.Tests
             var d = new BigNumber("-1001");
             d.DecimalCeil();
             Assert.Equal("-1a", d.PrintString(1));
+            var r = new BigNumber("-0.3");
+            r.DecimalRounding();
+            Assert.Equal("0", Full(r));
         }
 
         [Fact]

@@ -23,6 +23,8 @@ namespace Game.Tests
         [Fact]
         public void LoadingSceneClearsUnusedAssetsAndChangesToTargetScene()
         {
+            Resources.Add("a", new ScriptableObject());
+            Resources.Add("b", new ScriptableObject());
             AssetManager assets = AssetManager.getInstance();
             assets.loadAssetAsync("a.prefab", null);
             assets.loadAssetAsync("b.prefab", null);
@@ -85,6 +87,7 @@ namespace Game.Tests
         public void PreloadLoadsThePathTableAFewAtATimeAndPauses()
         {
             WritePathData(12);
+            Resources.Add("Prefabs/item11", new ScriptableObject());
             PreloadCacheResourcesAsset preload = PreloadCacheResourcesAsset.getInstance();
             PreloadCacheResources preloader = PreloadCacheResources.getInstance();
             int finished = 0;

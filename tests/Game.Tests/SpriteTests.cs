@@ -229,10 +229,13 @@ namespace Game.Tests
                 Assert.Equal(("hp", "mp"), (a1.sprite.name, a2.sprite.name));
                 tools.SetSprite(a1, "battle", "sp");
                 Assert.Equal("sp", a1.sprite.name);
-                tools.SetSprite(a2, "gone", "hp");
-                FrameDriver.Run(2);
-                Assert.Equal("mp", a2.sprite.name);
-                Assert.True(Logged("加载图集失败: SpritAtlas/Common/gone.spriteatlas"));
+                for (int i = 1; i <= 2; i++) // a failed load is not taken as loaded the second time
+                {
+                    tools.SetSprite(a2, "gone", "hp");
+                    FrameDriver.Run(2);
+                    Assert.Equal("mp", a2.sprite.name);
+                    lock (Debug.lines) Assert.Equal(i, Debug.lines.Count(l => l.Contains("加载图集失败: SpritAtlas/Common/gone.spriteatlas")));
+                }
 
                 FrameDriver.Run(3);
                 Assert.Null(late);

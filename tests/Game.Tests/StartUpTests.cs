@@ -121,24 +121,41 @@ namespace Game.Tests
             Assert.Equal(0, PlayerPrefs.GetInt("check_update"));
         }
 
-        [Fact]
-        public void MessageDialogHandsItsTextAndCallbackToTheLuaWindowEachTime()
+        // A left click on the dialog's confirm, as the input module sends it.
+        private static void Confirm()
         {
-            WriteLua("MessageDialog = {}\nfunction MessageDialog:OnEnable() shown = self.text .. '|' .. self.callback end");
+            UIManager.uiRoot.transform.Find("MessageDialog/Confirm").GetComponent<UIEventListener>()
+                .OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Left });
+            FrameDriver.Run(3);
+        }
+
+        [Fact]
+        public void UpdateDialogShowsItsTextAndItsConfirmChecksAgain()
+        {
+            WriteVersion("<root><programVersion version='1.3.0'/></root>");
             StartUpScene scene = Program.BuildScene();
+            FrameDriver.Run(3);
+            Assert.True(UIManager.IsWinShow("MessageDialog"));
+            Assert.Equal(GameText.GetStr("check_version_update1"), UIManager.uiRoot.transform.Find("MessageDialog/Text").GetComponent<Text>().text);
+
+            Confirm();
+            Assert.Equal(2, Dialogs());
+            Assert.True(UIManager.IsWinShow("MessageDialog"));
+
+            WriteVersion("<root><programVersion version='1.2.3'/></root>");
+            Confirm();
+            Assert.Equal(2, Dialogs());
+            Assert.False(UIManager.IsWinShow("MessageDialog"));
             Assert.True(InitOK());
-            var lua = Singleton<luaSvrManager>.Instance.GetLuaState();
 
             WriteVersion("<root><programVersion version='1.3.0'/></root>");
-            scene.CheckIsNeedUpdate();
-            FrameDriver.Run(3);
-            Assert.Equal(GameText.GetStr("check_version_update1") + "|CheckIsNeedUpdate", lua["shown"]);
-
-            UIManager.uiRoot.transform.Find("MessageDialog").gameObject.SetActive(false);
             SDKManager.NoticeUrl = Url("missing.xml");
             scene.GetNotice();
             FrameDriver.RunFor(1.2f);
-            Assert.Equal(GameText.GetStr("loadingNoticeFailed") + "|", lua["shown"]);
+            Assert.Equal(GameText.GetStr("loadingNoticeFailed"), UIManager.uiRoot.transform.Find("MessageDialog/Text").GetComponent<Text>().text);
+            Confirm();
+            Assert.Equal(3, Dialogs());
+            Assert.False(UIManager.IsWinShow("MessageDialog"));
         }
 
         [Fact]
@@ -150,6 +167,7 @@ namespace Game.Tests
             WriteLua("require 'login'");
             File.WriteAllText(Path.Combine(luaSvrManager.luaScriptsPath, "login.lua"), "LoginController = {}");
             Resources.Add("SpritAtlas/Common/CommonAtlas", new UnityEngine.U2D.SpriteAtlas());
+            Resources.Add("Prefabs/b", new ScriptableObject());
             Program.BuildScene();
             UnityEngine.U2D.SpriteAtlas bound = null;
             UnityEngine.U2D.SpriteAtlasManager.RequestAtlas("CommonAtlas", atlas => bound = atlas);

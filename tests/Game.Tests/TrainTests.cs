@@ -103,6 +103,28 @@ namespace Game.Tests
             runner.MoveTains(Mathf.PI / 4 / 1.2f);
             Assert.Equal(1f, lead.localPosition.x, 3);
             Assert.Equal(1f, lead.localPosition.y, 3);
+
+            // A clockwise first turn to (1,-1) about (0,-1), then a second clockwise quarter about
+            // the same centre to (0,-2), then straight on along -x.
+            BuildMap();
+            runner.InitPath(new[] { Vector3.zero, new Vector3(1, -1, 0), new Vector3(0, -2, 0), new Vector3(-2, -2, 0) }, new[] { 1, 1, 0, 0 });
+            runner.AddTrain(car0, 0);
+            runner.SetTrains();
+            lead = car0.transform.parent;
+            // A finished segment hands its overshoot on at the next move.
+            runner.MoveTains(Mathf.PI / 2 / 1.2f);
+            runner.MoveTains(Mathf.PI / 4 / 1.2f);
+            Assert.Equal(0.7071f, lead.localPosition.x, 3);
+            Assert.Equal(-1.7071f, lead.localPosition.y, 3);
+            Near(new Vector3(0.7071f, 0.7071f, 0), lead.right);
+            // Ending the curve nudges the camera along the first curve's exit (-y) turned by -90°.
+            Vector3 camAt = cam.transform.localPosition;
+            runner.MoveTains(Mathf.PI / 4 / 1.2f);
+            Near(new Vector3(-Mathf.PI / 4, 0, 0), cam.transform.localPosition - camAt);
+            runner.MoveTains(0.5f / 1.2f);
+            Assert.Equal(-0.5f, lead.localPosition.x, 3);
+            Assert.Equal(-2f, lead.localPosition.y, 3);
+            Near(Vector3.right, lead.right);
         }
     }
 }
