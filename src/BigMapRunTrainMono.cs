@@ -317,11 +317,11 @@ public class BigMapRunTrainMono : MonoBehaviour
 		MapInfo midPoint = new MapInfo();
 		MapInfo nextPoint = new MapInfo();
 		float z = 0;
-		// A curve at the first node is set up first: the interior curves read its heading and turn.
+		// A curve at the first node turns 90°. Its heading starts 45° off the chord, to
+		// the right on a counter-clockwise turn (z = 1), to the left on a clockwise one.
+		// It is set up before the interior curves, which read its heading and turn.
 		if (pointList [0].type != 0 && pointList [0].type != 2) {
 			int i = 0;
-			// A curve at the first node turns 90°. Its heading starts 45° off the chord, to
-			// the right on a counter-clockwise turn (z = 1), to the left on a clockwise one.
 			nextPoint = pointList [i + 1];
 			z = Vector3.Cross (pointList [i].moveDirect, nextPoint.moveDirect).z < 0 ? -1 : 1;
 			pointList [i].rotateAngle = 90 * z;
