@@ -41,6 +41,10 @@ public class LoadingTipCanvasMono : MonoBehaviour {
         PreloadCacheResourcesAsset.getInstance().EventFinished += OnEventPreloadComplete;
     }
 
+    void OnDestroy() {
+        PreloadCacheResourcesAsset.getInstance().EventFinished -= OnEventPreloadComplete;
+    }
+
     private void OnEventPreloadComplete() {
         bPreloadOK = true;
         Stop();
@@ -83,12 +87,12 @@ public class LoadingTipCanvasMono : MonoBehaviour {
         _circle1.localScale = Vector3.one * 0.1f;
         _circle1.DOKill();
         // Three loops of 120° at 0.15 s each make one full turn in 0.45 s.
-        _circle1.DORotate(new Vector3(0, 0, 120), 0.15f).SetLoops(3);
+        _circle1.DORotate(new Vector3(0, 0, 120), 0.15f, RotateMode.LocalAxisAdd).SetLoops(3, LoopType.Incremental);
         _circle1.DOScale(Vector3.one, 0.3f);
 
         _circle2.localScale = Vector3.one * 0.1f;
         _circle2.DOKill();
-        _circle2.DORotate(new Vector3(0, 0, -120), 0.15f).SetLoops(3);
+        _circle2.DORotate(new Vector3(0, 0, -120), 0.15f, RotateMode.LocalAxisAdd).SetLoops(3, LoopType.Incremental);
         // The remaining rings appear only after circle2 finishes scaling. They were hidden above,
         // so every replay starts without them.
         _circle2.DOScale(Vector3.one, 0.3f).OnComplete(() => {

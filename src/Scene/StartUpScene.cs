@@ -381,7 +381,7 @@ namespace Scene
 				postForm.AddField (keyandvalue [0], keyandvalue [1]);
 			}
 				
-            WWW www = new WWW(targetUrl, postForm);
+            using WWW www = new WWW(targetUrl, postForm);
             yield return www;
         }
 
@@ -392,7 +392,7 @@ namespace Scene
 
 		IEnumerator SendHttpMessageAsync(string targetUrl)
 		{
-			WWW www = new WWW (targetUrl);
+			using WWW www = new WWW (targetUrl);
 			yield return www;
 		}
 
@@ -525,7 +525,7 @@ namespace Scene
         {
             string url = SDKManager.VersionXMLUrl + "?p=" + UtilTools.GetClientTime();
 
-            WWW www = new WWW(url);
+            using WWW www = new WWW(url);
 
             //等待下载完成
             yield return www;

@@ -166,9 +166,14 @@ namespace Game.Tests
             FrameDriver.Step();
             Assert.False(tip.activeSelf);
 
+            // Each show turns the ring a full circle, the replay too (once the first turn is over).
+            FrameDriver.RunFor(0.45f);
+            Transform ring = tip.transform.Find("Circle1");
+            System.Func<float, float> turn = s => { float sum = 0, z = ring.localEulerAngles.z; for (int i = 0; i < s * 60; i++) { FrameDriver.Step(); sum += ((ring.localEulerAngles.z - z) % 360 + 540) % 360 - 180; z = ring.localEulerAngles.z; } return sum; };
             load();
-            FrameDriver.RunFor(0.6f);
+            float turned = turn(0.6f);
             Assert.True(tip.activeSelf);
+            Assert.InRange(turned + turn(0.5f), 359f, 361f);
             WritePathData(60);
             PreloadCacheResourcesAsset.getInstance().StartPreload();
             Assert.True(FrameDriver.RunUntil(() => PreloadCacheResourcesAsset.getInstance().IsPreloaded(), 100));
