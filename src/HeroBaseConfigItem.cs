@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 /// <summary>
 /// One row of the hero table. Each column is boxed in an object field and also stored under the
@@ -75,7 +76,7 @@ public class HeroBaseConfigItem : ConfigDataItemBase
 	public float BattleScore_Weight { get { return (float)_BattleScore_Weight; } }
 	/// <summary>
 	/// A missing attribute gives null, so numeric columns read as 0 and string columns stay null.
-	/// An empty or malformed number throws FormatException. Numbers parse with the current culture.
+	/// An empty or malformed number throws FormatException. Decimals parse with a dot, whatever the culture.
 	/// </summary>
 	public override void Parse(System.Security.SecurityElement element)
     {
@@ -95,9 +96,9 @@ public class HeroBaseConfigItem : ConfigDataItemBase
         this["desc"] = _desc;
         // Converted to float before boxing, because unboxing a boxed double as float throws
         // InvalidCastException.
-        _scale = (float)Convert.ToDouble(element.Attribute("scale"));
+        _scale = (float)Convert.ToDouble(element.Attribute("scale"), CultureInfo.InvariantCulture);
         this["scale"] = _scale;
-        _scale2 = (float)Convert.ToDouble(element.Attribute("scale2"));
+        _scale2 = (float)Convert.ToDouble(element.Attribute("scale2"), CultureInfo.InvariantCulture);
         this["scale2"] = _scale2;
         _state = Convert.ToInt32(element.Attribute("state"));
         this["state"] = _state;
@@ -109,9 +110,9 @@ public class HeroBaseConfigItem : ConfigDataItemBase
         this["hero_prop"] = _hero_prop;
         _sex = Convert.ToInt32(element.Attribute("sex"));
         this["sex"] = _sex;
-        _move_speed = (float)Convert.ToDouble(element.Attribute("move_speed"));
+        _move_speed = (float)Convert.ToDouble(element.Attribute("move_speed"), CultureInfo.InvariantCulture);
         this["move_speed"] = _move_speed;
-        _attack_speed = (float)Convert.ToDouble(element.Attribute("attack_speed"));
+        _attack_speed = (float)Convert.ToDouble(element.Attribute("attack_speed"), CultureInfo.InvariantCulture);
         this["attack_speed"] = _attack_speed;
         _avatar = element.Attribute("avatar");
         this["avatar"] = _avatar;
@@ -139,7 +140,7 @@ public class HeroBaseConfigItem : ConfigDataItemBase
         this["speak_2"] = _speak_2;
         _speak_3 = element.Attribute("speak_3");
         this["speak_3"] = _speak_3;
-        _BattleScore_Weight = (float)Convert.ToDouble(element.Attribute("BattleScore_Weight"));
+        _BattleScore_Weight = (float)Convert.ToDouble(element.Attribute("BattleScore_Weight"), CultureInfo.InvariantCulture);
         this["BattleScore_Weight"] = _BattleScore_Weight;
     }
 }

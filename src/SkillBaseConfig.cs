@@ -83,7 +83,7 @@ public string conjure_time { get { return (string)_conjure_time;}}
 			this["desc"] = _desc;
 			// Parsed as double, then narrowed and boxed as float. The getter's (float) unbox needs
 			// exactly a float box, e.g. "1.5" becomes 1.5f.
-			_view = (float)System.Convert.ToDouble(element.Attribute("view"));
+			_view = (float)System.Convert.ToDouble(element.Attribute("view"), System.Globalization.CultureInfo.InvariantCulture);
 			this["view"] = _view;
 			// Boxed as int. Unboxing with (int) needs the box to hold an int, so changing the
 			// column type means changing both this line and the getter.
@@ -113,7 +113,7 @@ public string conjure_time { get { return (string)_conjure_time;}}
 			this["hp_need"] = _hp_need;
 			_delay = System.Convert.ToInt32(element.Attribute("delay"));
 			this["delay"] = _delay;
-			_action = (float)System.Convert.ToDouble(element.Attribute("action"));
+			_action = (float)System.Convert.ToDouble(element.Attribute("action"), System.Globalization.CultureInfo.InvariantCulture);
 			this["action"] = _action;
 			_effect_1 = System.Convert.ToInt32(element.Attribute("effect_1"));
 			this["effect_1"] = _effect_1;

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Globalization;
 using Xunit;
 
 namespace Game.Tests
@@ -26,6 +27,19 @@ namespace Game.Tests
             Assert.Equal("element_2", mgr.elementConfig.GetItem("2")["name"]);
             Assert.Null(mgr.magicConfig.GetItem("404"));
             Assert.False(Logged("config"));
+
+            // A comma-decimal device reads the tables' dots as decimal points too.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                loading = mgr.LoadAllConfig();
+                while (loading.MoveNext()) { }
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
+            Assert.Equal(1.25f, mgr.heroBaseConfig.GetItem("1002").scale);
+            Assert.Equal(0.8f, mgr.magicConfig.GetItem("2").hurt_skill);
+            Assert.Equal(0.5f, mgr.skillBaseConfig.GetItem("101").action);
         }
     }
 }
