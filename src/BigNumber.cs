@@ -477,6 +477,17 @@ public class BigNumber
     }
     public void Add(BigNumber addend)
     {
+        //有小数时放大成整数再加，小数的进位随之算上
+        if (decimalnum != null || addend.decimalnum != null)
+        {
+            int pointIndex = Math.Max(decimalnum == null ? 0 : decimalnum.Length, addend.decimalnum == null ? 0 : addend.decimalnum.Length);
+            addend = BigNumberPool.Copy(true, addend);
+            addend.MutTen(pointIndex);
+            MutTen(pointIndex);
+            Add(addend);
+            DesTen(pointIndex, MAX_DECIMAL);
+            return;
+        }
         if (addend.bPositive != bPositive)
         {
             addend.bPositive = !addend.bPositive;
@@ -665,12 +676,17 @@ public class BigNumber
     }
     public void Add(string num)
     {
-        Add(num.ToCharArray());
+        if (decimalnum != null || num.IndexOf('.') >= 0)
+            Add(BigNumberPool.New(true, num));
+        else
+            Add(num.ToCharArray());
     }
     public void Sub(BigNumber minuend)
     {
-        if (minuend.bPositive != bPositive)
+        if (minuend.bPositive != bPositive || decimalnum != null || minuend.decimalnum != null)
         {
+            //减去即加上相反数（有小数时由 Add 算）；用副本，减去自身时不改到自身
+            minuend = BigNumberPool.Copy(true, minuend);
             minuend.bPositive = !minuend.bPositive;
             Add(minuend);
             minuend.bPositive = !minuend.bPositive;
@@ -963,7 +979,10 @@ public class BigNumber
     }
     public void Sub(string num)
     {
-        Sub(num.ToCharArray());
+        if (decimalnum != null || num.IndexOf('.') >= 0)
+            Sub(BigNumberPool.New(true, num));
+        else
+            Sub(num.ToCharArray());
     }
 
     /// <summary>

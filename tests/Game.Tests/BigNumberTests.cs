@@ -46,6 +46,18 @@ namespace Game.Tests
             Assert.Equal("75", Full(n));
             n.Add("1");
             Assert.Equal("76", Full(n));
+            n.Add(new BigNumber("0.5"));
+            Assert.Equal("76.5", Full(n));
+            n.Add(new BigNumber("1.75"));
+            Assert.Equal("78.25", Full(n));
+            n.Sub(new BigNumber("80"));
+            Assert.Equal("-1.75", Full(n));
+            n.Add("2");
+            Assert.Equal("0.25", Full(n));
+            n.Sub("0.75");
+            Assert.Equal("-0.5", Full(n));
+            n.Sub(n);
+            Assert.Equal("0", Full(n));
         }
 
         [Fact]
