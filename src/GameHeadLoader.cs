@@ -44,7 +44,7 @@ public class GameHeadLoader : MonoBehaviour
             foreach (var p in list)
             {
                 if (File.Exists(string.Format("{0}/Icon/{1}.png", AppData, p.Key)))
-                    picUrlList.Add(p.Key, p.Value);
+                    picUrlList[p.Key] = p.Value;
             }
         }
         parser.Close();

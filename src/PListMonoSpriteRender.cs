@@ -134,7 +134,7 @@ public class PListMonoSpriteRender : MonoBehaviour
     public void ChangepListName(string name)
     {
         if (pListName.Equals(name)) { return; }
-        DelRefCount(sKeyName);
+        if (usedPool) { DelRefCount(sKeyName); }
         usedPool = false;
 
         pListName = name;
@@ -286,6 +286,10 @@ public class PListMonoSpriteRender : MonoBehaviour
                     bStop = true;
                     if (bShowFirstWhenStop) { SetSprite(0); }
                     if (onFinish != null) { onFinish(gameObject, iParam); }
+                }
+                else
+                {
+                    nCurFrame = 0;
                 }
             }
             else

@@ -147,6 +147,10 @@ public class PListSimpleSpriteRender : MonoBehaviour
                         onFinish(gameObject, iParam);
                     }
                 }
+                else
+                {
+                    nCurFrame = 0;
+                }
             }
             else
             {

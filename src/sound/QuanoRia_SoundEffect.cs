@@ -61,7 +61,7 @@ namespace sound
 
             while (itr.MoveNext())
             {
-                if (itr.Current.Value.Equals(name))
+                if (itr.Current.Key != null && itr.Current.Value.Equals(name))
                 {
                     // Silences without stopping; the next Play on this source restores the volume
                     // from Volume.
@@ -75,7 +75,7 @@ namespace sound
         {
             for (int i = 0; i < _listAudioMono.Count; i++)
             {
-                _listAudioMono[i].volume = 0.0f;
+                if (_listAudioMono[i] != null) _listAudioMono[i].volume = 0.0f;
             }
         }
 
@@ -178,7 +178,7 @@ namespace sound
             // Stops every pooled source, including those created by other instances.
             for (int i = 0; i < _listAudioMono.Count; i++)
             {
-                _listAudioMono[i].Stop();
+                if (_listAudioMono[i] != null) _listAudioMono[i].Stop();
             }
         }
 
@@ -188,7 +188,7 @@ namespace sound
         {
             for (int i = 0; i < _listAudioMono.Count; i++)
             {
-                _listAudioMono[i].Stop();
+                if (_listAudioMono[i] != null) _listAudioMono[i].Stop();
             }
         }
 

@@ -27,17 +27,26 @@ namespace UnityEngine
         // Stand-in record: the game time at which the last Play or PlayDelayed is heard.
         public float playStartTime { get; private set; } = -1f;
 
-        public float volume { get { return _volume; } set { _volume = Mathf.Clamp01(value); } }
+        public float volume { get { return _volume; } set { Alive(); _volume = Mathf.Clamp01(value); } }
 
         public void Play() { PlayDelayed(0f); }
         public void PlayDelayed(float delay)
         {
+            Alive();
             if (clip == null) return;
             isPlaying = true;
             playStartTime = Time.time + delay;
         }
-        public void Stop() { isPlaying = false; }
+        public void Stop() { Alive(); isPlaying = false; }
+
+        // As in the engine, a destroyed source throws when it is used.
+        private void Alive() { if (destroyed) throw new MissingReferenceException("The object of type 'AudioSource' has been destroyed but you are still trying to access it."); }
     }
 
     public sealed class AudioListener : Behaviour { }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message) { }
+    }
 }

@@ -105,7 +105,9 @@ namespace Game.Tests
             Object.Destroy(first.gameObject);
             FrameDriver.Step();
             var go = new GameObject("second");
-            go.AddComponent<QuanoRia_SoundEffect>();
+            go.AddComponent<QuanoRia_SoundEffect>().Stop();
+            QuanoRia_SoundEffect.CloseAudio("a");
+            QuanoRia_SoundEffect.CloseAllAudio();
             for (int i = 0; i < 12; i++) go.GetComponent<QuanoRia_SoundEffect>().Play("b");
             Assert.Equal(12, Sources(go).Count(s => s.isPlaying));
         }

@@ -97,8 +97,8 @@ namespace Game.Tests
             Assert.Equal("run0", Shown(anim).sprite.name);
 
             lua.doString("fin = nil");
-            ((LuaFunction)lua.doString("return function(a) a:PlayReverse(true, 1) end")).call(anim);
-            Assert.Equal(Frames("run", 11, 0).Append("run11"), Watch(anim, () => lua["fin"] != null));
+            ((LuaFunction)lua.doString("return function(a) a:PlayReverse(true, 2) end")).call(anim);
+            Assert.Equal(Frames("run", 11, 0).Concat(Frames("run", 11, 0)).Append("run11"), Watch(anim, () => lua["fin"] != null));
             Assert.False(anim.gameObject.activeSelf);
 
             ((LuaFunction)lua.doString("return function(a) a:Play(false, 1) a:Pause(5) end")).call(anim);
@@ -151,8 +151,8 @@ namespace Game.Tests
             Assert.All(anim._PList, f => Assert.NotEqual(1f, f.GetComponent<SpriteRenderer>().color.a));
 
             lua.doString("fin = nil");
-            ((LuaFunction)lua.doString("return function(a) a:PlayReverse(false, 1) end")).call(anim);
-            Assert.Equal(new[] { "s2", "s1", "s0", "s2" }, Watch(anim, () => lua["fin"] != null));
+            ((LuaFunction)lua.doString("return function(a) a:PlayReverse(false, 2) end")).call(anim);
+            Assert.Equal(new[] { "s2", "s1", "s0", "s2", "s1", "s0", "s2" }, Watch(anim, () => lua["fin"] != null));
             ((LuaFunction)lua.doString("return function(a) a:Play(false, 1) a:Pause(2) end")).call(anim);
             FrameDriver.Run(20);
             Assert.Equal("s1", Shown(anim).sprite.name);
