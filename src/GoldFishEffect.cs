@@ -79,9 +79,8 @@ public class GoldFishEffect : MonoBehaviour
         //传进来的值
         startObject = startGb;
         endObject = endGb;
-        // InverseTransformVector applies the parent's rotation and scale but not its position.
-        Vector3 startPos = gameObject.transform.parent.InverseTransformVector(startGb.transform.position);
-        Vector3 endPos = gameObject.transform.parent.InverseTransformVector(endGb.transform.position);
+        Vector3 startPos = gameObject.transform.parent.InverseTransformPoint(startGb.transform.position);
+        Vector3 endPos = gameObject.transform.parent.InverseTransformPoint(endGb.transform.position);
         startPos = new Vector3(startPos.x, startPos.y, 0);
         endPos = new Vector3(endPos.x, endPos.y, 0);
         float dristance = Vector3.Distance(startPos, endPos);
@@ -129,8 +128,8 @@ public class GoldFishEffect : MonoBehaviour
     public void play(Vector3 startPos, Vector3 endPos, Vector3 param1, Vector3 param2, float time)
     {
         //单贝曲线
-        startPos = gameObject.transform.parent.InverseTransformVector(startPos);
-        endPos = gameObject.transform.parent.InverseTransformVector(endPos);
+        startPos = gameObject.transform.parent.InverseTransformPoint(startPos);
+        endPos = gameObject.transform.parent.InverseTransformPoint(endPos);
         Vector3 v0 = startPos;
         Vector3 v1 = param1;
         Vector3 v2 = param2;
@@ -149,15 +148,15 @@ public class GoldFishEffect : MonoBehaviour
 
         playedTime = 0.0f;
         isPlay = true;
-        gb.transform.position = startPos;
+        gb.transform.localPosition = startPos;
 
     }
 
 
     public void play2(Vector3 startPos, Vector3 endPos, int dis, float time)
     {
-        startPos = transform.parent.InverseTransformVector(startPos);
-        endPos = transform.parent.InverseTransformVector(endPos);
+        startPos = transform.parent.InverseTransformPoint(startPos);
+        endPos = transform.parent.InverseTransformPoint(endPos);
 
         // Same control point rule as play4, but the duration is fixed.
         if (dis>0)

@@ -74,6 +74,13 @@ public class ITweenAlpha : MonoBehaviour
                 m_imgs[i].DOFade(1, 0);
             }
         }
+        if (m_txts != null)
+        {
+            for (int i = 0; i < m_txts.Length; i++)
+            {
+                m_txts[i].DOFade(1, 0);
+            }
+        }
     }
 
 

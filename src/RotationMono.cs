@@ -42,6 +42,7 @@ public class RotationMono : MonoBehaviour
     float curSpeed3 = 1;
     float changeSpeed = 1;
     int curDir = 1;
+    bool bAwake = false;
 
     int virusID = 0;
 
@@ -57,8 +58,8 @@ public class RotationMono : MonoBehaviour
         }
         if (randomDir)
         {
-            // The direction is picked from frame parity and folded into the speeds only here.
-            // Speeds set later through SetSpeed are used as given.
+            // The direction is picked from frame parity and folded into the speeds here and by
+            // SetDir. Speeds set later through SetSpeed are used as given.
             curDir = Time.frameCount%2 == 0 ? -1 : 1;
         }
         speed1 *= curDir;
@@ -68,6 +69,7 @@ public class RotationMono : MonoBehaviour
         curSpeed1 = speed1;
         curSpeed2 = speed2;
         curSpeed3 = speed3;
+        bAwake = true;
     }
 	
     /// <summary>
@@ -117,14 +119,24 @@ public class RotationMono : MonoBehaviour
         changeSpeed = fSpeed;
     }
 
+    /// <summary>
+    /// Once awake, the old direction is taken out of the goal speeds and the new one put in; the
+    /// current speeds then ease over to them.
+    /// </summary>
     public void SetDir(int dir)
     {
+        if (bAwake)
+        {
+            speed1 *= dir * curDir;
+            speed2 *= dir * curDir;
+            speed3 *= dir * curDir;
+        }
         curDir = dir;
     }
 
     public void ChangeDir()
     {
-        curDir = curDir * -1;
+        SetDir(curDir * -1);
     }
 
     void UpdateRotation(Transform target, float fAngle)

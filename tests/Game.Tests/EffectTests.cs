@@ -58,6 +58,16 @@ namespace Game.Tests
             Near(Vector3.zero, coin.transform.localPosition);
             Assert.True(FrameDriver.RunUntil(() => done.Count > 1, 20, 0.1f));
             Near(new Vector3(100, 0, 0), coin.transform.localPosition);
+            // Under a parent away from the origin the coin still starts and lands on the world points.
+            parent.transform.position = new Vector3(50, 20, 0);
+            fx.play4(from, to, 0, 800f);
+            Near(from.transform.position, coin.transform.position);
+            Assert.True(FrameDriver.RunUntil(() => done.Count > 2, 20, 0.1f));
+            Near(to.transform.position, coin.transform.position);
+            fx.play2(to.transform.position, from.transform.position, 0, 0.5f);
+            Near(to.transform.position, coin.transform.position);
+            fx.play(from.transform.position, to.transform.position, Vector3.zero, Vector3.zero, 0.5f);
+            Near(from.transform.position, coin.transform.position);
         }
 
         [Fact]

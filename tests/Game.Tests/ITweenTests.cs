@@ -146,6 +146,7 @@ namespace Game.Tests
             FrameDriver.Step(Dt);
             Assert.Equal(1f, a.color.a);
             Assert.Equal(1f, b.color.a);
+            Assert.Equal(1f, text.color.a);
         }
 
         [Fact]

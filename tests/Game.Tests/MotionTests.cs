@@ -173,6 +173,11 @@ namespace Game.Tests
             }
             Assert.Equal(new[] { 50f, 62.5f, 62.5f, 62.5f, 62.5f, 62.5f, 75f, 87.5f }, ring);
             Assert.Equal(ring, core);
+            // Turning the direction sends the goal speed the other way; the current speed eases
+            // over: 150, 100, ... -200 in eight frames, 25° back in all.
+            spin.ChangeDir();
+            FrameDriver.Run(8, 0.125f);
+            Assert.Equal(231.25f, go.transform.localEulerAngles.z, 2);
         }
 
         [Fact]
