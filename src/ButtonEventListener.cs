@@ -247,6 +247,8 @@ public class ButtonEventListener : MonoBehaviour, IPointerDownHandler, IPointerU
     }
     private void DoUpAction()
     {
+        // The press scale and this release scale share scale_coroutine, so only one of them runs.
+        if (scale_coroutine != null) StopCoroutine(scale_coroutine);
         switch (actionType)
         {
             case ButtonTransition.None:
@@ -255,11 +257,11 @@ public class ButtonEventListener : MonoBehaviour, IPointerDownHandler, IPointerU
                 HighLightMono.Reverse(gameObject);
                 break;
             case ButtonTransition.ScaleTint:
-                StartCoroutine(this.ScaleAnimation(scaleDeltaTime, scaleDeltaTime));
+                scale_coroutine = StartCoroutine(this.ScaleAnimation(scaleDeltaTime, scaleDeltaTime));
                 break;
             case ButtonTransition.Both:
 
-                StartCoroutine(this.ScaleAnimation(scaleDeltaTime, scaleDeltaTime));
+                scale_coroutine = StartCoroutine(this.ScaleAnimation(scaleDeltaTime, scaleDeltaTime));
                 HighLightMono.Reverse(gameObject);
                 break;
         }
@@ -280,6 +282,7 @@ public class ButtonEventListener : MonoBehaviour, IPointerDownHandler, IPointerU
 
     void Scale(Vector3 start_scale, Vector3 to_scale, float time)
     {
+        if (scale_coroutine != null) StopCoroutine(scale_coroutine);
         transform.localScale = start_scale;
         scale_coroutine = StartCoroutine(ScaleTo(to_scale, time));
     }

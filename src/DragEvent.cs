@@ -59,10 +59,10 @@ public class DragEvent : MonoBehaviour, IDragHandler, IBeginDragHandler, IEndDra
     public void OnEndDrag(PointerEventData eventData)
     {
         GameObject endObj = null;
-        if (bFindParent)
+        if (bFindParent && eventData.pointerCurrentRaycast.gameObject != null)
         {
-            // Needs a raycast hit under the pointer at release. With bFindParent set, the parent
-            // of the hit object is reported.
+            // With bFindParent set, the parent of the hit object is reported. A release over no
+            // raycast hit reports null.
             endObj = eventData.pointerCurrentRaycast.gameObject.transform.parent.gameObject;
         }
         else

@@ -20,9 +20,9 @@ public class HelperTools
             return countlen;
         }
 
-        // A new OS font at size 18 is created on every call, and widths are its advances in
-        // pixels. Characters must be requested into the texture first, or GetCharacterInfo has
-        // nothing to measure.
+        // A new OS font at size 18 is created on every call and destroyed after it, and widths
+        // are its advances in pixels. Characters must be requested into the texture first, or
+        // GetCharacterInfo has nothing to measure.
         Font font = Font.CreateDynamicFontFromOSFont("FZY4JW", 18);
         font.RequestCharactersInTexture(str);
         for (int i = 0; i < str.Length; i++)
@@ -33,6 +33,7 @@ public class HelperTools
 
             countlen += info.advance;
         }
+        UnityEngine.Object.Destroy(font);
         return countlen;
     }
 
@@ -77,7 +78,7 @@ public class HelperTools
                 {
                     for (int j = 0; j < bbb.Length; j++)
                     {
-                        if (bbb.Length < 15)
+                        if (bbb.Length < 9)
                         {
                             return;
                         }

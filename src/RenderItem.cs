@@ -12,7 +12,8 @@ public class RenderItem : MonoBehaviour
     /// </summary>
     public static RenderItem Get(GameObject go)
     {
-        return go.GetComponent<RenderItem>() ?? go.AddComponent<RenderItem>();
+        RenderItem component = go.GetComponent<RenderItem>();
+        return component != null ? component : go.AddComponent<RenderItem>();
     }
     
     public string GetParam(int index)

@@ -29,7 +29,8 @@ public class SortingOrderMono : MonoBehaviour
     private bool bInit = false;
     public static SortingOrderMono Get(GameObject go)
     {
-        return go.GetComponent<SortingOrderMono>() ?? go.AddComponent<SortingOrderMono>();
+        SortingOrderMono component = go.GetComponent<SortingOrderMono>();
+        return component != null ? component : go.AddComponent<SortingOrderMono>();
     }
     private void Init()
     {

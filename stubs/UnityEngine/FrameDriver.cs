@@ -159,6 +159,7 @@ namespace UnityEngine
         }
 
         private static void Finish(Coroutine co) { co.done = true; co.stack.Clear(); }
+        internal static void StopCoroutine(Coroutine co) { Finish(co); }
 
         internal static void StopAllCoroutines(MonoBehaviour owner)
         {

@@ -446,6 +446,7 @@ namespace UnityEngine
             var routine = (IEnumerator)m.Invoke(this, value != null ? new[] { value } : null);
             return FrameDriver.StartCoroutine(this, routine);
         }
+        public void StopCoroutine(Coroutine routine) { FrameDriver.StopCoroutine(routine); }
 
         public void Invoke(string methodName, float time) { FrameDriver.AddInvoke(this, methodName, time); }
         public void CancelInvoke() { FrameDriver.CancelInvoke(this, null); }

@@ -127,7 +127,8 @@ namespace Game.Tests
                 return { len = HelperTools.GetStrFontlen('ab\u{4E2D}'), byText = HelperTools.GetStrFontlenByText(text, 'a\u{4E2D}'),
                          rich = HelperTools.RemoveStringRich('<color=#ff0000>hi</color> and <color=#00ff00>yo</color> padding text'),
                          index = index, count = count, tagAtEnd = HelperTools.RemoveStringRich('a long text without tags here <b>x</b>'),
-                         named = HelperTools.RemoveStringRich('<color=red>hello world</color> <color=#ffffff>x</color>') }", text);
+                         named = HelperTools.RemoveStringRich('<color=red>hello world</color> <color=#ffffff>x</color>'),
+                         namedAtEnd = HelperTools.RemoveStringRich('a long text that ends <color=red>hi</color>') }", text);
             Assert.Equal(36, r["len"]);
             Assert.Equal(45.0, r["byText"]);
             Assert.Equal(2, r["rich"]);
@@ -135,6 +136,7 @@ namespace Game.Tests
             Assert.Equal(25, r["index"]);
             Assert.Equal(0, r["tagAtEnd"]);
             Assert.Equal(2, r["named"]);
+            Assert.Equal(1, r["namedAtEnd"]);
         }
 
         [Fact]

@@ -68,7 +68,7 @@ namespace Game.Tests
             var calls = new List<string>();
             drag.onBeginDrag = g => calls.Add("begin " + g.name);
             drag.onDrag = g => calls.Add("drag");
-            drag.onEndDrag = (g, end) => calls.Add("end " + g.name + " " + end.name);
+            drag.onEndDrag = (g, end) => calls.Add("end " + g.name + " " + (end == null ? "none" : end.name));
             FrameDriver.Step();
 
             drag.OnBeginDrag(Pointer(90f, 40f));
@@ -80,12 +80,16 @@ namespace Game.Tests
             up.pointerCurrentRaycast = new RaycastResult { gameObject = slotIcon.gameObject };
             drag.OnEndDrag(up);
             Assert.False(ghost.gameObject.activeSelf);
+            // Released over empty space: no raycast hit.
+            drag.OnBeginDrag(Pointer(90f, 40f));
+            drag.OnEndDrag(Pointer(600f, 500f));
+            Assert.False(ghost.gameObject.activeSelf);
             var run = (LuaFunction)StartLua().doString("return function(drag, up)\n" +
                 "drag.bFindParent = false drag.setAlpha = 0.8 drag.onEndDrag = function(g, e) dropped = e end\n" +
                 "drag:OnBeginDrag(up) drag:OnEndDrag(up) return dropped end");
             Assert.Same(slotIcon.gameObject, run.call(drag, up));
             Assert.Equal(0.8f, ghost.GetComponent<CanvasGroup>().alpha, 3);
-            Assert.Equal(new[] { "begin Item", "drag", "end Item Slot", "begin Item" }, calls);
+            Assert.Equal(new[] { "begin Item", "drag", "end Item Slot", "begin Item", "end Item none", "begin Item" }, calls);
         }
 
         [Fact]
