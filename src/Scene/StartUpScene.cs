@@ -329,10 +329,10 @@ namespace Scene
         public void RestartVersionUpdate()
         {
             Component versionCheck = transform.Find("VersionCheck");
-            VersionCheckMono versionCheck1 = versionCheck.GetComponent<VersionCheckMono>();
-            if (versionCheck1 != null)
+            VersionCheckMono versionCheckMono = versionCheck.GetComponent<VersionCheckMono>();
+            if (versionCheckMono != null)
             {
-                Destroy(versionCheck1);
+                Destroy(versionCheckMono);
             }
             versionCheck.gameObject.SetActive(true);
             versionCheck.gameObject.AddComponent<VersionCheckMono>();
@@ -561,12 +561,12 @@ namespace Scene
                     {
                         //比较资源更新
                         string curVersion = VersionData.GetLocalVersion();
-                        foreach (var allSourceElement in programVersionElement.Descendants("sourceVersion"))
+                        foreach (var sourceElement in programVersionElement.Descendants("sourceVersion"))
                         {
-                            if (allSourceElement.Attribute("version") != null)
+                            if (sourceElement.Attribute("version") != null)
                             {
-                                var version1 = allSourceElement.Attribute("version").Value;
-                                if (CompareVersion(curVersion, version1) == -1)
+                                var sourceVersion = sourceElement.Attribute("version").Value;
+                                if (CompareVersion(curVersion, sourceVersion) == -1)
                                 {
                                     PlayerPrefs.SetInt("check_update", 1);
                                     UtilTools.MessageDialog(GameText.GetStr("check_version_update1"), "CheckIsNeedUpdate");
@@ -590,10 +590,10 @@ namespace Scene
             UIManager.CallLuaFuncCall("ReturnToLoginScene");
 
             //执行本地检查版本更新
-            GameObject appMgr = GameObject.Find("Scene");
-            if (appMgr)
+            GameObject sceneRoot = GameObject.Find("Scene");
+            if (sceneRoot)
             {
-                StartUpScene startUpScene = appMgr.GetComponent<StartUpScene>();
+                StartUpScene startUpScene = sceneRoot.GetComponent<StartUpScene>();
                 if (startUpScene)
                 {
                     startUpScene.RestartVersionUpdate();
