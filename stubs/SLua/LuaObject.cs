@@ -314,7 +314,7 @@ namespace SLua
     public static class LuaDelegation
     {
         /// <summary>Reads a delegate: a Lua function or nil assigns (0); {"+=", f} adds (1); {"-=", f} removes (2).</summary>
-        public static int checkDelegate<T>(IntPtr l, int p, out T ua) where T : Delegate
+        public static int checkDelegate<T>(IntPtr l, int p, out T v) where T : Delegate
         {
             var t = LuaState.lua(l);
             var s = LuaState.get(l);
@@ -326,11 +326,11 @@ namespace SLua
                 t.Pop(1);
                 op = opName == "+=" ? 1 : opName == "-=" ? 2 : throw new LuaException("expect a function or {\"+=\"|\"-=\", function} at arg " + p);
                 t.RawGetInteger(p, 2);
-                ua = (T)LuaObject.checkVar(t, s, -1, typeof(T));
+                v = (T)LuaObject.checkVar(t, s, -1, typeof(T));
                 t.Pop(1);
                 return op;
             }
-            ua = (T)LuaObject.checkVar(t, s, p, typeof(T));
+            v = (T)LuaObject.checkVar(t, s, p, typeof(T));
             return op;
         }
     }
