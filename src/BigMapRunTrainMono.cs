@@ -176,10 +176,10 @@ public class BigMapRunTrainMono : MonoBehaviour
 			}
 		}
 
-		// The tilted camera sits disZ * tan(-pitch) below tempObj so it aims at it; 0.017453292 is
-		// π/180. At -45° the offset equals disZ.
+		// The tilted camera sits disZ * tan(-pitch) below tempObj so it aims at it. At -45° the
+		// offset equals disZ.
 		if (bSetCamera && bMoveCamera) {
-			Scene.StartUpScene._sceneCamera.transform.position = new Vector3(tempObj.transform.position.x, tempObj.transform.position.y - disZ * Mathf.Tan (-Scene.StartUpScene._sceneCamera.transform.localEulerAngles.x * 0.017453292f), Scene.StartUpScene._sceneCamera.transform.position.z);
+			Scene.StartUpScene._sceneCamera.transform.position = new Vector3(tempObj.transform.position.x, tempObj.transform.position.y - disZ * Mathf.Tan (-Scene.StartUpScene._sceneCamera.transform.localEulerAngles.x * Mathf.Deg2Rad), Scene.StartUpScene._sceneCamera.transform.position.z);
 		}
 	}
 
@@ -244,7 +244,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 		disZ = Mathf.Abs (trainList [0].train.transform.position.z - Scene.StartUpScene._sceneCamera.transform.position.z);
 		if (bMoveCamera) {
 			Scene.StartUpScene._sceneCamera.transform.localEulerAngles = new Vector3 (-55.0f, 0, 0);
-			Scene.StartUpScene._sceneCamera.transform.position = new Vector3 (trainList [0].train.transform.position.x, trainList [0].train.transform.position.y - disZ * Mathf.Tan (-Scene.StartUpScene._sceneCamera.transform.localEulerAngles.x * 0.017453292f), Scene.StartUpScene._sceneCamera.transform.position.z);
+			Scene.StartUpScene._sceneCamera.transform.position = new Vector3 (trainList [0].train.transform.position.x, trainList [0].train.transform.position.y - disZ * Mathf.Tan (-Scene.StartUpScene._sceneCamera.transform.localEulerAngles.x * Mathf.Deg2Rad), Scene.StartUpScene._sceneCamera.transform.position.z);
 			tempObj.transform.position = trainList [0].train.transform.position;
 			tween = tempObj.transform.DOMove (endPos, cameraMoveDuration).SetDelay (cameraMoveDelay).SetEase (Ease.Linear);
 			Scene.StartUpScene._sceneCamera.transform.DOLocalRotate (new Vector3 (-45.0f, 0, 0), 1).SetDelay (cameraMoveDelay).SetEase (Ease.Linear);
@@ -325,7 +325,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 			nextPoint = pointList [i + 1];
 			z = Vector3.Cross (pointList [i].moveDirect, nextPoint.moveDirect).z < 0 ? -1 : 1;
 			pointList [i].rotateAngle = 90 * z;
-			pointList [i].distance = 0.017453292f * 90 * pointList [i].distance;
+			pointList [i].distance = Mathf.Deg2Rad * 90 * pointList [i].distance;
 			pointList [i].startArgs -= 45 + 45 * z;
 			pointList [i].direct = Quaternion.Euler(pointList [i].startArgs, 270, 90);
 			pointList [i].dir = z;
@@ -379,13 +379,13 @@ public class BigMapRunTrainMono : MonoBehaviour
 							pointList [i].rotateAngle = z * pointList [i].rotateAngle;
 							// Degrees to radians times radius gives arc length. Example: 90° with
 							// radius 1.414 gives about 2.22.
-							pointList[i].distance = 0.017453292f * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
+							pointList[i].distance = Mathf.Deg2Rad * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
 						}
 						else
 						{
 							// The next node is also a curve, so a full quarter turn is taken.
 							pointList[i].rotateAngle = z * 90;
-							pointList[i].distance = 0.017453292f * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
+							pointList[i].distance = Mathf.Deg2Rad * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
 						}
 						
 					}
@@ -397,12 +397,12 @@ public class BigMapRunTrainMono : MonoBehaviour
 							pointList[i].rotateAngle = pointList[i].rotateAngle % 180;
 							pointList[i].rotateAngle = Mathf.Abs(pointList[i].rotateAngle);
 							pointList [i].rotateAngle = z * pointList [i].rotateAngle;
-							pointList[i].distance = 0.017453292f * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
+							pointList[i].distance = Mathf.Deg2Rad * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
 						}
 						else
 						{
 							pointList[i].rotateAngle = z * 90;
-							pointList[i].distance = 0.017453292f * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
+							pointList[i].distance = Mathf.Deg2Rad * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
 						}
 					}
 				}
@@ -555,7 +555,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 			return new Vector3 (point.nextX, point.nextY, point.point.z);
 		} else {
 			float a = 90 * hasMove / point.distance;
-			a = 0.017453292f * a;
+			a = Mathf.Deg2Rad * a;
 			if (point.dir < 0)
 				a = -a;
 			float b = (point.point.x - point.CenterPoint.x) * Mathf.Cos (a) - (point.point.y - point.CenterPoint.y) * Mathf.Sin (a) + point.CenterPoint.x;
@@ -583,7 +583,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 		float x2 = point2.x;
 		float y2 = point2.y;
 		float a = 90.0f;
-		a = 0.017453292f * a;
+		a = Mathf.Deg2Rad * a;
 		if (dir < 0)
 			a = -a;
 		float sina = Mathf.Sin (a);

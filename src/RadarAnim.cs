@@ -97,8 +97,8 @@ public class RadarAnim : MonoBehaviour
 			newAngle = endAngle;
 			enterAngle = endAngle;
 			MaskAngle = endAngle + 10f;
-			Vector4 vector = GetDir(endAngle * ((float)Math.PI / 180f));
-			Vector4 vector2 = GetDir(MaskAngle * ((float)Math.PI / 180f));
+			Vector4 vector = GetDir(endAngle * Mathf.Deg2Rad);
+			Vector4 vector2 = GetDir(MaskAngle * Mathf.Deg2Rad);
 			if (enterAngle == 0f && m_Target != null)
 			{
 				mScan = 30f;
@@ -118,7 +118,7 @@ public class RadarAnim : MonoBehaviour
 			if (num >= 180f)
 			{
 				mode2Angle = num - 180f;
-				float angle = (enterAngle + 180f) * ((float)Math.PI / 180f);
+				float angle = (enterAngle + 180f) * Mathf.Deg2Rad;
 				Vector4 value = GetDir(angle);
 				myMat.SetVector("_EndDir2", value);
 				// The clamp lets the equality checks against 180 fire.
