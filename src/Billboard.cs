@@ -33,10 +33,10 @@ public class Billboard : MonoBehaviour
 				return;
 			}
 		}
-		Vector3 vector = camera.transform.position - base.transform.position;
+		Vector3 toCamera = camera.transform.position - base.transform.position;
 		// Only the depth difference remains, so the look point is the camera's x and y at this
 		// object's own z.
-		vector.x = (vector.y = 0f);
-		base.transform.LookAt(camera.transform.position - vector);
+		toCamera.x = (toCamera.y = 0f);
+		base.transform.LookAt(camera.transform.position - toCamera);
 	}
 }

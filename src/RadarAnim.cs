@@ -97,14 +97,14 @@ public class RadarAnim : MonoBehaviour
 			newAngle = endAngle;
 			enterAngle = endAngle;
 			MaskAngle = endAngle + 10f;
-			Vector4 vector = GetDir(endAngle * Mathf.Deg2Rad);
-			Vector4 vector2 = GetDir(MaskAngle * Mathf.Deg2Rad);
+			Vector4 endDir = GetDir(endAngle * Mathf.Deg2Rad);
+			Vector4 maskDir = GetDir(MaskAngle * Mathf.Deg2Rad);
 			if (enterAngle == 0f && m_Target != null)
 			{
 				mScan = 30f;
 			}
-			myMat.SetVector("_EndDir", vector);
-			myMat.SetVector("_EndDirMask", vector2);
+			myMat.SetVector("_EndDir", endDir);
+			myMat.SetVector("_EndDirMask", maskDir);
 		}
 		else
 		{
@@ -114,13 +114,12 @@ public class RadarAnim : MonoBehaviour
 		{
 			// Degrees covered since mode 2 began, plus 30. For example, enterAngle -60 and
 			// newAngle 150 give 240, so the second half is at 60.
-			float num = newAngle - enterAngle + 30f;
-			if (num >= 180f)
+			float sweepAngle = newAngle - enterAngle + 30f;
+			if (sweepAngle >= 180f)
 			{
-				mode2Angle = num - 180f;
+				mode2Angle = sweepAngle - 180f;
 				float angle = (enterAngle + 180f) * Mathf.Deg2Rad;
-				Vector4 value = GetDir(angle);
-				myMat.SetVector("_EndDir2", value);
+				myMat.SetVector("_EndDir2", GetDir(angle));
 				// The clamp lets the equality checks against 180 fire.
 				mode2Angle = ((mode2Angle > 180f) ? 180f : mode2Angle);
 				myMat.SetFloat("_Mode2", mode2Angle);
@@ -132,8 +131,7 @@ public class RadarAnim : MonoBehaviour
 			// From now on endAngle no longer moves the mask, and newAngle advances at three times
 			// speed.
 			IsMode2Enter = true;
-			float value2 = (num > 180f) ? 180f : num;
-			myMat.SetFloat("_Mode", value2);
+			myMat.SetFloat("_Mode", (sweepAngle > 180f) ? 180f : sweepAngle);
 			mScan += speed * deltaTime * 3f;
 			if (m_Target != null)
 			{
