@@ -46,10 +46,9 @@ public class GoldFishEffect : MonoBehaviour
     {
         if (isPlay)
         {
-        // Position is set before the end check, so on the last frame t clamps to 1 and the coin
-        // lands exactly on V4.
-        Vector3 gp = GetPoint(V1, V2, V3, V4, playedTime / totalTime);
-            gb.transform.localPosition = gp;
+            // Position is set before the end check, so on the last frame t clamps to 1 and the coin
+            // lands exactly on V4.
+            gb.transform.localPosition = GetPoint(V1, V2, V3, V4, playedTime / totalTime);
             if (playedTime >= totalTime)
             {
                 isPlay = false;

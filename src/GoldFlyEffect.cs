@@ -46,9 +46,8 @@ public class GoldFlyEffect : MonoBehaviour
     {
         if (isPlay)
         {
-        // t clamps to 1 in GetPoint, so the final frame places the coin exactly on V4.
-        Vector3 gp = GetPoint(V1, V2, V3, V4, playedTime / totalTime);
-            gb.transform.localPosition = gp;
+            // t clamps to 1 in GetPoint, so the final frame places the coin exactly on V4.
+            gb.transform.localPosition = GetPoint(V1, V2, V3, V4, playedTime / totalTime);
             if (playedTime >= totalTime)
             {
                 isPlay = false;

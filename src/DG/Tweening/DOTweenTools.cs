@@ -197,8 +197,7 @@ namespace DG.Tweening
         public static UnityEngine.Object[] GetComponents(GameObject obj, string ClassName)
         {
             Type type = Type.GetType(ClassName);
-            UnityEngine.Object[] comps = obj.GetComponents(type);
-            return comps;
+            return obj.GetComponents(type);
         }
 
         public static DOTweenAnimation[] FindDOTweenComponents(GameObject go)
