@@ -39,11 +39,10 @@ class OilBezier : MonoBehaviour
         System.Random r1 = new System.Random(Guid.NewGuid().GetHashCode());
         // Next(-n, n) returns -n to n-1. Dividing by 100 gives a start jitter of -0.10 to 0.09
         // units when totalCount is 10.
-        float xvalue = ((float)(r1.Next(-xrand, xrand)))/100.0f;
-        float yvalue = ((float)(r1.Next(-yrand, yrand)))/100.0f;
+        float xvalue = r1.Next(-xrand, xrand)/100.0f;
+        float yvalue = r1.Next(-yrand, yrand)/100.0f;
 
         startPos = new Vector3(startPos.x + xvalue, startPos.y + yvalue);
-        var centerPos = new Vector3(endPos.x, startPos.y, startPos.z);
         
         _startpos = startPos;
         _endpos = endPos;
@@ -90,7 +89,6 @@ class OilBezier : MonoBehaviour
     {
         if (_bStart)
         {
-            var temp = Vector3.zero;
             _nTime += Time.deltaTime;
             // Lerp clamps t at 1, so the coin lands exactly on _endpos and the 0.01 check below
             // always ends the flight.
