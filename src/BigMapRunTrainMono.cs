@@ -314,7 +314,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 			mapInfo.type = typeArr[i];
 			pointList.Add(mapInfo);
 		}
-		MapInfo midPoint = new MapInfo();
+		MapInfo prePoint = new MapInfo();
 		MapInfo nextPoint = new MapInfo();
 		float z = 0;
 		// A curve at the first node turns 90°. Its heading starts 45° off the chord, to
@@ -338,7 +338,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 		// its own ±90.
 		for (int i = 1; i < pointList.Count - 1; i++) {
 			if (pointList [i].type != 0 && pointList[i].type != 2) {
-				midPoint = pointList [i - 1];
+				prePoint = pointList [i - 1];
 				nextPoint = pointList [i + 1];
 				// Positive cross z of this chord and the next is a counter-clockwise turn, stored
 				// as dir +1, otherwise -1.
@@ -347,11 +347,11 @@ public class BigMapRunTrainMono : MonoBehaviour
 				pointList [i].CenterPoint = GetCenterPoint (pointList [i].point, nextPoint.point, z);
 				pointList [i].nextX = nextPoint.point.x;
 				pointList [i].nextY = nextPoint.point.y;
-				if (midPoint.type == 0 || midPoint.type == 2) {
-					pointList [i].startArgs = midPoint.startArgs;
+				if (prePoint.type == 0 || prePoint.type == 2) {
+					pointList [i].startArgs = prePoint.startArgs;
 					pointList [i].direct = Quaternion.Euler(pointList [i].startArgs, 270, 90);
 				} else {
-					pointList [i].startArgs = midPoint.startArgs + midPoint.dir * 90;
+					pointList [i].startArgs = prePoint.startArgs + prePoint.dir * 90;
 					pointList [i].direct = Quaternion.Euler(pointList [i].startArgs, 270, 90);
 				}
 			}
@@ -361,13 +361,13 @@ public class BigMapRunTrainMono : MonoBehaviour
 		for (int i = 0; i < pointList.Count - 1; i++) {
 			if (pointList [i].type != 0 && pointList[i].type != 2) {
 				if (i > 0) {
-					midPoint = pointList [i - 1];
+					prePoint = pointList [i - 1];
 					nextPoint = pointList [i + 1];
 					z = Vector3.Cross (pointList [i].moveDirect, nextPoint.moveDirect).z < 0 ? -1 : 1;
 					// A quarter-turn chord lies 45° off both tangents, so this gives the exit
 					// direction, which becomes preDirect when a car leaves this node.
 					pointList [i].moveDirect = Quaternion.Euler (0, 0, z * 45) * pointList [i].moveDirect;
-					if(midPoint.type == 0 || midPoint.type == 2)
+					if(prePoint.type == 0 || prePoint.type == 2)
 					{
 						if(nextPoint.type == 0 || nextPoint.type == 2)
 						{

@@ -45,10 +45,10 @@ public class MyBezier : MovePathBase
     /// <summary>
     /// 获取 t 时刻曲线上的点
     /// </summary>
-    public override void GetPointAtTime(float t, out Vector3 temp_vector)
+    public override void GetPointAtTime(float t, out Vector3 point)
     {
         // t is not clamped; t=0 gives p0, t=1 gives p2. For p0=(0,0,0), p1=(1,2,0), p2=(2,0,0) and
         // t=0.5, the point is (1,1,0).
-        temp_vector = a + b * t + c * t * t;
+        point = a + b * t + c * t * t;
     }
 }

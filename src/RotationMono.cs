@@ -17,7 +17,7 @@ public class RotationMono : MonoBehaviour
     public Transform target1;
     public Transform target2;
     public Transform target3;
-    float tmpValue = 0;
+    float speedGap = 0;
 
     bool bSleep1;
     bool bSleep2;
@@ -150,8 +150,8 @@ public class RotationMono : MonoBehaviour
     /// </summary>
     float UpdateSpeed(float curSpeed, float targetSpeed, float changPer)
     {
-        tmpValue = curSpeed - targetSpeed;
-        if (tmpValue > 0.01f)
+        speedGap = curSpeed - targetSpeed;
+        if (speedGap > 0.01f)
         {
             curSpeed -= changPer;
             if (curSpeed < targetSpeed)
@@ -159,7 +159,7 @@ public class RotationMono : MonoBehaviour
                 curSpeed = targetSpeed;
             }
         }
-        else if (tmpValue < -0.01f)
+        else if (speedGap < -0.01f)
         {
             curSpeed += changPer;
             if (curSpeed > targetSpeed)
