@@ -176,10 +176,10 @@ public class BigMapRunTrainMono : MonoBehaviour
 			}
 		}
 
-		// The tilted camera sits disZ * tan(-pitch) below tempObj so it aims at it; 0.017453292 is
-		// π/180. At -45° the offset equals disZ.
+		// The tilted camera sits disZ * tan(-pitch) below tempObj so it aims at it. At -45° the
+		// offset equals disZ.
 		if (bSetCamera && bMoveCamera) {
-			Scene.StartUpScene._sceneCamera.transform.position = new Vector3(tempObj.transform.position.x, tempObj.transform.position.y - disZ * Mathf.Tan (-Scene.StartUpScene._sceneCamera.transform.localEulerAngles.x * 0.017453292f), Scene.StartUpScene._sceneCamera.transform.position.z);
+			Scene.StartUpScene._sceneCamera.transform.position = new Vector3(tempObj.transform.position.x, tempObj.transform.position.y - disZ * Mathf.Tan (-Scene.StartUpScene._sceneCamera.transform.localEulerAngles.x * Mathf.Deg2Rad), Scene.StartUpScene._sceneCamera.transform.position.z);
 		}
 	}
 
@@ -244,7 +244,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 		disZ = Mathf.Abs (trainList [0].train.transform.position.z - Scene.StartUpScene._sceneCamera.transform.position.z);
 		if (bMoveCamera) {
 			Scene.StartUpScene._sceneCamera.transform.localEulerAngles = new Vector3 (-55.0f, 0, 0);
-			Scene.StartUpScene._sceneCamera.transform.position = new Vector3 (trainList [0].train.transform.position.x, trainList [0].train.transform.position.y - disZ * Mathf.Tan (-Scene.StartUpScene._sceneCamera.transform.localEulerAngles.x * 0.017453292f), Scene.StartUpScene._sceneCamera.transform.position.z);
+			Scene.StartUpScene._sceneCamera.transform.position = new Vector3 (trainList [0].train.transform.position.x, trainList [0].train.transform.position.y - disZ * Mathf.Tan (-Scene.StartUpScene._sceneCamera.transform.localEulerAngles.x * Mathf.Deg2Rad), Scene.StartUpScene._sceneCamera.transform.position.z);
 			tempObj.transform.position = trainList [0].train.transform.position;
 			tween = tempObj.transform.DOMove (endPos, cameraMoveDuration).SetDelay (cameraMoveDelay).SetEase (Ease.Linear);
 			Scene.StartUpScene._sceneCamera.transform.DOLocalRotate (new Vector3 (-45.0f, 0, 0), 1).SetDelay (cameraMoveDelay).SetEase (Ease.Linear);
@@ -314,7 +314,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 			mapInfo.type = typeArr[i];
 			pointList.Add(mapInfo);
 		}
-		MapInfo midPoint = new MapInfo();
+		MapInfo prePoint = new MapInfo();
 		MapInfo nextPoint = new MapInfo();
 		float z = 0;
 		// A curve at the first node turns 90°. Its heading starts 45° off the chord, to
@@ -325,7 +325,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 			nextPoint = pointList [i + 1];
 			z = Vector3.Cross (pointList [i].moveDirect, nextPoint.moveDirect).z < 0 ? -1 : 1;
 			pointList [i].rotateAngle = 90 * z;
-			pointList [i].distance = 0.017453292f * 90 * pointList [i].distance;
+			pointList [i].distance = Mathf.Deg2Rad * 90 * pointList [i].distance;
 			pointList [i].startArgs -= 45 + 45 * z;
 			pointList [i].direct = Quaternion.Euler(pointList [i].startArgs, 270, 90);
 			pointList [i].dir = z;
@@ -338,7 +338,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 		// its own ±90.
 		for (int i = 1; i < pointList.Count - 1; i++) {
 			if (pointList [i].type != 0 && pointList[i].type != 2) {
-				midPoint = pointList [i - 1];
+				prePoint = pointList [i - 1];
 				nextPoint = pointList [i + 1];
 				// Positive cross z of this chord and the next is a counter-clockwise turn, stored
 				// as dir +1, otherwise -1.
@@ -347,11 +347,11 @@ public class BigMapRunTrainMono : MonoBehaviour
 				pointList [i].CenterPoint = GetCenterPoint (pointList [i].point, nextPoint.point, z);
 				pointList [i].nextX = nextPoint.point.x;
 				pointList [i].nextY = nextPoint.point.y;
-				if (midPoint.type == 0 || midPoint.type == 2) {
-					pointList [i].startArgs = midPoint.startArgs;
+				if (prePoint.type == 0 || prePoint.type == 2) {
+					pointList [i].startArgs = prePoint.startArgs;
 					pointList [i].direct = Quaternion.Euler(pointList [i].startArgs, 270, 90);
 				} else {
-					pointList [i].startArgs = midPoint.startArgs + midPoint.dir * 90;
+					pointList [i].startArgs = prePoint.startArgs + prePoint.dir * 90;
 					pointList [i].direct = Quaternion.Euler(pointList [i].startArgs, 270, 90);
 				}
 			}
@@ -361,13 +361,13 @@ public class BigMapRunTrainMono : MonoBehaviour
 		for (int i = 0; i < pointList.Count - 1; i++) {
 			if (pointList [i].type != 0 && pointList[i].type != 2) {
 				if (i > 0) {
-					midPoint = pointList [i - 1];
+					prePoint = pointList [i - 1];
 					nextPoint = pointList [i + 1];
 					z = Vector3.Cross (pointList [i].moveDirect, nextPoint.moveDirect).z < 0 ? -1 : 1;
 					// A quarter-turn chord lies 45° off both tangents, so this gives the exit
 					// direction, which becomes preDirect when a car leaves this node.
 					pointList [i].moveDirect = Quaternion.Euler (0, 0, z * 45) * pointList [i].moveDirect;
-					if(midPoint.type == 0 || midPoint.type == 2)
+					if(prePoint.type == 0 || prePoint.type == 2)
 					{
 						if(nextPoint.type == 0 || nextPoint.type == 2)
 						{
@@ -379,13 +379,13 @@ public class BigMapRunTrainMono : MonoBehaviour
 							pointList [i].rotateAngle = z * pointList [i].rotateAngle;
 							// Degrees to radians times radius gives arc length. Example: 90° with
 							// radius 1.414 gives about 2.22.
-							pointList[i].distance = 0.017453292f * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
+							pointList[i].distance = Mathf.Deg2Rad * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
 						}
 						else
 						{
 							// The next node is also a curve, so a full quarter turn is taken.
 							pointList[i].rotateAngle = z * 90;
-							pointList[i].distance = 0.017453292f * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
+							pointList[i].distance = Mathf.Deg2Rad * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
 						}
 						
 					}
@@ -397,12 +397,12 @@ public class BigMapRunTrainMono : MonoBehaviour
 							pointList[i].rotateAngle = pointList[i].rotateAngle % 180;
 							pointList[i].rotateAngle = Mathf.Abs(pointList[i].rotateAngle);
 							pointList [i].rotateAngle = z * pointList [i].rotateAngle;
-							pointList[i].distance = 0.017453292f * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
+							pointList[i].distance = Mathf.Deg2Rad * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
 						}
 						else
 						{
 							pointList[i].rotateAngle = z * 90;
-							pointList[i].distance = 0.017453292f * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
+							pointList[i].distance = Mathf.Deg2Rad * Mathf.Abs(pointList[i].rotateAngle) * pointList[i].distance;
 						}
 					}
 				}
@@ -555,7 +555,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 			return new Vector3 (point.nextX, point.nextY, point.point.z);
 		} else {
 			float a = 90 * hasMove / point.distance;
-			a = 0.017453292f * a;
+			a = Mathf.Deg2Rad * a;
 			if (point.dir < 0)
 				a = -a;
 			float b = (point.point.x - point.CenterPoint.x) * Mathf.Cos (a) - (point.point.y - point.CenterPoint.y) * Mathf.Sin (a) + point.CenterPoint.x;
@@ -583,7 +583,7 @@ public class BigMapRunTrainMono : MonoBehaviour
 		float x2 = point2.x;
 		float y2 = point2.y;
 		float a = 90.0f;
-		a = 0.017453292f * a;
+		a = Mathf.Deg2Rad * a;
 		if (dir < 0)
 			a = -a;
 		float sina = Mathf.Sin (a);
