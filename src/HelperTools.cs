@@ -53,8 +53,8 @@ public class HelperTools
 
     public static void StringRichCount(ref int index, string _str, ref int m_count)
     {
-        string bbb = "";
-        string ccc = "";
+        string valueAndRest = "";
+        string textAndRest = "";
         if (index >= _str.Length)
         {
             return;
@@ -62,37 +62,37 @@ public class HelperTools
 
         // Works on the rest of the string from index. Counting stops once fewer than 20 characters
         // remain.
-        string nnnn = _str.Substring(index, _str.Length - index);
-        for (int i = 0; i < nnnn.Length; i++)
+        string rest = _str.Substring(index, _str.Length - index);
+        for (int i = 0; i < rest.Length; i++)
         {
-            if (nnnn.Length < 20)
+            if (rest.Length < 20)
             {
                 return;
             }
 
-            if (nnnn[i] == '<' && i + 7 <= nnnn.Length)
+            if (rest[i] == '<' && i + 7 <= rest.Length)
             {
-                string ccccc = nnnn.Substring(i, 7);
-                bbb = nnnn.Substring(i + 7, nnnn.Length - i - 7);
-                if (ccccc.Equals("<color="))
+                string prefix = rest.Substring(i, 7);
+                valueAndRest = rest.Substring(i + 7, rest.Length - i - 7);
+                if (prefix.Equals("<color="))
                 {
-                    for (int j = 0; j < bbb.Length; j++)
+                    for (int j = 0; j < valueAndRest.Length; j++)
                     {
-                        if (bbb.Length < 9)
+                        if (valueAndRest.Length < 9)
                         {
                             return;
                         }
 
-                        if (bbb[j] == '>' && bbb.Length > 8)
+                        if (valueAndRest[j] == '>' && valueAndRest.Length > 8)
                         {
-                            ccc = bbb.Substring(j + 1, bbb.Length - j - 1);
-                            for (int k = 0; k < ccc.Length; k++)
+                            textAndRest = valueAndRest.Substring(j + 1, valueAndRest.Length - j - 1);
+                            for (int k = 0; k < textAndRest.Length; k++)
                             {
-                                if (ccc.Length - k < 8)
+                                if (textAndRest.Length - k < 8)
                                 {
                                     return;
                                 }
-                                if (ccc[k] == '<' && ccc.Substring(k, 8).Equals("</color>"))
+                                if (textAndRest[k] == '<' && textAndRest.Substring(k, 8).Equals("</color>"))
                                 {
                                     m_count++;
                                     // Skips past the counted pair: the 7 characters of
