@@ -477,7 +477,7 @@ public class GridCellMgr : MonoBehaviour
         }
         else
         {
-            int row = Mathf.FloorToInt((float)(index / ColumnCount));
+            int row = Mathf.FloorToInt(index / ColumnCount);
             // With a 300 high view, 50 high cells and row 6, the content y must stay between 200
             // and 450.
             float up = SR_size.y / 2f + cell_h * row;

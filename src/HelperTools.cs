@@ -322,7 +322,7 @@ public class HelperTools
     public static void SetQuickOutline(GameObject go, bool isShow, float width)
     {
         // Inactive children are not included. The width is set even when hiding.
-        QuickOutline[] qcArray = (QuickOutline[])go.GetComponentsInChildren<QuickOutline>();
+        QuickOutline[] qcArray = go.GetComponentsInChildren<QuickOutline>();
         for (int i = 0; i < qcArray.Length; i++)
         {
             qcArray[i].enabled = isShow;
