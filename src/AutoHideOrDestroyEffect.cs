@@ -83,10 +83,8 @@ public class AutoHideOrDestroyEffect : MonoBehaviour
 		if (arr != null)
 		{
 			result = true;
-			ParticleSystem[] array = arr;
-			foreach (ParticleSystem particleSystem in array)
+			foreach (ParticleSystem particleSystem in arr)
 			{
-				_ = particleSystem.time;
 				// A system counts as done once it is stopped or its duration has passed since play
 				// began, so looping systems still end.
 				bool flag = Time.time - _fPlayStartTime > particleSystem.main.duration;

@@ -41,7 +41,6 @@ public class ToggleObject : MonoBehaviour
 
         // Nothing is applied at startup. The lists change only when the toggle value first
         // changes.
-        UnityEngine.Events.UnityAction<bool> p = OnToggleValueChanged;
-        toggle.onValueChanged.AddListener(p);
+        toggle.onValueChanged.AddListener(OnToggleValueChanged);
     }
 }
