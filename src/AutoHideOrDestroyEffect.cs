@@ -21,7 +21,7 @@ public class AutoHideOrDestroyEffect : MonoBehaviour
 
 	private bool _bStart;
 
-	private ParticleSystem[] arr;
+	private ParticleSystem[] particleSystems;
 
 	[HideInInspector]
 	public event onDestroyDelegate onDestroyEvent;
@@ -80,15 +80,15 @@ public class AutoHideOrDestroyEffect : MonoBehaviour
 		bool result = false;
 		// Returns false until Start has collected the systems. With no child systems it returns
 		// true at once.
-		if (arr != null)
+		if (particleSystems != null)
 		{
 			result = true;
-			foreach (ParticleSystem particleSystem in arr)
+			foreach (ParticleSystem particleSystem in particleSystems)
 			{
 				// A system counts as done once it is stopped or its duration has passed since play
 				// began, so looping systems still end.
-				bool flag = Time.time - _fPlayStartTime > particleSystem.main.duration;
-				result = result && (particleSystem.isStopped || flag);
+				bool durationPassed = Time.time - _fPlayStartTime > particleSystem.main.duration;
+				result = result && (particleSystem.isStopped || durationPassed);
 			}
 		}
 		return result;
@@ -96,7 +96,7 @@ public class AutoHideOrDestroyEffect : MonoBehaviour
 
 	private void Start()
 	{
-		arr = base.gameObject.GetComponentsInChildren<ParticleSystem>(true);
+		particleSystems = base.gameObject.GetComponentsInChildren<ParticleSystem>(true);
 	}
 
 	private void Update()

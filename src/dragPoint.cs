@@ -46,12 +46,12 @@ public class dragPoint : MonoBehaviour, IDragHandler, IPointerDownHandler {
             return;
         }
 
-        Vector2 localPos = eventData.position;
+        Vector2 pointerPos = eventData.position;
 
         Vector3 worldPos01;
 
         // 1)、获取鼠标的世界坐标
-        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(canvas, localPos, eventData.pressEventCamera, out worldPos01)) {
+        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(canvas, pointerPos, eventData.pressEventCamera, out worldPos01)) {
             // 2)、鼠标坐标 - 图片坐标 = 偏移向量
             offset = worldPos01 - imgRect.position;
         }
@@ -71,12 +71,12 @@ public class dragPoint : MonoBehaviour, IDragHandler, IPointerDownHandler {
 
 
 
-        Vector2 localPos = eventData.position;
-        print("OnDrag:" + localPos);
+        Vector2 pointerPos = eventData.position;
+        print("OnDrag:" + pointerPos);
         Vector3 worldPos;
 
         // Projects onto the parent canvas plane; if that fails, the marker stays put this frame.
-        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(canvas, localPos, eventData.pressEventCamera, out worldPos)) {
+        if (RectTransformUtility.ScreenPointToWorldPointInRectangle(canvas, pointerPos, eventData.pressEventCamera, out worldPos)) {
             Vector3 screenPos = cmr.WorldToScreenPoint(worldPos);
             print("OnDrag:" + screenPos);
             imgRect.position = worldPos - offset;
