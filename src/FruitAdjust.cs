@@ -87,14 +87,14 @@ public class FruitAdjust : MonoBehaviour
 
 
 
-        float qs1 = 1.1875f;
-        float qs2 = 1.2065f;
+        float start11 = 1.1875f;
+        float start22 = 1.2065f;
 
         float end11 = 1.120f;
         float end22 = 1.120f;
 
-        float actualstart11 = ((expandHeight - 1136) / 144) * (end11 - qs1) + qs1;
-        float actualstart22 = ((expandHeight - 1136) / 144) * (end22 - qs2) + qs2;
+        float actualstart11 = ((expandHeight - 1136) / 144) * (end11 - start11) + start11;
+        float actualstart22 = ((expandHeight - 1136) / 144) * (end22 - start22) + start22;
 
 
         Transform t11 = transform.Find("Container/topbg/mianfei/jiemi_mianfei_light/k_lizi (1)/k_lizi2");
