@@ -68,9 +68,9 @@ public class AdjustorTools : MonoBehaviour
 		// Normalised to portrait, so x is always the shorter side.
 		screen = ((Screen.width <= Screen.height) ? new Vector2(Screen.width, Screen.height) : new Vector2(Screen.height, Screen.width));
 		screenAspect = screen.x / screen.y;
-		initialAspect = 0.5633803f;
-		curWidth = screenAspect * 1136f;
-		curHeight = 1136f;
+		initialAspect = minAspect_UI;
+		curWidth = screenAspect * manualHeight;
+		curHeight = manualHeight;
 		curAspect = screenAspect;
 		curWidth_UI = screen.x;
 		curHeight_UI = screen.y;
@@ -80,40 +80,40 @@ public class AdjustorTools : MonoBehaviour
 		if (screenAspect - maxAspect < 0.01f)
 		{
 			curAspect = maxAspect;
-			curWidth = 640f;
-			curHeight = 640f / curAspect;
+			curWidth = manualWidth;
+			curHeight = manualWidth / curAspect;
 		}
 		else if (screenAspect - initialAspect > 0.01f)
 		{
 			curAspect = initialAspect;
-			curWidth = curAspect * 1136f;
-			curHeight = 1136f;
+			curWidth = curAspect * manualHeight;
+			curHeight = manualHeight;
 		}
 		else
 		{
-			curWidth = 640f;
-			curHeight = 640f / curAspect;
+			curWidth = manualWidth;
+			curHeight = manualWidth / curAspect;
 		}
 		if (screenAspect - maxAspect_UI < 0.01f)
 		{
 			curAspect_UI = maxAspect_UI;
-			curWidth_UI = 640f;
-			curHeight_UI = 640f / curAspect_UI;
+			curWidth_UI = manualWidth;
+			curHeight_UI = manualWidth / curAspect_UI;
 		}
 		else if (screenAspect - initialAspect > 0.01f)
 		{
 			curAspect_UI = initialAspect;
-			curWidth_UI = curAspect_UI * 1136f;
-			curHeight_UI = 1136f;
+			curWidth_UI = curAspect_UI * manualHeight;
+			curHeight_UI = manualHeight;
 		}
 		else
 		{
-			curWidth_UI = 640f;
-			curHeight_UI = 640f / curAspect_UI;
+			curWidth_UI = manualWidth;
+			curHeight_UI = manualWidth / curAspect_UI;
 		}
 		// Scale follows height when the screen is at least as wide as the reference, otherwise
 		// width. 1080x1920 (0.5625) gives 1080 / 640 = 1.6875.
-		canvasScale = ((screenAspect >= initialAspect) ? (screen.y / 1136f) : (screen.x / 640f));
+		canvasScale = ((screenAspect >= initialAspect) ? (screen.y / manualHeight) : (screen.x / manualWidth));
 	}
 
 	private void Awake()

@@ -86,7 +86,7 @@ public class CameraAjustor : MonoBehaviour
 
                     _isHeightFull = true;
                 }
-                else if (AdjustorTools.screenAspect > 0.7421875f)
+                else if (AdjustorTools.screenAspect > AdjustorTools.minAspect_Scene)
                 {
                     _isHeightFull = true;
                 }
