@@ -67,8 +67,7 @@ public class CameraAjustor : MonoBehaviour
                     // 0.5 = 1.5, a size of 5 becomes 7.5. A wider screen keeps the base size.
                     float _aspect = AdjustorTools.initialAspect / AdjustorTools.screenAspect;
 
-                    float fOrthographic = _fOrthographicSize * _aspect;
-                    c.orthographicSize = fOrthographic;
+                    c.orthographicSize = _fOrthographicSize * _aspect;
 
                     _isHeightFull = false;
                 }
@@ -77,10 +76,9 @@ public class CameraAjustor : MonoBehaviour
             {
                 if (AdjustorTools.screenAspect < AdjustorTools.initialAspect)
                 {
-                    float temp = 1 * 0.97f;
                     // With initial 0.75 and screen 0.5, a base FOV of 60 becomes 60 × 0.97 × 1.5 =
                     // 87.3.
-                    float aspect = temp * AdjustorTools.initialAspect / AdjustorTools.screenAspect;
+                    float aspect = 1 * 0.97f * AdjustorTools.initialAspect / AdjustorTools.screenAspect;
 
                     c.fieldOfView = _fFieldOfView * aspect;
 

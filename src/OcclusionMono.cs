@@ -22,11 +22,11 @@ public class OcclusionMono : MonoBehaviour
         // gives 0.5625.
         if (Screen.width > Screen.height)
         {
-            num = (float)Screen.height / (float)Screen.width;
+            num = (float)Screen.height / Screen.width;
         }
         else
         {
-            num = (float)Screen.width / (float)Screen.height;
+            num = (float)Screen.width / Screen.height;
         }
         // Ratios within 0.001 of either limit count as supported. Init only ever shows the panel,
         // never hides it.

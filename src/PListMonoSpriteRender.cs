@@ -197,7 +197,7 @@ public class PListMonoSpriteRender : MonoBehaviour
         else
         {
             spriteRenderFirst.transform.localPosition = farAwayPos;
-            GameObject newObj = GameObject.Instantiate(spriteRenderFirst) as GameObject;
+            GameObject newObj = GameObject.Instantiate(spriteRenderFirst);
             newObj.transform.SetParent(spriteRenderFirst.transform.parent);
             newObj.transform.name = pListName + (nFrame + 1);
             newObj.transform.localPosition = pos;
