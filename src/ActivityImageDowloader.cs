@@ -41,14 +41,14 @@ public class ActivityImageDowloader : Singleton<ActivityImageDowloader>
         Dictionary<string, string> res = ini.GetOneSection("ImageList");
         if (res != null)
         {
-            foreach (var url in res)
+            foreach (var entry in res)
             {
                 // Entries whose file was deleted are dropped, so those images are fetched from the
                 // network again.
-                if (System.IO.File.Exists(string.Format("{0}/ActivityImage/{1}", sPath, url.Key)))
+                if (System.IO.File.Exists(string.Format("{0}/ActivityImage/{1}", sPath, entry.Key)))
                 {
 
-                    picUrlList.Add(url.Key, url.Value);
+                    picUrlList.Add(entry.Key, entry.Value);
                 }
             }
         }

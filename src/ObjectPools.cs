@@ -62,19 +62,19 @@ public class ObjectPools : Singleton<ObjectPools>
             {
                 for (int i = 0; i < createCount; i++)
                 {
-                    GameObject prefab = GameObject.Instantiate(poolObj.prefab);
+                    GameObject clone = GameObject.Instantiate(poolObj.prefab);
                     // createCount 3 gives names ending "_1", "_2" and "_3".
-                    prefab.transform.name = BetterString.Builder(
+                    clone.transform.name = BetterString.Builder(
                     new string[] { poolObj.prefab.name, "_", (i + 1).ToString() }
                     );
 
-                    prefab.transform.SetParent(poolObj.tfRoot);
+                    clone.transform.SetParent(poolObj.tfRoot);
                     // SetParent keeps the world scale by default, so local scale is reset under a
                     // scaled root.
-                    prefab.transform.localScale = Vector3.one;
-                    prefab.SetActive(false);
+                    clone.transform.localScale = Vector3.one;
+                    clone.SetActive(false);
 
-                    poolObj.list_unactive.Add(prefab);
+                    poolObj.list_unactive.Add(clone);
                 }
             }
             pool.Add(objName, poolObj);
@@ -105,18 +105,18 @@ public class ObjectPools : Singleton<ObjectPools>
             else
             {
                 // <= 0，说明对象池的对象已经全部在使用中，就需要实例一个对象池类型的预制体了，并且返回
-                GameObject prefab = GameObject.Instantiate(poolObj.prefab);
-                prefab.transform.name = BetterString.Builder(
+                GameObject clone = GameObject.Instantiate(poolObj.prefab);
+                clone.transform.name = BetterString.Builder(
                     new string[] { poolObj.prefab.name, "_", (poolObj.list_unactive.Count + poolObj.list_active.Count + 1).ToString() }
                 );
-                prefab.transform.SetParent(poolObj.tfRoot);
-                prefab.transform.localScale = Vector3.one;
-                prefab.SetActive(false);
+                clone.transform.SetParent(poolObj.tfRoot);
+                clone.transform.localScale = Vector3.one;
+                clone.SetActive(false);
 
                 // Extra instances skip list_unactive, so the pool grows with no limit.
-                poolObj.list_active.Add(prefab);
+                poolObj.list_active.Add(clone);
 
-                return prefab;
+                return clone;
             }
         }
         else

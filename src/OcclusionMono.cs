@@ -17,24 +17,24 @@ public class OcclusionMono : MonoBehaviour
     {
         Debug.Log("Screen.width=" + Screen.width);
         Debug.Log("Screen.height=" + Screen.height);
-        float num;
+        float aspect;
         // Short side over long side, so the ratio is at most 1 in either orientation; 1080x1920
         // gives 0.5625.
         if (Screen.width > Screen.height)
         {
-            num = (float)Screen.height / Screen.width;
+            aspect = (float)Screen.height / Screen.width;
         }
         else
         {
-            num = (float)Screen.width / Screen.height;
+            aspect = (float)Screen.width / Screen.height;
         }
         // Ratios within 0.001 of either limit count as supported. Init only ever shows the panel,
         // never hides it.
-        if (num - AdjustorTools.initialAspect > 0.001f)
+        if (aspect - AdjustorTools.initialAspect > 0.001f)
         {
             target.SetActive(true);
         }
-        else if (num - AdjustorTools.maxAspect < -0.001f)
+        else if (aspect - AdjustorTools.maxAspect < -0.001f)
         {
             target.SetActive(true);
         }

@@ -128,16 +128,16 @@ public class SortingOrderMono : MonoBehaviour
         {
             // Without a Canvas, every child renderer gets the order, inactive ones included, so
             // children shown later already have it.
-            var ladders = this.gameObject.GetComponentsInChildren<ParticleSystem>(true);
-            foreach (var ladder in ladders)
+            var particleSystems = this.gameObject.GetComponentsInChildren<ParticleSystem>(true);
+            foreach (var particleSystem in particleSystems)
             {
-                ladder.GetComponent<Renderer>().sortingOrder = currentOrder + iOffset;
+                particleSystem.GetComponent<Renderer>().sortingOrder = currentOrder + iOffset;
             }
 
-            var trails = this.gameObject.GetComponentsInChildren<Renderer>(true);
-            foreach (var trail in trails)
+            var renderers = this.gameObject.GetComponentsInChildren<Renderer>(true);
+            foreach (var renderer in renderers)
             {
-                trail.sortingOrder = currentOrder + iOffset;
+                renderer.sortingOrder = currentOrder + iOffset;
             }
             var customMeses = this.gameObject.GetComponentsInChildren<MeshRenderer>(true);
             foreach (var customMesh in customMeses)

@@ -22,7 +22,7 @@ namespace sound
         /// <summary>
         /// Last slot handed out, from 1 to 12; it is 0 only before the first call.
         /// </summary>
-        static int tmpIndex = 0;
+        static int lastSlot = 0;
 
         /// <summary>
         /// 获取一个can用的AudioSource
@@ -32,17 +32,17 @@ namespace sound
         {
             // Round robin over at most 12 sources: the 13th call wraps to slot 1 and reuses that
             // source, cutting off whatever it was playing.
-            tmpIndex++;
-            if (tmpIndex >= 13)
+            lastSlot++;
+            if (lastSlot >= 13)
             {
-                tmpIndex = 1;
+                lastSlot = 1;
             }
             // The list grows by one per call until it holds 12, so a missing slot is always the
             // next one to append.
-            if (_listAudioMono.Count >= tmpIndex)
+            if (_listAudioMono.Count >= lastSlot)
             {
-                if (_listAudioMono[tmpIndex - 1] == null) _listAudioMono[tmpIndex - 1] = this.gameObject.AddComponent<AudioSource>();
-                return _listAudioMono[tmpIndex - 1];
+                if (_listAudioMono[lastSlot - 1] == null) _listAudioMono[lastSlot - 1] = this.gameObject.AddComponent<AudioSource>();
+                return _listAudioMono[lastSlot - 1];
             }
             else
             {
