@@ -448,30 +448,30 @@ public class BigNumber
 
     public void UpdateShortUnit()
     {
-        int tarnsPWEI = 0;
+        int startIndex = 0;
         int highthreePlace = (MaxDigit - 1) / 3 * 3;
         int lowThreePlace = MaxDigit - highthreePlace;
         //记录单位
         if (lowThreePlace == 3)
         {
-            hundreds_place = bignum[tarnsPWEI];
-            tens_place = bignum[tarnsPWEI + 1];
-            ones_place = bignum[tarnsPWEI + 2];
-            decimal_place = MaxDigit >= 4 + tarnsPWEI ? bignum[tarnsPWEI + 3] : '0';
+            hundreds_place = bignum[startIndex];
+            tens_place = bignum[startIndex + 1];
+            ones_place = bignum[startIndex + 2];
+            decimal_place = MaxDigit >= 4 + startIndex ? bignum[startIndex + 3] : '0';
         }
         else if (lowThreePlace == 2)
         {
             hundreds_place = '0';
-            tens_place = bignum[tarnsPWEI];
-            ones_place = bignum[tarnsPWEI + 1];
-            decimal_place = MaxDigit >= 3 + tarnsPWEI ? bignum[tarnsPWEI + 2] : '0';
+            tens_place = bignum[startIndex];
+            ones_place = bignum[startIndex + 1];
+            decimal_place = MaxDigit >= 3 + startIndex ? bignum[startIndex + 2] : '0';
         }
         else if (lowThreePlace == 1)
         {
             hundreds_place = '0';
             tens_place = '0';
-            ones_place = bignum[tarnsPWEI];
-            decimal_place = MaxDigit >= 2 + tarnsPWEI ? bignum[tarnsPWEI + 1] : '0';
+            ones_place = bignum[startIndex];
+            decimal_place = MaxDigit >= 2 + startIndex ? bignum[startIndex + 1] : '0';
         }
         unit = highthreePlace;
     }
@@ -573,24 +573,24 @@ public class BigNumber
         {
             if (positive)
             {
-                char[] tmpSara = addend;
+                char[] tmp = addend;
                 addend = new char[addend.Length + 1];
                 addend[0] = '-';
                 int i = 1;
-                for (int it = 0; it <= tmpSara.Length - 1; it++)
+                for (int it = 0; it <= tmp.Length - 1; it++)
                 {
-                    addend[i] = tmpSara[it];
+                    addend[i] = tmp[it];
                     i++;
                 }
             }
             else if (!positive)
             {
-                char[] tmpSara = addend;
+                char[] tmp = addend;
                 addend = new char[addend.Length - 1];
                 int i = addend.Length - 1;
-                for (int it = tmpSara.Length - 1; it >= 1; it--)
+                for (int it = tmp.Length - 1; it >= 1; it--)
                 {
-                    addend[i] = tmpSara[it];
+                    addend[i] = tmp[it];
                     i--;
                 }
             }
@@ -599,12 +599,12 @@ public class BigNumber
         }
         if (!positive)
         {
-            char[] tmpSara = addend;
+            char[] tmp = addend;
             addend = new char[addend.Length - 1];
             int i = addend.Length - 1;
-            for (int it = tmpSara.Length - 1; it >= 1; it--)
+            for (int it = tmp.Length - 1; it >= 1; it--)
             {
-                addend[i] = tmpSara[it];
+                addend[i] = tmp[it];
                 i--;
             }
         }
@@ -695,10 +695,10 @@ public class BigNumber
         bool positive = true;
         int longNum = minuend.Length;
         int t = 255;
-        int sara = 1;
+        int sign = 1;
         if (minuend.bPositive == bPositive && !bPositive)
         {
-            sara = -1;
+            sign = -1;
         }
         int compareRes = CompareOther(minuend.bignum, minuend.Length, minuend.bPositive);
 
@@ -714,7 +714,7 @@ public class BigNumber
             return;
         }
         //calculate = minuend;  this = this
-        if (compareRes * sara == 1)
+        if (compareRes * sign == 1)
         {
             longNum = minuend.Length;
             t = 255;
@@ -726,7 +726,7 @@ public class BigNumber
             positive = bPositive;
         }
         //calculate = this this = calculate
-        else if (compareRes * sara == -1)
+        else if (compareRes * sign == -1)
         {
             longNum = MaxDigit;
             t = MAX - 1;
@@ -823,16 +823,16 @@ public class BigNumber
     public void Sub(char[] minuend)
     {
         char[] tmpMuch = bignum;
-        char[] tmpSara = minuend;
+        char[] tmpLess = minuend;
         bool bigPositive = true;
         bool oPositive = true;
 
         if (minuend[0] == '-')
             oPositive = false;
-        int sara = 1;
+        int sign = 1;
         if (oPositive == bPositive && !bPositive)
         {
-            sara = -1;
+            sign = -1;
         }
 
         if (oPositive != bPositive)
@@ -886,16 +886,16 @@ public class BigNumber
             return;
         }
 
-        if (compareRes * sara == 1)
+        if (compareRes * sign == 1)
         {
             tmpMuch = bignum;
-            tmpSara = minuend;
+            tmpLess = minuend;
             bigPositive = bPositive;
         }
-        else if (compareRes * sara == -1)
+        else if (compareRes * sign == -1)
         {
             tmpMuch = minuend;
-            tmpSara = bignum;
+            tmpLess = bignum;
             bigPositive = !oPositive;
         }
         int longNum = Math.Max(MaxDigit, minuend.Length);
@@ -922,12 +922,12 @@ public class BigNumber
             {
                 if (i >= TPIndex)
                 {
-                    tmpv1 = tmpSara[i - TPIndex] - iZero;
+                    tmpv1 = tmpLess[i - TPIndex] - iZero;
                 }
             }
             else
             {
-                tmpv1 = tmpSara[i] - iZero;
+                tmpv1 = tmpLess[i] - iZero;
             }
             int tmpsubvalue = tmpv0 - tmpv1 - jinwei;
             jinwei = 0;
@@ -2330,29 +2330,29 @@ public class BigNumber
     /// <returns></returns>
     int CompareOther(char[] other, int lenth, bool otherPositive)
     {
-        int sara = 1;
+        int sign = 1;
         if (bPositive == otherPositive && !bPositive)
         {
-            sara = -1;
+            sign = -1;
         }
         if (bPositive && !otherPositive)
             return 1;
         if (!bPositive && otherPositive)
             return -1;
         if (MaxDigit > lenth)
-            return sara;
+            return sign;
         if (MaxDigit < lenth)
-            return -1 * sara;
+            return -1 * sign;
 
         for (int i = 0; i <= (MaxDigit - 1); i++)
         {
             if (bignum[i] > other[i])
             {
-                return sara;
+                return sign;
             }
             else if (bignum[i] < other[i])
             {
-                return -1 * sara;
+                return -1 * sign;
             }
         }
         return 0;
@@ -2361,28 +2361,28 @@ public class BigNumber
     // 返回 1 表示：本身大, -1 表示：其他大， 0 表示：相等
     public int Compare(BigNumber other)
     {
-        int sara = 1;
+        int sign = 1;
         if (bPositive == other.bPositive && !bPositive)
         {
-            sara = -1;
+            sign = -1;
         }
         if (bPositive && !other.bPositive)
             return 1;
         if (!bPositive && other.bPositive)
             return -1;
         if (MaxDigit > other.Length)
-            return sara;
+            return sign;
         if (MaxDigit < other.Length)
-            return -1 * sara;
+            return -1 * sign;
         for (int i = 0; i <= (MaxDigit - 1); i++)
         {
             if (bignum[i] > other.bignum[i])
             {
-                return sara;
+                return sign;
             }
             else if (bignum[i] < other.bignum[i])
             {
-                return -1 * sara;
+                return -1 * sign;
             }
         }
         return 0;
@@ -2395,35 +2395,35 @@ public class BigNumber
     /// <returns></returns>
     public int CompareShort(BigNumber other)
     {
-        int sara = 1;
+        int sign = 1;
         if (bPositive == other.bPositive && !bPositive)
         {
-            sara = -1;
+            sign = -1;
         }
         if (bPositive && !other.bPositive)
             return 1;
         if (!bPositive && other.bPositive)
             return -1;
         if (Unit > other.Unit)
-            return sara;
+            return sign;
         if (Unit < other.Unit)
-            return -1 * sara;
+            return -1 * sign;
         if (HundredsPlace > other.HundredsPlace)
-            return sara;
+            return sign;
         if (HundredsPlace < other.HundredsPlace)
-            return -1 * sara;
+            return -1 * sign;
         if (TensPlace > other.TensPlace)
-            return sara;
+            return sign;
         if (TensPlace < other.TensPlace)
-            return -1 * sara;
+            return -1 * sign;
         if (OnesPlace > other.OnesPlace)
-            return sara;
+            return sign;
         if (OnesPlace < other.OnesPlace)
-            return -1 * sara;
+            return -1 * sign;
         if (DecimalPlace > other.DecimalPlace)
-            return sara;
+            return sign;
         if (DecimalPlace < other.DecimalPlace)
-            return -1 * sara;
+            return -1 * sign;
 
         return 0;
     }
