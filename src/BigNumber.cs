@@ -634,12 +634,12 @@ public class BigNumber
             {
                 if (i >= TPIndex)
                 {
-                    tmpv1 = addend[i - TPIndex] - 48;
+                    tmpv1 = addend[i - TPIndex] - iZero;
                 }
             }
             else
             {
-                tmpv1 = addend[i] - 48;
+                tmpv1 = addend[i] - iZero;
             }
             int tmpaddvalue = tmpv0 + tmpv1 + jinwei;
             jinwei = 0;
@@ -770,7 +770,7 @@ public class BigNumber
             }
             if (longNum > findPositive)
             {
-                tmpv1 = calculate[MAX - 1 - findPositive] - 48;
+                tmpv1 = calculate[MAX - 1 - findPositive] - iZero;
                 findPositive++;
             }
             int tmpsubvalue = tmpv0 - tmpv1 - jinwei;
@@ -1013,7 +1013,7 @@ public class BigNumber
             i = 0;
             for (int n = (MaxDigit - 1); n >= 0; n--)
             {
-                tmpvalue = (this.bignum[n] - 48) * (multiplicand.bignum[multiplicand.Length - m - 1] - 48) + jinwei;
+                tmpvalue = (this.bignum[n] - iZero) * (multiplicand.bignum[multiplicand.Length - m - 1] - iZero) + jinwei;
                 jinwei = 0;
                 if (tmpvalue >= 10)
                 {
