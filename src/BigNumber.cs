@@ -1003,8 +1003,8 @@ public class BigNumber
         int tmpvalue = 0;
         int tmpadd = 0;
 
-        int temp0 = 0;
-        int temp1 = 0;
+        int firstRowLength = 0;
+        int sumLength = 0;
         for (int m = 0; m <= (multiplicand.Length - 1); m++)
         {
 
@@ -1035,7 +1035,7 @@ public class BigNumber
                 calculate[k] = '0';
                 i++;
             }
-            if (temp0 == 0)
+            if (firstRowLength == 0)
             {
                 int j = longNum - 1;
                 for (int it = calculate.Length - 1; it >= (MAX - i); it--)
@@ -1043,14 +1043,14 @@ public class BigNumber
                     tmpresult[j] = calculate[it];
                     j--;
                 }
-                temp0 = i;
+                firstRowLength = i;
             }
             else
             {
-                temp1 = Math.Max(temp0, i);
+                sumLength = Math.Max(firstRowLength, i);
                 tmpadd = 0;
                 int j = longNum - 1;
-                for (int it = 0; it <= (temp1 - 1); it++)
+                for (int it = 0; it <= (sumLength - 1); it++)
                 {
                     int tmpa = 0;
                     int tmpb = 0;
@@ -1294,8 +1294,8 @@ public class BigNumber
         int divisorLen = dividend.Length;
         int dividendLen = 0;    // dividend长度
         int divideInt = 0;
-        int tmp0 = dividend.bignum[0] - iZero;
-        int kale = 9;
+        int divisorFirstDigit = dividend.bignum[0] - iZero;
+        int quotientGuess = 9;
 
         for (int i = 0; i < MaxDigit; i++)
         {
@@ -1312,10 +1312,10 @@ public class BigNumber
                 // 表示dividendLen >= divisorLen
                 bool meTooBig = false;          //dividend大于divisor
                 bool isEqual = false;
-                //初始化余数和kale
+                //初始化余数和quotientGuess
                 int meInt = calculate[MAX - dividendLen] - iZero;
                 divideInt = 0;
-                kale = 9;
+                quotientGuess = 9;
                 if (dividendLen == divisorLen)   //直接比较大小
                 {
                     bool meHasExtraDight = false;
@@ -1324,9 +1324,9 @@ public class BigNumber
                         if (calculate[MAX - dividendLen + j] > dividend.bignum[j])
                         {
                             meTooBig = true;
-                            if (tmp0 == 0)
+                            if (divisorFirstDigit == 0)
                                 break;
-                            kale = Math.Max(0, meInt / tmp0);
+                            quotientGuess = Math.Max(0, meInt / divisorFirstDigit);
                             break;
                         }
                         else if (calculate[MAX - dividendLen + j] < dividend.bignum[j])
@@ -1342,14 +1342,14 @@ public class BigNumber
                 {
                     meTooBig = true;
                     divideInt = meInt * 10 + (calculate[MAX - dividendLen + 1] - iZero);
-                    if (tmp0 != 0)
-                        kale = Math.Max(0, divideInt / tmp0);
+                    if (divisorFirstDigit != 0)
+                        quotientGuess = Math.Max(0, divideInt / divisorFirstDigit);
                 }
 
-                //从商kale开始试探
+                //从商quotientGuess开始试探
                 if (meTooBig)
                 {
-                    for (int j = kale; j >= 0; j--)
+                    for (int j = quotientGuess; j >= 0; j--)
                     {
                         int jinwei = 0;
                         int tmpCount = divisorLen + 1;
@@ -1519,7 +1519,7 @@ public class BigNumber
                     bool isEqual = false;
                     int meInt = calculate[MAX - dividendLen] - iZero;
                     divideInt = 0;
-                    kale = 9;
+                    quotientGuess = 9;
                     if (dividendLen == divisorLen)   //直接比较大小
                     {
                         bool meHasExtraDight = false;
@@ -1528,9 +1528,9 @@ public class BigNumber
                             if (calculate[MAX - dividendLen + m] > dividend.bignum[m])
                             {
                                 meTooBig = true;
-                                if (tmp0 == 0)
+                                if (divisorFirstDigit == 0)
                                     break;
-                                kale = Math.Max(0, meInt / tmp0);
+                                quotientGuess = Math.Max(0, meInt / divisorFirstDigit);
                                 break;
                             }
                             else if (calculate[MAX - dividendLen + m] < dividend.bignum[m])
@@ -1546,14 +1546,14 @@ public class BigNumber
                     {
                         meTooBig = true;
                         divideInt = meInt * 10 + (calculate[MAX - dividendLen + 1] - iZero);
-                        if (tmp0 != 0)
-                            kale = Math.Max(0, divideInt / tmp0);
+                        if (divisorFirstDigit != 0)
+                            quotientGuess = Math.Max(0, divideInt / divisorFirstDigit);
                     }
 
                     if (meTooBig)
                     {
                         int tmpCount2 = divisorLen + 1;
-                        for (int j = kale; j >= 0; j--)
+                        for (int j = quotientGuess; j >= 0; j--)
                         {
                             int jinwei = 0;
                             tmpCount2 = divisorLen + 1;
