@@ -1263,13 +1263,13 @@ public class BigNumber
     /// <summary>
     /// 除法忽略小数部分
     /// </summary>
-    /// <param name="dividend"></param>
+    /// <param name="divisor"></param>
     /// <param name="saveDecimalCount">最大保留小数位数</param>
-    public void DesIgnorDecimal(BigNumber dividend, int saveDecimalCount = 0)
+    public void DesIgnorDecimal(BigNumber divisor, int saveDecimalCount = 0)
     {
-        bool positive = (this.bPositive == dividend.bPositive);
+        bool positive = (this.bPositive == divisor.bPositive);
         //特殊情况
-        if (dividend.Length == 1 && dividend.bignum[0] == '1')
+        if (divisor.Length == 1 && divisor.bignum[0] == '1')
         {
             this.bPositive = positive;
             TrimZero();
@@ -1281,7 +1281,7 @@ public class BigNumber
             tmpresult[i] = (char)0;
         }
         //待除数和除数相等
-        if (CompareOther(dividend.bignum, dividend.Length, dividend.bPositive) == 0)
+        if (CompareOther(divisor.bignum, divisor.Length, divisor.bPositive) == 0)
         {
             bignum[0] = '1';
             bPositive = positive;
@@ -1291,10 +1291,10 @@ public class BigNumber
             return;
         }
 
-        int divisorLen = dividend.Length;
+        int divisorLen = divisor.Length;
         int dividendLen = 0;    // dividend长度
         int divideInt = 0;
-        int divisorFirstDigit = dividend.bignum[0] - iZero;
+        int divisorFirstDigit = divisor.bignum[0] - iZero;
         int quotientGuess = 9;
 
         for (int i = 0; i < MaxDigit; i++)
@@ -1321,7 +1321,7 @@ public class BigNumber
                     bool meHasExtraDight = false;
                     for (int j = 0; j < dividendLen; j++)
                     {
-                        if (calculate[MAX - dividendLen + j] > dividend.bignum[j])
+                        if (calculate[MAX - dividendLen + j] > divisor.bignum[j])
                         {
                             meTooBig = true;
                             if (divisorFirstDigit == 0)
@@ -1329,7 +1329,7 @@ public class BigNumber
                             quotientGuess = Math.Max(0, meInt / divisorFirstDigit);
                             break;
                         }
-                        else if (calculate[MAX - dividendLen + j] < dividend.bignum[j])
+                        else if (calculate[MAX - dividendLen + j] < divisor.bignum[j])
                         {
                             meHasExtraDight = true;
                             break;
@@ -1355,7 +1355,7 @@ public class BigNumber
                         int tmpCount = divisorLen + 1;
                         for (int it = 0; it < (divisorLen); it++)
                         {
-                            int tmpvalue = (dividend.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
+                            int tmpvalue = (divisor.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
                             jinwei = 0;
                             if (tmpvalue >= 10)
                             {
@@ -1525,7 +1525,7 @@ public class BigNumber
                         bool meHasExtraDight = false;
                         for (int m = 0; m < dividendLen; m++)
                         {
-                            if (calculate[MAX - dividendLen + m] > dividend.bignum[m])
+                            if (calculate[MAX - dividendLen + m] > divisor.bignum[m])
                             {
                                 meTooBig = true;
                                 if (divisorFirstDigit == 0)
@@ -1533,7 +1533,7 @@ public class BigNumber
                                 quotientGuess = Math.Max(0, meInt / divisorFirstDigit);
                                 break;
                             }
-                            else if (calculate[MAX - dividendLen + m] < dividend.bignum[m])
+                            else if (calculate[MAX - dividendLen + m] < divisor.bignum[m])
                             {
                                 meHasExtraDight = true;
                                 break;
@@ -1559,7 +1559,7 @@ public class BigNumber
                             tmpCount2 = divisorLen + 1;
                             for (int it = 0; it < (divisorLen); it++)
                             {
-                                int tmpvalue = (dividend.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
+                                int tmpvalue = (divisor.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
                                 jinwei = 0;
                                 if (tmpvalue >= 10)
                                 {
@@ -1679,42 +1679,42 @@ public class BigNumber
 
 
 
-    public void Des(BigNumber dividend, int saveDecimalCount = 0)
+    public void Des(BigNumber divisor, int saveDecimalCount = 0)
     {
         saveDecimalCount = Math.Min(saveDecimalCount, MAX_DECIMAL);
-        if (decimalnum == null && dividend.decimalnum == null)
+        if (decimalnum == null && divisor.decimalnum == null)
         {
-            DesIgnorDecimal(dividend, saveDecimalCount);
+            DesIgnorDecimal(divisor, saveDecimalCount);
         }
-        else if (decimalnum == null && dividend.decimalnum != null)
+        else if (decimalnum == null && divisor.decimalnum != null)
         {
-            int pointIndex = dividend.decimalnum.Length;
-            dividend = BigNumberPool.Copy(true, dividend);
-            dividend.MutTen(pointIndex);
+            int pointIndex = divisor.decimalnum.Length;
+            divisor = BigNumberPool.Copy(true, divisor);
+            divisor.MutTen(pointIndex);
             MutTen(pointIndex);
-            DesIgnorDecimal(dividend, saveDecimalCount);
+            DesIgnorDecimal(divisor, saveDecimalCount);
         }
-        else if (decimalnum != null && dividend.decimalnum == null)
+        else if (decimalnum != null && divisor.decimalnum == null)
         {
             int pointIndex = decimalnum.Length;
             MutTen(pointIndex);
-            DesIgnorDecimal(dividend, saveDecimalCount);
+            DesIgnorDecimal(divisor, saveDecimalCount);
             DesTen(pointIndex, saveDecimalCount);
         }
-        else if (decimalnum != null && dividend.decimalnum != null)
+        else if (decimalnum != null && divisor.decimalnum != null)
         {
-            int maxPointIndex = Math.Max(decimalnum.Length, dividend.decimalnum.Length);
-            dividend = BigNumberPool.Copy(true, dividend);
-            dividend.MutTen(maxPointIndex);
+            int maxPointIndex = Math.Max(decimalnum.Length, divisor.decimalnum.Length);
+            divisor = BigNumberPool.Copy(true, divisor);
+            divisor.MutTen(maxPointIndex);
             MutTen(maxPointIndex);
-            DesIgnorDecimal(dividend, saveDecimalCount);
+            DesIgnorDecimal(divisor, saveDecimalCount);
         }
     }
 
-    public void Des(string sDividend, int saveDecimalCount = 0)
+    public void Des(string sDivisor, int saveDecimalCount = 0)
     {
-        BigNumber dividend = BigNumberPool.New(true, sDividend);
-        Des(dividend, saveDecimalCount);
+        BigNumber divisor = BigNumberPool.New(true, sDivisor);
+        Des(divisor, saveDecimalCount);
     }
 
     public void Rounding()
@@ -1861,20 +1861,20 @@ public class BigNumber
 
 
     ///  百分比
-    /// dividend 被除数
-    public float Percent(BigNumber dividend, int saveDecimalCount = 2)
+    /// divisor 除数
+    public float Percent(BigNumber divisor, int saveDecimalCount = 2)
     {
-        bool positive = (this.bPositive == dividend.bPositive);
+        bool positive = (this.bPositive == divisor.bPositive);
         int longNum = MaxDigit;
         int decimalCount = 0;
         //待除数和除数相等
-        if (CompareOther(dividend.bignum, dividend.Length, dividend.bPositive) == 0)
+        if (CompareOther(divisor.bignum, divisor.Length, divisor.bPositive) == 0)
         {
             return 1;
         }
 
         int digitIndex = 0;
-        int divisorLen = dividend.Length;
+        int divisorLen = divisor.Length;
         for (int i = 0; i < longNum; i++)
         {
             digitIndex++;
@@ -1895,12 +1895,12 @@ public class BigNumber
                     bool meHasExtraDight = false;
                     for (int j = 0; j < digitIndex; j++)
                     {
-                        if (calculate[MAX - digitIndex + j] > dividend.bignum[j])
+                        if (calculate[MAX - digitIndex + j] > divisor.bignum[j])
                         {
                             meTooBig = true;
                             break;
                         }
-                        else if (calculate[MAX - digitIndex + j] < dividend.bignum[j])
+                        else if (calculate[MAX - digitIndex + j] < divisor.bignum[j])
                         {
                             meHasExtraDight = true;
                             break;
@@ -1924,7 +1924,7 @@ public class BigNumber
                         tmpCount2 = divisorLen + 1;
                         for (int it = 0; it < (divisorLen); it++)
                         {
-                            int tmpvalue = (dividend.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
+                            int tmpvalue = (divisor.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
                             jinwei = 0;
                             if (tmpvalue >= 10)
                             {
@@ -2055,12 +2055,12 @@ public class BigNumber
                         bool meHasExtraDight = false;
                         for (int m = 0; m < digitIndex; m++)
                         {
-                            if (calculate[MAX - digitIndex + m] > dividend.bignum[m])
+                            if (calculate[MAX - digitIndex + m] > divisor.bignum[m])
                             {
                                 meTooBig = true;
                                 break;
                             }
-                            else if (calculate[MAX - digitIndex + m] < dividend.bignum[m])
+                            else if (calculate[MAX - digitIndex + m] < divisor.bignum[m])
                             {
                                 meHasExtraDight = true;
                                 break;
@@ -2084,7 +2084,7 @@ public class BigNumber
                             tmpCount2 = divisorLen + 1;
                             for (int it = 0; it < (divisorLen); it++)
                             {
-                                int tmpvalue = (dividend.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
+                                int tmpvalue = (divisor.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
                                 jinwei = 0;
                                 if (tmpvalue >= 10)
                                 {
