@@ -681,26 +681,26 @@ public class BigNumber
         else
             Add(num.ToCharArray());
     }
-    public void Sub(BigNumber minuend)
+    public void Sub(BigNumber subtrahend)
     {
-        if (minuend.bPositive != bPositive || decimalnum != null || minuend.decimalnum != null)
+        if (subtrahend.bPositive != bPositive || decimalnum != null || subtrahend.decimalnum != null)
         {
             //减去即加上相反数（有小数时由 Add 算）；用副本，减去自身时不改到自身
-            minuend = BigNumberPool.Copy(true, minuend);
-            minuend.bPositive = !minuend.bPositive;
-            Add(minuend);
-            minuend.bPositive = !minuend.bPositive;
+            subtrahend = BigNumberPool.Copy(true, subtrahend);
+            subtrahend.bPositive = !subtrahend.bPositive;
+            Add(subtrahend);
+            subtrahend.bPositive = !subtrahend.bPositive;
             return;
         }
         bool positive = true;
-        int longNum = minuend.Length;
+        int longNum = subtrahend.Length;
         int t = 255;
         int sign = 1;
-        if (minuend.bPositive == bPositive && !bPositive)
+        if (subtrahend.bPositive == bPositive && !bPositive)
         {
             sign = -1;
         }
-        int compareRes = CompareOther(minuend.bignum, minuend.Length, minuend.bPositive);
+        int compareRes = CompareOther(subtrahend.bignum, subtrahend.Length, subtrahend.bPositive);
 
         //两数相同
         if (compareRes == 0)
@@ -713,14 +713,14 @@ public class BigNumber
             UpdateShortUnit();
             return;
         }
-        //calculate = minuend;  this = this
+        //calculate = subtrahend;  this = this
         if (compareRes * sign == 1)
         {
-            longNum = minuend.Length;
+            longNum = subtrahend.Length;
             t = 255;
-            for (int i = minuend.Length - 1; i >= 0; i--)
+            for (int i = subtrahend.Length - 1; i >= 0; i--)
             {
-                calculate[t] = minuend.bignum[i];
+                calculate[t] = subtrahend.bignum[i];
                 t--;
             }
             positive = bPositive;
@@ -735,17 +735,17 @@ public class BigNumber
                 calculate[t] = bignum[i];
                 t--;
             }
-            if (MaxDigit != minuend.Length)
+            if (MaxDigit != subtrahend.Length)
             {
                 if (!bUsePool)
-                    bignum = new char[minuend.Length];
-                MaxDigit = minuend.Length;
+                    bignum = new char[subtrahend.Length];
+                MaxDigit = subtrahend.Length;
             }
             for (int i = 0; i <= MaxDigit - 1; i++)
             {
-                bignum[i] = minuend.bignum[i];
+                bignum[i] = subtrahend.bignum[i];
             }
-            positive = !minuend.bPositive;
+            positive = !subtrahend.bPositive;
         }
         int TPIndex = Math.Max(MaxDigit, longNum) - Math.Min(MaxDigit, longNum);
         int jinwei = 0;
@@ -820,14 +820,14 @@ public class BigNumber
         UpdateShortUnit();
     }
 
-    public void Sub(char[] minuend)
+    public void Sub(char[] subtrahend)
     {
         char[] tmpMuch = bignum;
-        char[] tmpLess = minuend;
+        char[] tmpLess = subtrahend;
         bool bigPositive = true;
         bool oPositive = true;
 
-        if (minuend[0] == '-')
+        if (subtrahend[0] == '-')
             oPositive = false;
         int sign = 1;
         if (oPositive == bPositive && !bPositive)
@@ -839,41 +839,41 @@ public class BigNumber
         {
             if (oPositive)
             {
-                char[] tmp = minuend;
-                minuend = new char[minuend.Length + 1];
-                minuend[0] = '-';
+                char[] tmp = subtrahend;
+                subtrahend = new char[subtrahend.Length + 1];
+                subtrahend[0] = '-';
                 int i = 1;
                 for (int it = 0; it <= tmp.Length - 1; it++)
                 {
-                    minuend[i] = tmp[it];
+                    subtrahend[i] = tmp[it];
                     i++;
                 }
             }
             else if (!oPositive)
             {
-                char[] tmp = minuend;
-                minuend = new char[minuend.Length - 1];
-                int i = minuend.Length - 1;
+                char[] tmp = subtrahend;
+                subtrahend = new char[subtrahend.Length - 1];
+                int i = subtrahend.Length - 1;
                 for (int it = tmp.Length - 1; it >= 1; it--)
                 {
-                    minuend[i] = tmp[it];
+                    subtrahend[i] = tmp[it];
                     i--;
                 }
             }
-            Add(minuend);
+            Add(subtrahend);
             return;
         }
         if (!oPositive)
         {
-            char[] tmp = minuend;
-            minuend = new char[minuend.Length - 1];
-            for (int i = 0; i < minuend.Length; i++)
+            char[] tmp = subtrahend;
+            subtrahend = new char[subtrahend.Length - 1];
+            for (int i = 0; i < subtrahend.Length; i++)
             {
-                minuend[i] = tmp[i + 1];
+                subtrahend[i] = tmp[i + 1];
             }
         }
 
-        int compareRes = CompareOther(minuend, minuend.Length, oPositive);
+        int compareRes = CompareOther(subtrahend, subtrahend.Length, oPositive);
         //两数相同
         if (compareRes == 0)
         {
@@ -889,17 +889,17 @@ public class BigNumber
         if (compareRes * sign == 1)
         {
             tmpMuch = bignum;
-            tmpLess = minuend;
+            tmpLess = subtrahend;
             bigPositive = bPositive;
         }
         else if (compareRes * sign == -1)
         {
-            tmpMuch = minuend;
+            tmpMuch = subtrahend;
             tmpLess = bignum;
             bigPositive = !oPositive;
         }
-        int longNum = Math.Max(MaxDigit, minuend.Length);
-        int TPIndex = Math.Abs(MaxDigit - minuend.Length);
+        int longNum = Math.Max(MaxDigit, subtrahend.Length);
+        int TPIndex = Math.Abs(MaxDigit - subtrahend.Length);
         int jinwei = 0;
         int t = longNum - 1;
         for (int i = longNum - 1; i >= 0; i--)
