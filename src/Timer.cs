@@ -20,9 +20,7 @@ public class Timer : IComparable
 		{
 			// Other types use the wall clock: file-time ticks are 100 ns, so dividing by 10000
 			// gives milliseconds.
-			var num = DateTime.Now.ToFileTime() / 10000L;
-
-			_triggerTime = (long)(delayTime * 1000f) + num;
+			_triggerTime = (long)(delayTime * 1000f) + DateTime.Now.ToFileTime() / 10000L;
 		}
 		_callback = callback;
 		_active = true;
