@@ -17,14 +17,14 @@ public class TextUtils
 		return Encoding.UTF8.GetBytes(str);
 	}
 
-	public static string MD5(byte[] emailBytes)
+	public static string MD5(byte[] bytes)
 	{
 		// Null or empty input returns an empty string, not the hash of zero bytes.
-		if(null == emailBytes || emailBytes.Length == 0)
+		if(null == bytes || bytes.Length == 0)
 			return "";
 
 		//将字节数组使用md5的Hashalgorithm进行计算，返回一个紧凑格式的byte类型的数组
-		byte[] hashBytes = new System.Security.Cryptography.MD5CryptoServiceProvider().ComputeHash(emailBytes);
+		byte[] hashBytes = new System.Security.Cryptography.MD5CryptoServiceProvider().ComputeHash(bytes);
 		//遍历这个byte[],使用x2，组合成一个string
 		StringBuilder sb = new StringBuilder();
 		foreach (byte t in hashBytes)
