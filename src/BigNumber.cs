@@ -448,30 +448,30 @@ public class BigNumber
 
     public void UpdateShortUnit()
     {
-        int tarnsPWEI = 0;
+        int startIndex = 0;
         int highthreePlace = (MaxDigit - 1) / 3 * 3;
         int lowThreePlace = MaxDigit - highthreePlace;
         //记录单位
         if (lowThreePlace == 3)
         {
-            hundreds_place = bignum[tarnsPWEI];
-            tens_place = bignum[tarnsPWEI + 1];
-            ones_place = bignum[tarnsPWEI + 2];
-            decimal_place = MaxDigit >= 4 + tarnsPWEI ? bignum[tarnsPWEI + 3] : '0';
+            hundreds_place = bignum[startIndex];
+            tens_place = bignum[startIndex + 1];
+            ones_place = bignum[startIndex + 2];
+            decimal_place = MaxDigit >= 4 + startIndex ? bignum[startIndex + 3] : '0';
         }
         else if (lowThreePlace == 2)
         {
             hundreds_place = '0';
-            tens_place = bignum[tarnsPWEI];
-            ones_place = bignum[tarnsPWEI + 1];
-            decimal_place = MaxDigit >= 3 + tarnsPWEI ? bignum[tarnsPWEI + 2] : '0';
+            tens_place = bignum[startIndex];
+            ones_place = bignum[startIndex + 1];
+            decimal_place = MaxDigit >= 3 + startIndex ? bignum[startIndex + 2] : '0';
         }
         else if (lowThreePlace == 1)
         {
             hundreds_place = '0';
             tens_place = '0';
-            ones_place = bignum[tarnsPWEI];
-            decimal_place = MaxDigit >= 2 + tarnsPWEI ? bignum[tarnsPWEI + 1] : '0';
+            ones_place = bignum[startIndex];
+            decimal_place = MaxDigit >= 2 + startIndex ? bignum[startIndex + 1] : '0';
         }
         unit = highthreePlace;
     }
@@ -573,24 +573,24 @@ public class BigNumber
         {
             if (positive)
             {
-                char[] tmpSara = addend;
+                char[] tmp = addend;
                 addend = new char[addend.Length + 1];
                 addend[0] = '-';
                 int i = 1;
-                for (int it = 0; it <= tmpSara.Length - 1; it++)
+                for (int it = 0; it <= tmp.Length - 1; it++)
                 {
-                    addend[i] = tmpSara[it];
+                    addend[i] = tmp[it];
                     i++;
                 }
             }
             else if (!positive)
             {
-                char[] tmpSara = addend;
+                char[] tmp = addend;
                 addend = new char[addend.Length - 1];
                 int i = addend.Length - 1;
-                for (int it = tmpSara.Length - 1; it >= 1; it--)
+                for (int it = tmp.Length - 1; it >= 1; it--)
                 {
-                    addend[i] = tmpSara[it];
+                    addend[i] = tmp[it];
                     i--;
                 }
             }
@@ -599,12 +599,12 @@ public class BigNumber
         }
         if (!positive)
         {
-            char[] tmpSara = addend;
+            char[] tmp = addend;
             addend = new char[addend.Length - 1];
             int i = addend.Length - 1;
-            for (int it = tmpSara.Length - 1; it >= 1; it--)
+            for (int it = tmp.Length - 1; it >= 1; it--)
             {
-                addend[i] = tmpSara[it];
+                addend[i] = tmp[it];
                 i--;
             }
         }
@@ -634,12 +634,12 @@ public class BigNumber
             {
                 if (i >= TPIndex)
                 {
-                    tmpv1 = addend[i - TPIndex] - 48;
+                    tmpv1 = addend[i - TPIndex] - iZero;
                 }
             }
             else
             {
-                tmpv1 = addend[i] - 48;
+                tmpv1 = addend[i] - iZero;
             }
             int tmpaddvalue = tmpv0 + tmpv1 + jinwei;
             jinwei = 0;
@@ -681,26 +681,26 @@ public class BigNumber
         else
             Add(num.ToCharArray());
     }
-    public void Sub(BigNumber minuend)
+    public void Sub(BigNumber subtrahend)
     {
-        if (minuend.bPositive != bPositive || decimalnum != null || minuend.decimalnum != null)
+        if (subtrahend.bPositive != bPositive || decimalnum != null || subtrahend.decimalnum != null)
         {
             //减去即加上相反数（有小数时由 Add 算）；用副本，减去自身时不改到自身
-            minuend = BigNumberPool.Copy(true, minuend);
-            minuend.bPositive = !minuend.bPositive;
-            Add(minuend);
-            minuend.bPositive = !minuend.bPositive;
+            subtrahend = BigNumberPool.Copy(true, subtrahend);
+            subtrahend.bPositive = !subtrahend.bPositive;
+            Add(subtrahend);
+            subtrahend.bPositive = !subtrahend.bPositive;
             return;
         }
         bool positive = true;
-        int longNum = minuend.Length;
+        int longNum = subtrahend.Length;
         int t = 255;
-        int sara = 1;
-        if (minuend.bPositive == bPositive && !bPositive)
+        int sign = 1;
+        if (subtrahend.bPositive == bPositive && !bPositive)
         {
-            sara = -1;
+            sign = -1;
         }
-        int compareRes = CompareOther(minuend.bignum, minuend.Length, minuend.bPositive);
+        int compareRes = CompareOther(subtrahend.bignum, subtrahend.Length, subtrahend.bPositive);
 
         //两数相同
         if (compareRes == 0)
@@ -713,20 +713,20 @@ public class BigNumber
             UpdateShortUnit();
             return;
         }
-        //calculate = minuend;  this = this
-        if (compareRes * sara == 1)
+        //calculate = subtrahend;  this = this
+        if (compareRes * sign == 1)
         {
-            longNum = minuend.Length;
+            longNum = subtrahend.Length;
             t = 255;
-            for (int i = minuend.Length - 1; i >= 0; i--)
+            for (int i = subtrahend.Length - 1; i >= 0; i--)
             {
-                calculate[t] = minuend.bignum[i];
+                calculate[t] = subtrahend.bignum[i];
                 t--;
             }
             positive = bPositive;
         }
         //calculate = this this = calculate
-        else if (compareRes * sara == -1)
+        else if (compareRes * sign == -1)
         {
             longNum = MaxDigit;
             t = MAX - 1;
@@ -735,17 +735,17 @@ public class BigNumber
                 calculate[t] = bignum[i];
                 t--;
             }
-            if (MaxDigit != minuend.Length)
+            if (MaxDigit != subtrahend.Length)
             {
                 if (!bUsePool)
-                    bignum = new char[minuend.Length];
-                MaxDigit = minuend.Length;
+                    bignum = new char[subtrahend.Length];
+                MaxDigit = subtrahend.Length;
             }
             for (int i = 0; i <= MaxDigit - 1; i++)
             {
-                bignum[i] = minuend.bignum[i];
+                bignum[i] = subtrahend.bignum[i];
             }
-            positive = !minuend.bPositive;
+            positive = !subtrahend.bPositive;
         }
         int TPIndex = Math.Max(MaxDigit, longNum) - Math.Min(MaxDigit, longNum);
         int jinwei = 0;
@@ -770,7 +770,7 @@ public class BigNumber
             }
             if (longNum > findPositive)
             {
-                tmpv1 = calculate[MAX - 1 - findPositive] - 48;
+                tmpv1 = calculate[MAX - 1 - findPositive] - iZero;
                 findPositive++;
             }
             int tmpsubvalue = tmpv0 - tmpv1 - jinwei;
@@ -820,60 +820,60 @@ public class BigNumber
         UpdateShortUnit();
     }
 
-    public void Sub(char[] minuend)
+    public void Sub(char[] subtrahend)
     {
         char[] tmpMuch = bignum;
-        char[] tmpSara = minuend;
+        char[] tmpLess = subtrahend;
         bool bigPositive = true;
         bool oPositive = true;
 
-        if (minuend[0] == '-')
+        if (subtrahend[0] == '-')
             oPositive = false;
-        int sara = 1;
+        int sign = 1;
         if (oPositive == bPositive && !bPositive)
         {
-            sara = -1;
+            sign = -1;
         }
 
         if (oPositive != bPositive)
         {
             if (oPositive)
             {
-                char[] tmp = minuend;
-                minuend = new char[minuend.Length + 1];
-                minuend[0] = '-';
+                char[] tmp = subtrahend;
+                subtrahend = new char[subtrahend.Length + 1];
+                subtrahend[0] = '-';
                 int i = 1;
                 for (int it = 0; it <= tmp.Length - 1; it++)
                 {
-                    minuend[i] = tmp[it];
+                    subtrahend[i] = tmp[it];
                     i++;
                 }
             }
             else if (!oPositive)
             {
-                char[] tmp = minuend;
-                minuend = new char[minuend.Length - 1];
-                int i = minuend.Length - 1;
+                char[] tmp = subtrahend;
+                subtrahend = new char[subtrahend.Length - 1];
+                int i = subtrahend.Length - 1;
                 for (int it = tmp.Length - 1; it >= 1; it--)
                 {
-                    minuend[i] = tmp[it];
+                    subtrahend[i] = tmp[it];
                     i--;
                 }
             }
-            Add(minuend);
+            Add(subtrahend);
             return;
         }
         if (!oPositive)
         {
-            char[] tmp = minuend;
-            minuend = new char[minuend.Length - 1];
-            for (int i = 0; i < minuend.Length; i++)
+            char[] tmp = subtrahend;
+            subtrahend = new char[subtrahend.Length - 1];
+            for (int i = 0; i < subtrahend.Length; i++)
             {
-                minuend[i] = tmp[i + 1];
+                subtrahend[i] = tmp[i + 1];
             }
         }
 
-        int compareRes = CompareOther(minuend, minuend.Length, oPositive);
+        int compareRes = CompareOther(subtrahend, subtrahend.Length, oPositive);
         //两数相同
         if (compareRes == 0)
         {
@@ -886,20 +886,20 @@ public class BigNumber
             return;
         }
 
-        if (compareRes * sara == 1)
+        if (compareRes * sign == 1)
         {
             tmpMuch = bignum;
-            tmpSara = minuend;
+            tmpLess = subtrahend;
             bigPositive = bPositive;
         }
-        else if (compareRes * sara == -1)
+        else if (compareRes * sign == -1)
         {
-            tmpMuch = minuend;
-            tmpSara = bignum;
+            tmpMuch = subtrahend;
+            tmpLess = bignum;
             bigPositive = !oPositive;
         }
-        int longNum = Math.Max(MaxDigit, minuend.Length);
-        int TPIndex = Math.Abs(MaxDigit - minuend.Length);
+        int longNum = Math.Max(MaxDigit, subtrahend.Length);
+        int TPIndex = Math.Abs(MaxDigit - subtrahend.Length);
         int jinwei = 0;
         int t = longNum - 1;
         for (int i = longNum - 1; i >= 0; i--)
@@ -922,12 +922,12 @@ public class BigNumber
             {
                 if (i >= TPIndex)
                 {
-                    tmpv1 = tmpSara[i - TPIndex] - iZero;
+                    tmpv1 = tmpLess[i - TPIndex] - iZero;
                 }
             }
             else
             {
-                tmpv1 = tmpSara[i] - iZero;
+                tmpv1 = tmpLess[i] - iZero;
             }
             int tmpsubvalue = tmpv0 - tmpv1 - jinwei;
             jinwei = 0;
@@ -1003,8 +1003,8 @@ public class BigNumber
         int tmpvalue = 0;
         int tmpadd = 0;
 
-        int temp0 = 0;
-        int temp1 = 0;
+        int firstRowLength = 0;
+        int sumLength = 0;
         for (int m = 0; m <= (multiplicand.Length - 1); m++)
         {
 
@@ -1013,7 +1013,7 @@ public class BigNumber
             i = 0;
             for (int n = (MaxDigit - 1); n >= 0; n--)
             {
-                tmpvalue = (this.bignum[n] - 48) * (multiplicand.bignum[multiplicand.Length - m - 1] - 48) + jinwei;
+                tmpvalue = (this.bignum[n] - iZero) * (multiplicand.bignum[multiplicand.Length - m - 1] - iZero) + jinwei;
                 jinwei = 0;
                 if (tmpvalue >= 10)
                 {
@@ -1035,7 +1035,7 @@ public class BigNumber
                 calculate[k] = '0';
                 i++;
             }
-            if (temp0 == 0)
+            if (firstRowLength == 0)
             {
                 int j = longNum - 1;
                 for (int it = calculate.Length - 1; it >= (MAX - i); it--)
@@ -1043,14 +1043,14 @@ public class BigNumber
                     tmpresult[j] = calculate[it];
                     j--;
                 }
-                temp0 = i;
+                firstRowLength = i;
             }
             else
             {
-                temp1 = Math.Max(temp0, i);
+                sumLength = Math.Max(firstRowLength, i);
                 tmpadd = 0;
                 int j = longNum - 1;
-                for (int it = 0; it <= (temp1 - 1); it++)
+                for (int it = 0; it <= (sumLength - 1); it++)
                 {
                     int tmpa = 0;
                     int tmpb = 0;
@@ -1263,13 +1263,13 @@ public class BigNumber
     /// <summary>
     /// 除法忽略小数部分
     /// </summary>
-    /// <param name="dividend"></param>
+    /// <param name="divisor"></param>
     /// <param name="saveDecimalCount">最大保留小数位数</param>
-    public void DesIgnorDecimal(BigNumber dividend, int saveDecimalCount = 0)
+    public void DesIgnorDecimal(BigNumber divisor, int saveDecimalCount = 0)
     {
-        bool positive = (this.bPositive == dividend.bPositive);
+        bool positive = (this.bPositive == divisor.bPositive);
         //特殊情况
-        if (dividend.Length == 1 && dividend.bignum[0] == '1')
+        if (divisor.Length == 1 && divisor.bignum[0] == '1')
         {
             this.bPositive = positive;
             TrimZero();
@@ -1281,7 +1281,7 @@ public class BigNumber
             tmpresult[i] = (char)0;
         }
         //待除数和除数相等
-        if (CompareOther(dividend.bignum, dividend.Length, dividend.bPositive) == 0)
+        if (CompareOther(divisor.bignum, divisor.Length, divisor.bPositive) == 0)
         {
             bignum[0] = '1';
             bPositive = positive;
@@ -1291,11 +1291,11 @@ public class BigNumber
             return;
         }
 
-        int divisorLen = dividend.Length;
+        int divisorLen = divisor.Length;
         int dividendLen = 0;    // dividend长度
         int divideInt = 0;
-        int tmp0 = dividend.bignum[0] - iZero;
-        int kale = 9;
+        int divisorFirstDigit = divisor.bignum[0] - iZero;
+        int quotientGuess = 9;
 
         for (int i = 0; i < MaxDigit; i++)
         {
@@ -1312,24 +1312,24 @@ public class BigNumber
                 // 表示dividendLen >= divisorLen
                 bool meTooBig = false;          //dividend大于divisor
                 bool isEqual = false;
-                //初始化余数和kale
+                //初始化余数和quotientGuess
                 int meInt = calculate[MAX - dividendLen] - iZero;
                 divideInt = 0;
-                kale = 9;
+                quotientGuess = 9;
                 if (dividendLen == divisorLen)   //直接比较大小
                 {
                     bool meHasExtraDight = false;
                     for (int j = 0; j < dividendLen; j++)
                     {
-                        if (calculate[MAX - dividendLen + j] > dividend.bignum[j])
+                        if (calculate[MAX - dividendLen + j] > divisor.bignum[j])
                         {
                             meTooBig = true;
-                            if (tmp0 == 0)
+                            if (divisorFirstDigit == 0)
                                 break;
-                            kale = Math.Max(0, meInt / tmp0);
+                            quotientGuess = Math.Max(0, meInt / divisorFirstDigit);
                             break;
                         }
-                        else if (calculate[MAX - dividendLen + j] < dividend.bignum[j])
+                        else if (calculate[MAX - dividendLen + j] < divisor.bignum[j])
                         {
                             meHasExtraDight = true;
                             break;
@@ -1342,20 +1342,20 @@ public class BigNumber
                 {
                     meTooBig = true;
                     divideInt = meInt * 10 + (calculate[MAX - dividendLen + 1] - iZero);
-                    if (tmp0 != 0)
-                        kale = Math.Max(0, divideInt / tmp0);
+                    if (divisorFirstDigit != 0)
+                        quotientGuess = Math.Max(0, divideInt / divisorFirstDigit);
                 }
 
-                //从商kale开始试探
+                //从商quotientGuess开始试探
                 if (meTooBig)
                 {
-                    for (int j = kale; j >= 0; j--)
+                    for (int j = quotientGuess; j >= 0; j--)
                     {
                         int jinwei = 0;
                         int tmpCount = divisorLen + 1;
                         for (int it = 0; it < (divisorLen); it++)
                         {
-                            int tmpvalue = (dividend.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
+                            int tmpvalue = (divisor.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
                             jinwei = 0;
                             if (tmpvalue >= 10)
                             {
@@ -1519,21 +1519,21 @@ public class BigNumber
                     bool isEqual = false;
                     int meInt = calculate[MAX - dividendLen] - iZero;
                     divideInt = 0;
-                    kale = 9;
+                    quotientGuess = 9;
                     if (dividendLen == divisorLen)   //直接比较大小
                     {
                         bool meHasExtraDight = false;
                         for (int m = 0; m < dividendLen; m++)
                         {
-                            if (calculate[MAX - dividendLen + m] > dividend.bignum[m])
+                            if (calculate[MAX - dividendLen + m] > divisor.bignum[m])
                             {
                                 meTooBig = true;
-                                if (tmp0 == 0)
+                                if (divisorFirstDigit == 0)
                                     break;
-                                kale = Math.Max(0, meInt / tmp0);
+                                quotientGuess = Math.Max(0, meInt / divisorFirstDigit);
                                 break;
                             }
-                            else if (calculate[MAX - dividendLen + m] < dividend.bignum[m])
+                            else if (calculate[MAX - dividendLen + m] < divisor.bignum[m])
                             {
                                 meHasExtraDight = true;
                                 break;
@@ -1546,20 +1546,20 @@ public class BigNumber
                     {
                         meTooBig = true;
                         divideInt = meInt * 10 + (calculate[MAX - dividendLen + 1] - iZero);
-                        if (tmp0 != 0)
-                            kale = Math.Max(0, divideInt / tmp0);
+                        if (divisorFirstDigit != 0)
+                            quotientGuess = Math.Max(0, divideInt / divisorFirstDigit);
                     }
 
                     if (meTooBig)
                     {
                         int tmpCount2 = divisorLen + 1;
-                        for (int j = kale; j >= 0; j--)
+                        for (int j = quotientGuess; j >= 0; j--)
                         {
                             int jinwei = 0;
                             tmpCount2 = divisorLen + 1;
                             for (int it = 0; it < (divisorLen); it++)
                             {
-                                int tmpvalue = (dividend.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
+                                int tmpvalue = (divisor.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
                                 jinwei = 0;
                                 if (tmpvalue >= 10)
                                 {
@@ -1679,42 +1679,42 @@ public class BigNumber
 
 
 
-    public void Des(BigNumber dividend, int saveDecimalCount = 0)
+    public void Des(BigNumber divisor, int saveDecimalCount = 0)
     {
         saveDecimalCount = Math.Min(saveDecimalCount, MAX_DECIMAL);
-        if (decimalnum == null && dividend.decimalnum == null)
+        if (decimalnum == null && divisor.decimalnum == null)
         {
-            DesIgnorDecimal(dividend, saveDecimalCount);
+            DesIgnorDecimal(divisor, saveDecimalCount);
         }
-        else if (decimalnum == null && dividend.decimalnum != null)
+        else if (decimalnum == null && divisor.decimalnum != null)
         {
-            int pointIndex = dividend.decimalnum.Length;
-            dividend = BigNumberPool.Copy(true, dividend);
-            dividend.MutTen(pointIndex);
+            int pointIndex = divisor.decimalnum.Length;
+            divisor = BigNumberPool.Copy(true, divisor);
+            divisor.MutTen(pointIndex);
             MutTen(pointIndex);
-            DesIgnorDecimal(dividend, saveDecimalCount);
+            DesIgnorDecimal(divisor, saveDecimalCount);
         }
-        else if (decimalnum != null && dividend.decimalnum == null)
+        else if (decimalnum != null && divisor.decimalnum == null)
         {
             int pointIndex = decimalnum.Length;
             MutTen(pointIndex);
-            DesIgnorDecimal(dividend, saveDecimalCount);
+            DesIgnorDecimal(divisor, saveDecimalCount);
             DesTen(pointIndex, saveDecimalCount);
         }
-        else if (decimalnum != null && dividend.decimalnum != null)
+        else if (decimalnum != null && divisor.decimalnum != null)
         {
-            int maxPointIndex = Math.Max(decimalnum.Length, dividend.decimalnum.Length);
-            dividend = BigNumberPool.Copy(true, dividend);
-            dividend.MutTen(maxPointIndex);
+            int maxPointIndex = Math.Max(decimalnum.Length, divisor.decimalnum.Length);
+            divisor = BigNumberPool.Copy(true, divisor);
+            divisor.MutTen(maxPointIndex);
             MutTen(maxPointIndex);
-            DesIgnorDecimal(dividend, saveDecimalCount);
+            DesIgnorDecimal(divisor, saveDecimalCount);
         }
     }
 
-    public void Des(string sDividend, int saveDecimalCount = 0)
+    public void Des(string sDivisor, int saveDecimalCount = 0)
     {
-        BigNumber dividend = BigNumberPool.New(true, sDividend);
-        Des(dividend, saveDecimalCount);
+        BigNumber divisor = BigNumberPool.New(true, sDivisor);
+        Des(divisor, saveDecimalCount);
     }
 
     public void Rounding()
@@ -1861,20 +1861,20 @@ public class BigNumber
 
 
     ///  百分比
-    /// dividend 被除数
-    public float Percent(BigNumber dividend, int saveDecimalCount = 2)
+    /// divisor 除数
+    public float Percent(BigNumber divisor, int saveDecimalCount = 2)
     {
-        bool positive = (this.bPositive == dividend.bPositive);
+        bool positive = (this.bPositive == divisor.bPositive);
         int longNum = MaxDigit;
         int decimalCount = 0;
         //待除数和除数相等
-        if (CompareOther(dividend.bignum, dividend.Length, dividend.bPositive) == 0)
+        if (CompareOther(divisor.bignum, divisor.Length, divisor.bPositive) == 0)
         {
             return 1;
         }
 
         int digitIndex = 0;
-        int divisorLen = dividend.Length;
+        int divisorLen = divisor.Length;
         for (int i = 0; i < longNum; i++)
         {
             digitIndex++;
@@ -1895,12 +1895,12 @@ public class BigNumber
                     bool meHasExtraDight = false;
                     for (int j = 0; j < digitIndex; j++)
                     {
-                        if (calculate[MAX - digitIndex + j] > dividend.bignum[j])
+                        if (calculate[MAX - digitIndex + j] > divisor.bignum[j])
                         {
                             meTooBig = true;
                             break;
                         }
-                        else if (calculate[MAX - digitIndex + j] < dividend.bignum[j])
+                        else if (calculate[MAX - digitIndex + j] < divisor.bignum[j])
                         {
                             meHasExtraDight = true;
                             break;
@@ -1924,7 +1924,7 @@ public class BigNumber
                         tmpCount2 = divisorLen + 1;
                         for (int it = 0; it < (divisorLen); it++)
                         {
-                            int tmpvalue = (dividend.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
+                            int tmpvalue = (divisor.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
                             jinwei = 0;
                             if (tmpvalue >= 10)
                             {
@@ -2055,12 +2055,12 @@ public class BigNumber
                         bool meHasExtraDight = false;
                         for (int m = 0; m < digitIndex; m++)
                         {
-                            if (calculate[MAX - digitIndex + m] > dividend.bignum[m])
+                            if (calculate[MAX - digitIndex + m] > divisor.bignum[m])
                             {
                                 meTooBig = true;
                                 break;
                             }
-                            else if (calculate[MAX - digitIndex + m] < dividend.bignum[m])
+                            else if (calculate[MAX - digitIndex + m] < divisor.bignum[m])
                             {
                                 meHasExtraDight = true;
                                 break;
@@ -2084,7 +2084,7 @@ public class BigNumber
                             tmpCount2 = divisorLen + 1;
                             for (int it = 0; it < (divisorLen); it++)
                             {
-                                int tmpvalue = (dividend.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
+                                int tmpvalue = (divisor.bignum[(divisorLen) - 1 - it] - iZero) * j + jinwei;
                                 jinwei = 0;
                                 if (tmpvalue >= 10)
                                 {
@@ -2330,29 +2330,29 @@ public class BigNumber
     /// <returns></returns>
     int CompareOther(char[] other, int lenth, bool otherPositive)
     {
-        int sara = 1;
+        int sign = 1;
         if (bPositive == otherPositive && !bPositive)
         {
-            sara = -1;
+            sign = -1;
         }
         if (bPositive && !otherPositive)
             return 1;
         if (!bPositive && otherPositive)
             return -1;
         if (MaxDigit > lenth)
-            return sara;
+            return sign;
         if (MaxDigit < lenth)
-            return -1 * sara;
+            return -1 * sign;
 
         for (int i = 0; i <= (MaxDigit - 1); i++)
         {
             if (bignum[i] > other[i])
             {
-                return sara;
+                return sign;
             }
             else if (bignum[i] < other[i])
             {
-                return -1 * sara;
+                return -1 * sign;
             }
         }
         return 0;
@@ -2361,28 +2361,28 @@ public class BigNumber
     // 返回 1 表示：本身大, -1 表示：其他大， 0 表示：相等
     public int Compare(BigNumber other)
     {
-        int sara = 1;
+        int sign = 1;
         if (bPositive == other.bPositive && !bPositive)
         {
-            sara = -1;
+            sign = -1;
         }
         if (bPositive && !other.bPositive)
             return 1;
         if (!bPositive && other.bPositive)
             return -1;
         if (MaxDigit > other.Length)
-            return sara;
+            return sign;
         if (MaxDigit < other.Length)
-            return -1 * sara;
+            return -1 * sign;
         for (int i = 0; i <= (MaxDigit - 1); i++)
         {
             if (bignum[i] > other.bignum[i])
             {
-                return sara;
+                return sign;
             }
             else if (bignum[i] < other.bignum[i])
             {
-                return -1 * sara;
+                return -1 * sign;
             }
         }
         return 0;
@@ -2395,35 +2395,35 @@ public class BigNumber
     /// <returns></returns>
     public int CompareShort(BigNumber other)
     {
-        int sara = 1;
+        int sign = 1;
         if (bPositive == other.bPositive && !bPositive)
         {
-            sara = -1;
+            sign = -1;
         }
         if (bPositive && !other.bPositive)
             return 1;
         if (!bPositive && other.bPositive)
             return -1;
         if (Unit > other.Unit)
-            return sara;
+            return sign;
         if (Unit < other.Unit)
-            return -1 * sara;
+            return -1 * sign;
         if (HundredsPlace > other.HundredsPlace)
-            return sara;
+            return sign;
         if (HundredsPlace < other.HundredsPlace)
-            return -1 * sara;
+            return -1 * sign;
         if (TensPlace > other.TensPlace)
-            return sara;
+            return sign;
         if (TensPlace < other.TensPlace)
-            return -1 * sara;
+            return -1 * sign;
         if (OnesPlace > other.OnesPlace)
-            return sara;
+            return sign;
         if (OnesPlace < other.OnesPlace)
-            return -1 * sara;
+            return -1 * sign;
         if (DecimalPlace > other.DecimalPlace)
-            return sara;
+            return sign;
         if (DecimalPlace < other.DecimalPlace)
-            return -1 * sara;
+            return -1 * sign;
 
         return 0;
     }
